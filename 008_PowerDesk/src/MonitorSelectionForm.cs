@@ -1,0 +1,240 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Drawing;
+
+public partial class MonitorSelectionForm : Form {
+	private string panelTitleFormatSingle;
+	private string panelTitleFormatMerge;
+	private DisplaySelection myTag;
+	private Size initialSize;
+	private DeviceLayoutView deviceView;
+	private ColorTintHelper visualRefreshHelper;
+	private System.Windows.Forms.Label panelTitleLabel;
+	private System.Windows.Forms.Label displayModeText;
+
+	private System.ComponentModel.Container components = null;
+
+	public MonitorSelectionForm() {
+		// This call is required by the Windows Form Designer.
+		InitializeComponent();
+
+		panelTitleFormatSingle = null;
+		panelTitleFormatMerge = null;
+		myTag = null;
+		deviceView = null;
+		visualRefreshHelper = new ColorTintHelper();
+
+		SetStyle (ControlStyles.UserPaint				//Control paints itself
+						| ControlStyles.DoubleBuffer			//Draws via a back buffer off screen, then copies to screen.
+						| ControlStyles.AllPaintingInWmPaint, true ); 
+
+		displayModeText.Text = "";
+
+		initialSize = AutoScaleBaseSize;
+
+		// The value passed to DeviceData is set before the device view is built from DeviceData
+		// when the form becomes visible.
+		DeviceData.a( false );
+		DisplayEvents.e( new System.EventHandler(this.OnThemeChanged) );
+		Microsoft.Win32.SystemEvents.UserPreferenceChanged += new Microsoft.Win32.UserPreferenceChangedEventHandler(this.OnUserPreferenceChanged);
+
+		visualRefreshHelper.ApplyTint( this, ColorTintHelper.IsCloneModeActive(), true );
+	}
+
+	/// <summary>
+	/// Clean up any resources being used.
+	/// </summary>
+	protected override void Dispose( bool disposing )
+	{
+		if( disposing )
+		{
+			if (components != null) 
+			{
+				components.Dispose();
+			}
+			if (deviceView != null) {
+				// Handlers are removed before the view is disposed, so it does not hold this form
+				// alive.
+				deviceView.RemoveAttachedOutputSelectedHandler( new DeviceLayoutView.AttachedOutputSelectedHandler(OnAttachedOutputSelected) );
+				deviceView.RemoveDisplaySelectedHandler( new DeviceLayoutView.DisplaySelectedHandler(OnDisplaySelected) );
+				deviceView.Dispose ();
+			}
+			DisplayEvents.f( new System.EventHandler(this.OnThemeChanged) );
+			Microsoft.Win32.SystemEvents.UserPreferenceChanged -= new Microsoft.Win32.UserPreferenceChangedEventHandler(this.OnUserPreferenceChanged);
+		}
+		base.Dispose( disposing );
+	}
+	
+	private string PanelTitleFormatSingle {
+		get { 
+			// The format strings are read once, on first use, and cached.
+			if (panelTitleFormatSingle == null) {
+				panelTitleFormatSingle = StringResources.Resources.GetString( "FormMonitorSelection.DisplaySingle" );
+			}
+			return panelTitleFormatSingle; 
+		}
+	}
+
+	private string PanelTitleFormatMerge {
+		get { 
+			if (panelTitleFormatMerge == null) {
+				panelTitleFormatMerge = StringResources.Resources.GetString( "FormMonitorSelection.DisplayMerge" ); 
+			}
+			return panelTitleFormatMerge; 
+		}
+	}
+
+	public void SetSelection(int displayId, int outputIndex)
+	{
+		myTag = new DisplaySelection(displayId, outputIndex);
+	}
+
+	public void SetSelectionMerged(int displayId, int outputIndex, bool merged)
+	{
+		myTag = new DisplaySelection(displayId, outputIndex, merged);
+	}
+
+	internal DisplaySelection GetSelection() {
+		//return references to proper instance.
+		return new DisplaySelection( myTag );
+	}
+
+	private void OnThemeChanged(object sender, System.EventArgs e) {
+		try {
+			visualRefreshHelper.ApplyTint( this, ColorTintHelper.IsCloneModeActive(), true );
+			Invalidate();
+		}
+		catch (ComponentException exception) {
+			ErrorLogger.a(exception);
+		}
+	}
+
+	private void OnUserPreferenceChanged(object sender, Microsoft.Win32.UserPreferenceChangedEventArgs e) {
+		if (e.Category == Microsoft.Win32.UserPreferenceCategory.Color && ColorTintHelper.IsCloneModeActive() ) {
+			visualRefreshHelper.ApplyTint( this, true, true );
+			Invalidate();
+		}
+	}
+
+	/// <summary>
+	/// Initialize dialog state
+	/// </summary>
+	private void OnLoad(object sender, System.EventArgs e)
+	{
+		double horizontalRatio = 1;
+		double verticalRatio   = 1;
+
+		if( System.Math.Round( (double)Form.GetAutoScaleSize( this.Font ).Width ) / initialSize.Width != 1 ) {
+			// Only a font that differs from the design size changes the minimum size.
+			// AdjustComponents adds margin to the ratio.
+			horizontalRatio = AdjustComponents((float)(int)System.Math.Round((double)Form.GetAutoScaleSize( this.Font ).Width) / (float)initialSize.Width );
+		}
+		if( System.Math.Round( (double)Form.GetAutoScaleSize( this.Font ).Height ) / initialSize.Height != 1 ) {
+			verticalRatio   = AdjustComponents((float)(int)System.Math.Round((double)Form.GetAutoScaleSize( this.Font ).Height) / (float)initialSize.Height );
+		}	
+		this.MinimumSize = new Size( (int)(Math.Ceiling(this.MinimumSize.Width * horizontalRatio)), (int)(Math.Ceiling(this.MinimumSize.Height * verticalRatio)) );
+	}
+
+	/// <summary>
+	/// Waits until the form is visible to initialize.
+	/// </summary>
+	private void OnVisibleChanged(object sender, System.EventArgs e)
+	{
+		if (Visible) {
+			// The view is created each time the form becomes visible. Selection falls back from
+			// the current selection, to the display list, to a merge object or the first display.
+			deviceView = new DeviceLayoutView( DeviceData, Matrox.PowerDesk.UI.DeviceView.DeviceViewStyle.ShowOutputs );
+			deviceView.AddAttachedOutputSelectedHandler( new DeviceLayoutView.AttachedOutputSelectedHandler(OnAttachedOutputSelected) );
+			deviceView.AddDisplaySelectedHandler( new DeviceLayoutView.DisplaySelectedHandler(OnDisplaySelected) );
+			deviceView.SetShowPrimaryPanel( false );
+			deviceView.SetShowTertiaryPanel( false );
+			if( !SelectCurrentSelection( ) && !SelectDisplayFromDisplayList( ) ) {
+				SelectMergeModeOrFirstDisplay();
+			}
+		}
+	}
+
+	/// <summary>
+	/// Select the Merge Display or the first display from the Display View. 
+	/// </summary>
+	/// <returns>True if a selection occurred. False otherwise.</returns>
+	bool SelectMergeModeOrFirstDisplay( ) {
+		bool found = false;
+
+		// A merge object is preferred over single displays. The method returns false when the view
+		// has neither.
+		if( deviceView.MergeObjects.Length > 0 ) {
+			deviceView.Select( deviceView.MergeObjects[0] );
+			found = true;
+		}
+		else if( deviceView.DisplayObjects.Length > 0 ) {
+			deviceView.Select( deviceView.DisplayObjects[0] );
+			found = true;
+		}
+		return found;
+	}
+
+	private float AdjustComponents( float ratio ) {
+		// Ratios below 0.92 gain 0.08, and ratios from 0.92 up to 1 snap to 1, so the form never
+		// shrinks below design size in that band. Ratios above 1.01 gain 0.08. For example, 1.25
+		// gives 1.33.
+		if ( ratio < 0.92 ) {
+			return ratio + 0.08f;
+		}
+		if( ratio < 1 ) {
+			return 1f;
+		}
+		if (ratio > 1.01) {
+			return ratio + 0.08f;
+		}
+		return ratio;
+	}
+	
+	/// <summary>
+	/// Update the panel's title text given the current mode
+	/// </summary>
+	/// <param name="displayResolution">Resolution of the selected display</param>
+	private void UpdatePanelTitle(Rectangle displayResolution)
+	{
+		object[] args = null;
+		// Without a selection the title keeps its current text.
+		if(myTag == null) return;
+
+		// The single format takes index, X and Y. The merge format adds the bit depth as the
+		// second argument, so the resource placeholders must match.
+		if (myTag.Mode == DisplaySelection.DisplayMode.DisplayModeOther)
+		{
+			args = new object[3];
+			args[0] = myTag.NextIndex();
+		
+			args[1] = displayResolution.X;
+			args[2] = displayResolution.Y;
+			panelTitleLabel.Text = String.Format(PanelTitleFormatSingle, args);
+		}
+		else
+		{
+			args = new object[4];
+			args[0] = myTag.NextIndex();
+			args[1] = myTag.BitDepth;	
+			args[2] = displayResolution.X;
+			args[3] = displayResolution.Y;
+			panelTitleLabel.Text = String.Format(PanelTitleFormatMerge, args);
+		}
+	}
+
+	/// <summary>
+	/// Handle OK button click. Apply the current changes if we can, or close the dialog without changes 
+	/// </summary>
+	private void OnOkButtonClick(object sender, System.EventArgs e)
+	{
+		// Without a selection OK acts as Cancel, so the caller never reads an empty selection.
+		if( myTag != null ) {
+			DialogResult = DialogResult.OK;
+		}
+		else {
+			DialogResult = DialogResult.Cancel;
+		}
+		Close( );
+	}
+}
