@@ -8,7 +8,7 @@ namespace Matrox.PowerDesk.Features
 	/// <summary>
 	/// A mirrored mode fixed to output 0 as the desktop source and output 1 as the destination.
 	/// </summary>
-	public class CloneDualHead : IApplicable
+	public class CloneDualHead : IApplicable, ICloneDualHead, IFeatureChangeSource
 	{
         public static bool IsSupported()
 		{
@@ -207,7 +207,7 @@ namespace Matrox.PowerDesk.Features
 		public Output Destination { get { return Output.FromAdapter(this.mClone.Adapter, 1); } }
 		public int Handle { get { return this.mClone.Handle; } }
 		public AttachedAdapter Adapter { get { return this.mClone.Adapter; } }
-		public bool Activated
+		public bool Active
 		{
 			get
 			{
@@ -224,6 +224,14 @@ namespace Matrox.PowerDesk.Features
 			{
 				return this.mClone.GetDestinationAttributes(this.Destination);
 			}
+		}
+
+		public event FeatureChangeHandler CloneChanged;
+
+		void IFeatureChangeSource.RaiseChanged(object sender, FeatureChanges changes)
+		{
+			if (CloneChanged != null)
+				CloneChanged(sender, changes);
 		}
 
 		private Clone mClone;

@@ -23,6 +23,19 @@ namespace Matrox.PowerDesk.Features
             return Feature.IsSupported(FeatureGroup.DVDMax, adapter);
         }
 
+        public static bool IsSupported(Devices.IPowerDeskCompatibleAdapter adapter)
+        {
+            return IsSupported((AttachedAdapter)adapter);
+        }
+
+        /// <summary>
+        /// Whether DVDMax would be available in the given desktop layout.
+        /// </summary>
+        public static bool IsSupported(Devices.IPowerDeskCompatibleAdapter adapter, DisplaySetup setup)
+        {
+            return Feature.IsSupported(FeatureGroup.DVDMax, (AttachedAdapter)adapter, setup);
+        }
+
         public static new SourceCombination[] GetAllSupportedSourceCombinations()
         {
             return Feature.GetAllSupportedSourceCombinations(FeatureGroup.DVDMax);
@@ -338,7 +351,7 @@ namespace Matrox.PowerDesk.Features
                 }
             }
 
-            public DVDMaxPreserveAspectRatioMethods PreserveAspectRatio
+            public DVDMaxPreserveAspectRatioMethod PreserveAspectRatio
             {
                 get
                 {
@@ -348,7 +361,7 @@ namespace Matrox.PowerDesk.Features
                     }
 
                     GetDVDMaxSourceAttributes attrs = new GetDVDMaxSourceAttributes(dvdMax.Adapter.SafeDisplay.Name, (uint)dvdMax.Handle, output.Index);
-                    return (DVDMaxPreserveAspectRatioMethods)attrs.PreserveAspectRatio;
+                    return (DVDMaxPreserveAspectRatioMethod)attrs.PreserveAspectRatio;
                 }
                 set
                 {
@@ -564,7 +577,7 @@ namespace Matrox.PowerDesk.Features
                 }
             }
 
-            public DVDMaxPreserveAspectRatioMethods PreserveAspectRatio
+            public DVDMaxPreserveAspectRatioMethod PreserveAspectRatio
             {
                 set
                 {

@@ -9,7 +9,7 @@ namespace Matrox.PowerDesk.Features
 	/// A video-playback dual-head mode on output 0 as source and output 1 as destination. Playback
 	/// preferences are kept in user settings and copied to the driver when it is activated.
 	/// </summary>
-	public class DVDMaxDualHead : IApplicable
+	public class DVDMaxDualHead : IApplicable, IDVDMaxDualHead, IFeatureChangeSource
 	{
         public static bool IsSupported()
 		{
@@ -201,7 +201,7 @@ namespace Matrox.PowerDesk.Features
 		public Output Destination { get { return Output.FromAdapter(this.mDVDMax.Adapter, 1); } }
 		public int Handle { get { return this.mDVDMax.Handle; } }
 		public AttachedAdapter Adapter { get { return this.mDVDMax.Adapter; } }
-		public bool Activated
+		public bool Active
 		{
 			get
 			{
@@ -221,6 +221,17 @@ namespace Matrox.PowerDesk.Features
 				}
 				this.mDVDMax.Activated = value;
 			}
+		}
+
+		DVDMax.SourceAttributes IDVDMaxDualHead.SourceAttributes { get { return this.mSourceAttributes; } }
+		DVDMax.DestinationAttributes IDVDMaxDualHead.DestinationAttributes { get { return this.mDestinationAttributes; } }
+
+		public event FeatureChangeHandler DVDMaxChanged;
+
+		void IFeatureChangeSource.RaiseChanged(object sender, FeatureChanges changes)
+		{
+			if (DVDMaxChanged != null)
+				DVDMaxChanged(sender, changes);
 		}
 
 		public DVDMaxAspectRatio AspectRatio
@@ -243,12 +254,12 @@ namespace Matrox.PowerDesk.Features
 			}
 		}
 
-		public DVDMaxPreserveAspectRatioMethods PreserveAspectRatio
+		public DVDMaxPreserveAspectRatioMethod PreserveAspectRatio
 		{
 			get
 			{
-				DVDMaxPreserveAspectRatioMethods aPreserveAspectRatioMethods = mSourceAttributes.PreserveAspectRatio;
-				aPreserveAspectRatioMethods = (DVDMaxPreserveAspectRatioMethods)((ISettingsReader)UserSettings.GetSettingsEditor()).GetSetting(@"Features.DVDMax.PreserveAspectRatioMethods", aPreserveAspectRatioMethods);
+				DVDMaxPreserveAspectRatioMethod aPreserveAspectRatioMethods = mSourceAttributes.PreserveAspectRatio;
+				aPreserveAspectRatioMethods = (DVDMaxPreserveAspectRatioMethod)((ISettingsReader)UserSettings.GetSettingsEditor()).GetSetting(@"Features.DVDMax.PreserveAspectRatioMethods", aPreserveAspectRatioMethods);
 				return(aPreserveAspectRatioMethods);
 			}
 			set

@@ -30,6 +30,10 @@ namespace Matrox.PowerDesk.Features {
 			return Feature.IsSupported((int)Core.Feature.ID.Clone, adapter);
 		}
 
+		public static bool IsSupported(Core.Devices.IPowerDeskCompatibleAdapter adapter) {
+			return IsSupported((AttachedAdapter)adapter);
+		}
+
 		#endregion
 
 		#region GetAll(Possible/Supported)SourceCombinations
@@ -234,7 +238,7 @@ namespace Matrox.PowerDesk.Features {
 		/// Returns an object through which the individual clone attributes can be set.
 		/// </summary>
 		/// <param name="destination">The feature destination whose attributes are to be adjusted.</param>
-		public DestinationAttributes GetDestinationAttributes(Core.Feature.Output destination) {
+		public DestinationAttributes GetDestinationAttributes(Output destination) {
 			return DestinationAttributes.FromCloneDestination(this, destination);
 		}
 
@@ -242,7 +246,7 @@ namespace Matrox.PowerDesk.Features {
 		/// Returns an object through which the individual clone attributes can be set.
 		/// </summary>
 		/// <param name="destinations">The feature destinations whose attributes are to be adjusted.</param>
-		public MultipleDestinationsAttributes GetMultipleDestinationsAttributes(Core.Feature.Output[] destinations) {
+		public MultipleDestinationsAttributes GetMultipleDestinationsAttributes(Output[] destinations) {
 			return MultipleDestinationsAttributes.FromCloneDestinations(this, destinations);
 		}
 
@@ -254,7 +258,7 @@ namespace Matrox.PowerDesk.Features {
 		/// Exposes the clone feature destination control attributes at the output level.
 		/// </summary>
 		public class DestinationAttributes : IAttributesApplier {
-			private Core.Feature.Output _output;
+			private Output _output;
 			private Clone _clone;
 			private Escapes.SetCloneDestinationsAttributes _data;
 
@@ -265,7 +269,7 @@ namespace Matrox.PowerDesk.Features {
 			/// </summary>
 			/// <param name="clone">The clone feature instance whose destination attributes are to be exposed.</param>
 			/// <param name="destination">The destination in question.</param>
-			public static DestinationAttributes FromCloneDestination(Clone clone, Core.Feature.Output destination) {
+			public static DestinationAttributes FromCloneDestination(Clone clone, Output destination) {
 				if (clone == null) throw new ArgumentNullException("clone");
 				if (destination == null) throw new ArgumentNullException("destination");
 
@@ -287,34 +291,34 @@ namespace Matrox.PowerDesk.Features {
 			/// <summary>
 			/// Gets the list of supported attributes.
 			/// </summary>
-			public Core.Feature.CloneDestinationAttribute[] Supported {
+			public CloneDestinationAttribute[] Supported {
 				get {
-					Escapes.FindFeatureDestinationSupportedAttributes feature_info = new Escapes.FindFeatureDestinationSupportedAttributes(_clone.Adapter.SafeDisplay.Name, (uint)_clone.Handle, DestinationCombination.GetIndexFlagsFromOutputs(new Core.Feature.Output[] {_output}));
+					Escapes.FindFeatureDestinationSupportedAttributes feature_info = new Escapes.FindFeatureDestinationSupportedAttributes(_clone.Adapter.SafeDisplay.Name, (uint)_clone.Handle, DestinationCombination.GetIndexFlagsFromOutputs(new Output[] {_output}));
 					ArrayList list = new ArrayList();
 					// Each flag returned for this output maps to one attribute. The order here
 					// decides the order of the array.
 					if((feature_info.SupportedAttributes & Escapes.FindFeatureDestinationSupportedAttributes.SupportedAttributesFlags.AllowPreScale) == Escapes.FindFeatureDestinationSupportedAttributes.SupportedAttributesFlags.AllowPreScale)
-						list.Add(Core.Feature.CloneDestinationAttribute.AllowPrescale);
+						list.Add(CloneDestinationAttribute.AllowPrescale);
 					if((feature_info.SupportedAttributes & Escapes.FindFeatureDestinationSupportedAttributes.SupportedAttributesFlags.CloneMethod) == Escapes.FindFeatureDestinationSupportedAttributes.SupportedAttributesFlags.CloneMethod)
-						list.Add(Core.Feature.CloneDestinationAttribute.Method);
+						list.Add(CloneDestinationAttribute.Method);
 
-					return (Core.Feature.CloneDestinationAttribute[]) list.ToArray(typeof(Core.Feature.CloneDestinationAttribute));
+					return (CloneDestinationAttribute[]) list.ToArray(typeof(CloneDestinationAttribute));
 					}
 				}
 
 			/// <summary>
 			/// Gets the list of adjustable attributes.
 			/// </summary>
-			public Core.Feature.CloneDestinationAttribute[] Adjustables {
+			public CloneDestinationAttribute[] Adjustables {
 				get {
-					Escapes.FindFeatureDestinationsAdjustableAttributes feature_info = new Escapes.FindFeatureDestinationsAdjustableAttributes(_clone.Adapter.SafeDisplay.Name, (uint)_clone.Handle, DestinationCombination.GetIndexFlagsFromOutputs(new Core.Feature.Output[] {_output}));
+					Escapes.FindFeatureDestinationsAdjustableAttributes feature_info = new Escapes.FindFeatureDestinationsAdjustableAttributes(_clone.Adapter.SafeDisplay.Name, (uint)_clone.Handle, DestinationCombination.GetIndexFlagsFromOutputs(new Output[] {_output}));
 					ArrayList list = new ArrayList();
 					if((feature_info.AdjustableAttributes & Escapes.FindFeatureDestinationsAdjustableAttributes.AdjustableAttributesFlags.CloneMethod) == Escapes.FindFeatureDestinationsAdjustableAttributes.AdjustableAttributesFlags.CloneMethod) 
-						list.Add(Core.Feature.CloneDestinationAttribute.Method);
+						list.Add(CloneDestinationAttribute.Method);
 					if((feature_info.AdjustableAttributes & Escapes.FindFeatureDestinationsAdjustableAttributes.AdjustableAttributesFlags.AllowPreScale) == Escapes.FindFeatureDestinationsAdjustableAttributes.AdjustableAttributesFlags.AllowPreScale) 
-						list.Add(Core.Feature.CloneDestinationAttribute.AllowPrescale);
+						list.Add(CloneDestinationAttribute.AllowPrescale);
 
-					return (Core.Feature.CloneDestinationAttribute[]) list.ToArray(typeof(Core.Feature.CloneDestinationAttribute));
+					return (CloneDestinationAttribute[]) list.ToArray(typeof(CloneDestinationAttribute));
 					}
 				}
 
@@ -327,7 +331,7 @@ namespace Matrox.PowerDesk.Features {
 				get {
 					// Reading is refused when the hardware does not report the attribute as
 					// supported, so the escape is only queried for a readable attribute.
-					if (!IsSupported(Core.Feature.CloneDestinationAttribute.Method)) throw new InvalidOperationException("CloneMethod not supported");
+					if (!IsSupported(CloneDestinationAttribute.Method)) throw new InvalidOperationException("CloneMethod not supported");
 
 					// The current value is read back from the driver each time, not from _data.
 					// Values that have been set but not yet applied are not seen here.
@@ -338,7 +342,7 @@ namespace Matrox.PowerDesk.Features {
 				set {
 					// Checks adjustability against the driver on every set. This costs one escape
 					// query each time.
-					if (!IsAdjustable(Core.Feature.CloneDestinationAttribute.Method)) throw new InvalidOperationException("CloneMethod not adjustable");
+					if (!IsAdjustable(CloneDestinationAttribute.Method)) throw new InvalidOperationException("CloneMethod not adjustable");
 
 					// Only stages the value in _data and marks it dirty. Nothing reaches the
 					// hardware until Apply is called through IAttributesApplier.
@@ -353,14 +357,14 @@ namespace Matrox.PowerDesk.Features {
 			/// </summary>
 			public bool AllowPrescale {
 				get {
-					if (!IsSupported(Core.Feature.CloneDestinationAttribute.AllowPrescale)) throw new InvalidOperationException("AllowPreScale not supported");
+					if (!IsSupported(CloneDestinationAttribute.AllowPrescale)) throw new InvalidOperationException("AllowPreScale not supported");
 
 					Escapes.GetCloneDestinationAttributes attribs = new Escapes.GetCloneDestinationAttributes(_clone.Adapter.SafeDisplay.Name, (uint)_clone.Handle, _output.Index);
 					return attribs.AllowPreScale;
 				}
 
 				set {
-					if (!IsAdjustable(Core.Feature.CloneDestinationAttribute.AllowPrescale))  throw new InvalidOperationException("AllowPrescale not adjustable");
+					if (!IsAdjustable(CloneDestinationAttribute.AllowPrescale))  throw new InvalidOperationException("AllowPrescale not adjustable");
 
 					_data.AllowPreScale = value;
 
@@ -402,9 +406,9 @@ namespace Matrox.PowerDesk.Features {
 			/// Determines whether the attribute is adjustable.
 			/// </summary>
 			/// <param name="attrib">The attribute to test.</param>
-			public bool IsAdjustable(Core.Feature.CloneDestinationAttribute attrib) {
+			public bool IsAdjustable(CloneDestinationAttribute attrib) {
 				// Queries the driver again on each call, because Adjustables is not cached.
-				foreach (Core.Feature.CloneDestinationAttribute att in Adjustables) {
+				foreach (CloneDestinationAttribute att in Adjustables) {
 					if (att == attrib) return true;
 					}	
 
@@ -415,8 +419,8 @@ namespace Matrox.PowerDesk.Features {
 			/// Determines whether the attribute is supported (readable).
 			/// </summary>
 			/// <param name="attrib">The attribute to test.</param>
-			public bool IsSupported(Core.Feature.CloneDestinationAttribute attrib) {
-				foreach (Core.Feature.CloneDestinationAttribute att in Supported) {
+			public bool IsSupported(CloneDestinationAttribute attrib) {
+				foreach (CloneDestinationAttribute att in Supported) {
 					if (att == attrib) return true;
 					}	
 
@@ -466,7 +470,7 @@ namespace Matrox.PowerDesk.Features {
 		/// Exposes the clone feature destination control attributes for a set of outputs.
 		/// </summary>
 		public class MultipleDestinationsAttributes : IAttributesApplier {
-			private Core.Feature.Output[] _outputs;
+			private Output[] _outputs;
 			private Clone _clone;
 			private Escapes.SetCloneDestinationsAttributes _data;
 
@@ -474,7 +478,7 @@ namespace Matrox.PowerDesk.Features {
 
 			/// <param name="clone">The clone feature instance whose destination attributes are to be exposed.</param>
 			/// <param name="destinations">The destinations in question.</param>
-			public static MultipleDestinationsAttributes FromCloneDestinations(Clone clone, Core.Feature.Output[] destinations) {
+			public static MultipleDestinationsAttributes FromCloneDestinations(Clone clone, Output[] destinations) {
 				if (clone == null) throw new ArgumentNullException("clone");
 				if (destinations == null) throw new ArgumentNullException("destinations");
 				// An empty set would give zero flags, which names no output, so it is refused up
@@ -498,18 +502,18 @@ namespace Matrox.PowerDesk.Features {
 			/// <summary>
 			/// Gets the list of adjustable attributes.
 			/// </summary>
-			public Core.Feature.CloneDestinationAttribute[] Adjustables {
+			public CloneDestinationAttribute[] Adjustables {
 				get {
 					// The result is for the set as a whole: only attributes adjustable for the
 					// combined flags are listed.
 					Escapes.FindFeatureDestinationsAdjustableAttributes feature_info = new Escapes.FindFeatureDestinationsAdjustableAttributes(_clone.Adapter.SafeDisplay.Name, (uint)_clone.Handle, DestinationCombination.GetIndexFlagsFromOutputs(_outputs));
 					ArrayList list = new ArrayList();
 					if((feature_info.AdjustableAttributes & Escapes.FindFeatureDestinationsAdjustableAttributes.AdjustableAttributesFlags.CloneMethod) == Escapes.FindFeatureDestinationsAdjustableAttributes.AdjustableAttributesFlags.CloneMethod) 
-						list.Add(Core.Feature.CloneDestinationAttribute.Method);
+						list.Add(CloneDestinationAttribute.Method);
 					if((feature_info.AdjustableAttributes & Escapes.FindFeatureDestinationsAdjustableAttributes.AdjustableAttributesFlags.AllowPreScale) == Escapes.FindFeatureDestinationsAdjustableAttributes.AdjustableAttributesFlags.AllowPreScale) 
-						list.Add(Core.Feature.CloneDestinationAttribute.AllowPrescale);
+						list.Add(CloneDestinationAttribute.AllowPrescale);
 
-					return (Core.Feature.CloneDestinationAttribute[]) list.ToArray(typeof(Core.Feature.CloneDestinationAttribute));
+					return (CloneDestinationAttribute[]) list.ToArray(typeof(CloneDestinationAttribute));
 					}
 				}
 
@@ -520,7 +524,7 @@ namespace Matrox.PowerDesk.Features {
 				// Write-only, because a set of outputs can hold different methods and there is no
 				// single value to return.
 				set {
-					if (!IsAdjustable(Core.Feature.CloneDestinationAttribute.Method)) throw new InvalidOperationException("CloneMethod not adjustable");
+					if (!IsAdjustable(CloneDestinationAttribute.Method)) throw new InvalidOperationException("CloneMethod not adjustable");
 
 					_data.Method = (int)value;
 
@@ -533,7 +537,7 @@ namespace Matrox.PowerDesk.Features {
 			/// </summary>
 			public bool AllowPrescale {
 				set {
-					if (!IsAdjustable(Core.Feature.CloneDestinationAttribute.AllowPrescale))  throw new InvalidOperationException("AllowPrescale not adjustable");
+					if (!IsAdjustable(CloneDestinationAttribute.AllowPrescale))  throw new InvalidOperationException("AllowPrescale not adjustable");
 
 					_data.AllowPreScale = value;
 					dirty = true;
@@ -547,7 +551,7 @@ namespace Matrox.PowerDesk.Features {
 				get {
 					bool tops = true;
 
-					foreach (Core.Feature.Output output in _outputs) {
+					foreach (Output output in _outputs) {
 						Escapes.GetFeatureDestinationStack stack = new Escapes.GetFeatureDestinationStack(_clone.Adapter.SafeDisplay.Name, output.Index);
 						ArrayList list = stack.Features;
 						// All outputs must have this handle at the top. One output where it is not
@@ -576,8 +580,8 @@ namespace Matrox.PowerDesk.Features {
 			/// Determines whether the attribute is adjustable.
 			/// </summary>
 			/// <param name="attrib">The attribute to test.</param>
-			public bool IsAdjustable(Core.Feature.CloneDestinationAttribute attrib) {
-				foreach (Core.Feature.CloneDestinationAttribute att in Adjustables) {
+			public bool IsAdjustable(CloneDestinationAttribute attrib) {
+				foreach (CloneDestinationAttribute att in Adjustables) {
 					if (att == attrib) return true;
 					}	
 
@@ -786,7 +790,7 @@ namespace Matrox.PowerDesk.Features {
 		/// Returns an object through which the individual desktop attributes can be set.
 		/// </summary>
 		/// <param name="destination">The feature destination whose attributes are to be adjusted.</param>
-		public DestinationAttributes GetDestinationAttributes(Core.Feature.Output destination) {
+		public DestinationAttributes GetDestinationAttributes(Output destination) {
 			return DestinationAttributes.FromDesktopDestination(this, destination);
 		}
 
@@ -794,7 +798,7 @@ namespace Matrox.PowerDesk.Features {
 		/// Returns an object through which the individual desktop attributes can be set.
 		/// </summary>
 		/// <param name="destinations">The feature destinations whose attributes are to be adjusted.</param>
-		public MultipleDestinationsAttributes GetMultipleDestinationsAttributes(Core.Feature.Output[] destinations) {
+		public MultipleDestinationsAttributes GetMultipleDestinationsAttributes(Output[] destinations) {
 			return MultipleDestinationsAttributes.FromDesktopDestinations(this, destinations);
 		}
 
@@ -805,8 +809,8 @@ namespace Matrox.PowerDesk.Features {
 		/// <summary>
 		/// Exposes the Desktop feature destination control attributes at the output level.
 		/// </summary>
-		public class DestinationAttributes {
-			private Core.Feature.Output _output;
+		public class DestinationAttributes : IDesktop {
+			private Output _output;
 			private Desktop _desktop;
 
 			#region Constructors
@@ -816,7 +820,7 @@ namespace Matrox.PowerDesk.Features {
 			/// </summary>
 			/// <param name="desktop">The Desktop feature instance whose destination attributes are to be exposed.</param>
 			/// <param name="destination">The destination in question.</param>
-			public static DestinationAttributes FromDesktopDestination(Desktop desktop, Core.Feature.Output destination) {
+			public static DestinationAttributes FromDesktopDestination(Desktop desktop, Output destination) {
 				if (desktop == null) throw new ArgumentNullException("desktop");
 				if (destination == null) throw new ArgumentNullException("destination");
 
@@ -867,14 +871,14 @@ namespace Matrox.PowerDesk.Features {
 		/// Exposes the Desktop feature destination control attributes for a set of outputs.
 		/// </summary>
 		public class MultipleDestinationsAttributes {
-			private Core.Feature.Output[] _outputs;
+			private Output[] _outputs;
 			private Desktop _desktop;
 
 			#region Constructors
 
 			/// <param name="desktop">The Desktop feature instance whose destination attributes are to be exposed.</param>
 			/// <param name="destinations">The destinations in question.</param>
-			public static MultipleDestinationsAttributes FromDesktopDestinations(Desktop desktop, Core.Feature.Output[] destinations) {
+			public static MultipleDestinationsAttributes FromDesktopDestinations(Desktop desktop, Output[] destinations) {
 				if (desktop == null) throw new ArgumentNullException("desktop");
 				if (destinations == null) throw new ArgumentNullException("destinations");
 				// An empty set would give zero flags, which names no output, so it is refused up
@@ -899,7 +903,7 @@ namespace Matrox.PowerDesk.Features {
 				get {
 					bool tops = true;
 
-					foreach (Core.Feature.Output output in _outputs) {
+					foreach (Output output in _outputs) {
 						Escapes.GetFeatureDestinationStack stack = new Escapes.GetFeatureDestinationStack(_desktop.Adapter.SafeDisplay.Name, output.Index);
 						ArrayList list = stack.Features;
 						// All outputs must have this handle at the top. One output where it is not

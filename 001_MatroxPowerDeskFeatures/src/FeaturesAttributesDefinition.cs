@@ -137,6 +137,7 @@ namespace Matrox.PowerDesk.Features
         /// The 16:9 aspect ratio.
         /// </summary>
         Aspect16x9 = 0x0001c71c,
+        FourByThree = Aspect4x3, SixteenByNine = Aspect16x9,
     };
 
     /// <summary>
@@ -172,13 +173,14 @@ namespace Matrox.PowerDesk.Features
         /// <summary>
         /// Sync on lock unlock.
         /// </summary>
-        OnLockUnlock = 2
+        OnLockUnlock = 2,
+        ScaleOnPageFlip = OnPageFlip, DirectDraw = OnLockUnlock
     };
 
     /// <summary>
     /// This enumeration provides how are methods available for preserving the aspect ratio.
     /// </summary>
-    public enum DVDMaxPreserveAspectRatioMethods : int
+    public enum DVDMaxPreserveAspectRatioMethod : int
     {
         /// <summary>
         /// Don't Preserve.
@@ -191,7 +193,8 @@ namespace Matrox.PowerDesk.Features
         /// <summary>
         /// Use Window client aspect ratio.
         /// </summary>
-        UseWndSize = 3
+        UseWndSize = 3,
+        StretchToFit = DontPreserve, ForceSourceAspectRatio = UseClipSize, MaxViewing = UseWndSize
     };
 
     ///<remarks>
@@ -259,7 +262,8 @@ namespace Matrox.PowerDesk.Features
         /// <remarks>
         /// type.
         /// </remarks>
-        Bilinear = 2
+        Bilinear = 2,
+        NoFiltering = None, BilinearFiltering = Bilinear
     };
 
     ///<remarks>
@@ -293,7 +297,9 @@ namespace Matrox.PowerDesk.Features
         /// <summary>
         /// Attribute indicating whether the panning option center tracking is active.
         /// </summary>
-        Center = 3
+        Center = 3,
+        CornerPanning = None, EdgePanning = Edge, MousePositionPanning = Center,
+        VerticalAndHorizontal = None, VerticalOnly = Edge, HorizontalOnly = Center
     };
 
     /// <summary>
@@ -343,6 +349,7 @@ namespace Matrox.PowerDesk.Features
         /// <para>Attribute indicating whether the panning option center tracking is active.</para>
         /// </summary>
         Center = 3,
+        Continuous = Center, TimeDelayed = None, OnTheEdge = Edge, Incremental = Edge,
     };
 
     ///<remarks>

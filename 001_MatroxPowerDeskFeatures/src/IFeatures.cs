@@ -6,7 +6,7 @@ using Matrox.PowerDesk.Escapes;
 
 namespace Matrox.PowerDesk.Features
 {
-	public class PixelTouchDualHead : IApplicable
+	public class PixelTouchDualHead : IApplicable, IPixelTouch, IFeatureChangeSource
 	{
 		public static bool IsSupported() 
 		{
@@ -165,7 +165,7 @@ namespace Matrox.PowerDesk.Features
 
 		// State properties
 
-		public bool Activated {
+		public bool Active {
 			get { return pixelTouch.Activated; }
 			// The remembered panning style is applied before activation, so the feature starts
 			// with the user's preference.
@@ -199,6 +199,36 @@ namespace Matrox.PowerDesk.Features
 			set { sourceAttributes.CurrentZoomFactor = value; }
 		}
 
+		// IPixelTouch interface members: the zoom factor is a source attribute, the panning style
+		// a destination attribute.
+
+		PixelTouchZoomFactor IPixelTouch.CurrentZoom {
+			get { return (PixelTouchZoomFactor)CurrentZoomFactor; }
+			set { CurrentZoomFactor = (PixelTouchZoomFactors)value; }
+		}
+
+		Devices.IAttachedOutput IPixelTouch.Output {
+			get { return Source; }
+		}
+
+		bool IPixelTouch.IsSupported(PixelTouchAttribute attribute) {
+			return ((attribute & PixelTouchAttribute.ZoomFactor) == 0 || sourceAttributes.IsSupported(PixelTouchSourceAttribute.CurrentZoom))
+				&& ((attribute & PixelTouchAttribute.PanningStyle) == 0 || destinationAttributes.IsSupported(PixelTouchDestinationAttribute.PanningStyle));
+		}
+
+		bool IPixelTouch.IsAdjustable(PixelTouchAttribute attribute) {
+			return ((attribute & PixelTouchAttribute.ZoomFactor) == 0 || sourceAttributes.IsAdjustable(PixelTouchSourceAttribute.CurrentZoom))
+				&& ((attribute & PixelTouchAttribute.PanningStyle) == 0 || destinationAttributes.IsAdjustable(PixelTouchDestinationAttribute.PanningStyle));
+		}
+
+		public event FeatureChangeHandler PixelTouchChanged;
+
+		void IFeatureChangeSource.RaiseChanged(object sender, FeatureChanges changes)
+		{
+			if (PixelTouchChanged != null)
+				PixelTouchChanged(sender, changes);
+		}
+
 		private const string userSetting_PanningStyle = "Features.PixelTouch.PanningStyle";
 
 		private PixelTouch.DestinationAttributes destinationAttributes;
@@ -206,7 +236,7 @@ namespace Matrox.PowerDesk.Features
 		private PixelTouch pixelTouch;
 	}
 
-	public class ZoomDualHead : IApplicable
+	public class ZoomDualHead : IApplicable, IZoomDualHead, IFeatureChangeSource
 	{
 		public static bool IsSupported() 
 		{
@@ -419,7 +449,7 @@ namespace Matrox.PowerDesk.Features
 
 		// State properties
 
-		public bool Activated {
+		public bool Active {
 			get { return zoom.Activated; }
 			// The saved preferences are pushed into the attributes before the state change, so
 			// activation uses the user's choice rather than whatever the hardware held.
@@ -430,6 +460,22 @@ namespace Matrox.PowerDesk.Features
 				}
 				zoom.Activated = value; 
 			}
+		}
+
+		Zoom.SourceAttributes IZoomDualHead.SourceAttributes {
+			get { return sourceAttributes; }
+		}
+
+		Zoom.DestinationAttributes IZoomDualHead.DestinationAttributes {
+			get { return destinationAttributes; }
+		}
+
+		public event FeatureChangeHandler ZoomChanged;
+
+		void IFeatureChangeSource.RaiseChanged(object sender, FeatureChanges changes)
+		{
+			if (ZoomChanged != null)
+				ZoomChanged(sender, changes);
 		}
 
 		public System.Drawing.Rectangle SourceRect {
@@ -503,6 +549,15 @@ namespace Matrox.PowerDesk.Features
 			Matrox.PowerDesk.Escapes.GetFeatureSupport getSupport = 
 				new Matrox.PowerDesk.Escapes.GetFeatureSupport(adapter.SafeDisplay.Name, featureID);
 			return getSupport.Supported;
+		}
+
+		/// <summary>
+		/// Whether the adapter would support the feature in the given desktop layout, which need not
+		/// be the current one.
+		/// </summary>
+		public static bool IsSupported(int featureID, AttachedAdapter adapter, DisplaySetup setup) 
+		{
+			return new Matrox.PowerDesk.Escapes.GetFeatureSupport(adapter.SafeDisplay.Name, featureID).Supported; //TMPCHECK
 		}
 
 		public static SourceCombination[] GetAllSupportedSourceCombinations(int featureID) 

@@ -32,7 +32,29 @@ namespace Matrox.PowerDesk.Features
 				_pDestCaps = _pMonitorAdjust.GetDestinationAttributes(attachedOutput);
 			}
 		}
+
+		/// <summary>
+		/// The owner is the sender of AdjustmentChanged.
+		/// </summary>
+		public MonitorAdjuster(object owner, Devices.IAttachedOutput attachedOutput) : this((AttachedOutput)attachedOutput)
+		{
+			mOwner = owner;
+		}
 		#endregion
+
+		object mOwner;
+
+		public event FeatureChangeHandler AdjustmentChanged;
+
+		/// <summary>
+		/// Raises AdjustmentChanged after an applied adjustment and passes the apply result on.
+		/// </summary>
+		private bool Adjusted(bool applied)
+		{
+			if (applied && AdjustmentChanged != null)
+				AdjustmentChanged(mOwner, FeatureChanges.MonitorAdjusted);
+			return applied;
+		}
 
 		#region Properties
 		/// <summary>
@@ -47,7 +69,7 @@ namespace Matrox.PowerDesk.Features
 			set
 			{
 				_pMonitorAdjust.Activated = value;
-				Applier.Apply(_pMonitorAdjust);
+				Adjusted(Applier.Apply(_pMonitorAdjust));
 			}
 		}
 
@@ -64,7 +86,7 @@ namespace Matrox.PowerDesk.Features
 				if (!_pDestCaps.IsAdjustable(MonitorAdjustDestinationAttribute.CustomizationsInUse))
 					throw new System.InvalidOperationException("CustomizationsInUse not adjustable");
 				_pDestCaps.CustomizationsInUse = value;
-				Applier.Apply(_pDestCaps);
+				Adjusted(Applier.Apply(_pDestCaps));
 			}
 		}
 
@@ -81,7 +103,7 @@ namespace Matrox.PowerDesk.Features
 				_pDestCaps.RefreshRate = value;
 				// Unlike the other setters, a failed apply throws instead of being ignored, and
 				// the new rate stays in the attributes object.
-				if (!Applier.Apply(_pDestCaps))
+				if (!Adjusted(Applier.Apply(_pDestCaps)))
 					throw new System.ApplicationException();
 			}
 		}
@@ -185,37 +207,37 @@ namespace Matrox.PowerDesk.Features
 		public bool SaveCurrentModeCustomization()
 		{
 			_pDestCaps.CustomizationCommand = DestinationAttributesCustomizationCommand.SaveCurrentModeCustomization;
-			return Applier.Apply(_pDestCaps);
+			return Adjusted(Applier.Apply(_pDestCaps));
 		}
 
 		public bool DeleteCurrentModeCustomization()
 		{
 			_pDestCaps.CustomizationCommand = DestinationAttributesCustomizationCommand.DeleteCurrentModeCustomization;
-			return Applier.Apply(_pDestCaps);
+			return Adjusted(Applier.Apply(_pDestCaps));
 		}
 
 		public bool RestoreCurrentModeCustomization()
 		{
 			_pDestCaps.CustomizationCommand = DestinationAttributesCustomizationCommand.RestoreCurrentModeCustomization;
-			return Applier.Apply(_pDestCaps);
+			return Adjusted(Applier.Apply(_pDestCaps));
 		}
 		
 		public bool ResetCurrentModeCustomization()
 		{
 			_pDestCaps.CustomizationCommand = DestinationAttributesCustomizationCommand.ResetCurrentModeCustomization;
-			return Applier.Apply(_pDestCaps);
+			return Adjusted(Applier.Apply(_pDestCaps));
 		}
 
 		public bool SaveCurrentAdjustmentState()
 		{
 			_pDestCaps.CustomizationCommand = DestinationAttributesCustomizationCommand.SaveCurrentAdjustmentState;
-			return Applier.Apply(_pDestCaps);
+			return Adjusted(Applier.Apply(_pDestCaps));
 		}
 
 		public bool RestoreCurrentAdjustmentState()
 		{
 			_pDestCaps.CustomizationCommand = DestinationAttributesCustomizationCommand.RestoreCurrentAdjustmentState;
-			return Applier.Apply(_pDestCaps);
+			return Adjusted(Applier.Apply(_pDestCaps));
 		}
 
 		/// <summary>
@@ -224,49 +246,49 @@ namespace Matrox.PowerDesk.Features
 		public bool MoveLeft()
 		{
 			_pDestCaps.ImageCommand = DestinationAttributesImageCommand.MoveLeft;
-			return Applier.Apply(_pDestCaps);
+			return Adjusted(Applier.Apply(_pDestCaps));
 		}
 
 		public bool MoveRight()
 		{
 			_pDestCaps.ImageCommand = DestinationAttributesImageCommand.MoveRight;
-			return Applier.Apply(_pDestCaps);
+			return Adjusted(Applier.Apply(_pDestCaps));
 		}
 
 		public bool MoveUp()
 		{
 			_pDestCaps.ImageCommand = DestinationAttributesImageCommand.MoveUp;
-			return Applier.Apply(_pDestCaps);
+			return Adjusted(Applier.Apply(_pDestCaps));
 		}
 
 		public bool MoveDown()
 		{
 			_pDestCaps.ImageCommand = DestinationAttributesImageCommand.MoveDown;
-			return Applier.Apply(_pDestCaps);
+			return Adjusted(Applier.Apply(_pDestCaps));
 		}
 
 		public bool ShrinkHorizontal()
 		{
 			_pDestCaps.ImageCommand = DestinationAttributesImageCommand.ShrinkHorizontal;
-			return Applier.Apply(_pDestCaps);
+			return Adjusted(Applier.Apply(_pDestCaps));
 		}
 
 		public bool ExpandHorizontal()
 		{
 			_pDestCaps.ImageCommand = DestinationAttributesImageCommand.ExpandHorizontal;
-			return Applier.Apply(_pDestCaps);
+			return Adjusted(Applier.Apply(_pDestCaps));
 		}
 
 		public bool ShrinkVertical()
 		{
 			_pDestCaps.ImageCommand = DestinationAttributesImageCommand.ShrinkVertical;
-			return Applier.Apply(_pDestCaps);
+			return Adjusted(Applier.Apply(_pDestCaps));
 		}
 
 		public bool ExpandVertical()
 		{
 			_pDestCaps.ImageCommand = DestinationAttributesImageCommand.ExpandVertical;
-			return Applier.Apply(_pDestCaps);
+			return Adjusted(Applier.Apply(_pDestCaps));
 		}
 		#endregion
 	}

@@ -28,6 +28,14 @@ namespace Matrox.PowerDesk.Features
 			return Feature.IsSupported(5, adapter);
 		}
 
+		/// <summary>
+		/// Whether pixel touch can run on this output (false for null).
+		/// </summary>
+		public static Boolean IsOutputValid(Devices.IAttachedOutput output)
+		{
+			return output != null && PixelTouchDualHead.IsSupported((AttachedOutput)output);
+		}
+
 
 		public static new SourceCombination[] GetAllSupportedSourceCombinations()
 		{

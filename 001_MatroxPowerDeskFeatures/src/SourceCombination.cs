@@ -10,6 +10,9 @@ namespace Matrox.PowerDesk.Features
 	// An array of AttachedOutput and an AttachedAdapter form a source combination
 	public class SourceCombination
 	{
+		// Bit flags of single outputs, for GetOutputsFromIndexFlags.
+		public class OutputIndexFlags { public const int First = 1; }
+
 		// Private attributes
 		private int iIndexFlags = 0;
 		/// <summary>

@@ -20,6 +20,11 @@ namespace Matrox.PowerDesk.Features
 			return IsSupported(Features.TVAdjust, adapter);
 		}
 
+		public static bool IsSupported(Devices.IPowerDeskCompatibleAdapter adapter)
+		{
+			return IsSupported((AttachedAdapter)adapter);
+		}
+
 		public static SourceCombination[] GetAllSupportedSourceCombinations()
 		{
 			return GetAllSupportedSourceCombinations(Features.TVAdjust);

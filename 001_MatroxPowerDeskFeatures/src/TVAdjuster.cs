@@ -25,7 +25,8 @@ namespace Matrox.PowerDesk.Features
 			Right = 5,
 			DownLeft = 6,
 			Down = 7,
-			DownRight = 8
+			DownRight = 8,
+			TopLeft = UpLeft, Top = Up, TopRight = UpRight, BottomLeft = DownLeft, Bottom = Down, BottomRight = DownRight
 		}
 		#endregion
 
@@ -56,7 +57,23 @@ namespace Matrox.PowerDesk.Features
 				_bNewOverscan = _bDefaultOverscan;
 			}
 		}
+
+		/// <summary>
+		/// The owner is the sender of TVAdjustChanged.
+		/// </summary>
+		public TVAdjuster(object owner, Devices.IPowerDeskCompatibleMonitor monitor) : this((Monitor)monitor)
+		{
+			mOwner = owner;
+		}
 		#endregion
+
+		public event FeatureChangeHandler TVAdjustChanged;
+
+		private void OnTVAdjustChanged(FeatureChanges changes)
+		{
+			if (TVAdjustChanged != null)
+				TVAdjustChanged(mOwner, changes);
+		}
 
 		#region Attributes
 		public bool FineTunning
@@ -129,7 +146,8 @@ namespace Matrox.PowerDesk.Features
 				if (TVAdjustable)
 				{
 					_pTVAdjust.Activated = value;
-					PromptApplier.Apply(_pTVAdjust);
+					if (PromptApplier.Apply(_pTVAdjust))
+						OnTVAdjustChanged(FeatureChanges.TVAdjust);
 				}
 			}
 		}
@@ -151,6 +169,7 @@ namespace Matrox.PowerDesk.Features
 		bool _bDefaultOverscan;
 		bool _bNewOverscan;
 		bool _bFineTunning;
+		object mOwner;
 		#endregion
 
 		#region Position operators
@@ -402,6 +421,8 @@ namespace Matrox.PowerDesk.Features
 					_pDestCaps.DisplayRect = mNewDisplayRect;
 				}
 				bApplyResult = Applier.Apply(_pDestCaps);
+				if (bApplyResult)
+					OnTVAdjustChanged(FeatureChanges.ParametersChanged);
 				if (_bNewOverscan)
 				{
 					_bNewOverscan = _pDestCaps.Overscan;
@@ -448,6 +469,8 @@ namespace Matrox.PowerDesk.Features
 					_pDestCaps.DisplayRect = _DefaultDisplayRect;
 				}
 				succeded = Applier.Apply(_pDestCaps);
+				if (succeded)
+					OnTVAdjustChanged(FeatureChanges.ParametersChanged);
 				if (_bDefaultOverscan)
 				{
 					_bNewOverscan = _pDestCaps.Overscan;

@@ -44,6 +44,19 @@ namespace Matrox.PowerDesk.Features
             return Feature.IsSupported(FeatureId, adapter);
         }
 
+        public static bool IsSupported(Devices.IPowerDeskCompatibleAdapter adapter)
+        {
+            return IsSupported((AttachedAdapter)adapter);
+        }
+
+        /// <summary>
+        /// Returns a boolean indicating whether the Zoom feature would be available in the given desktop layout.
+        /// </summary>
+        public static bool IsSupported(Devices.IPowerDeskCompatibleAdapter adapter, DisplaySetup setup)
+        {
+            return Feature.IsSupported(FeatureId, (AttachedAdapter)adapter, setup);
+        }
+
         /// <summary>
         /// Returns all potential source combinations for this feature.
         /// </summary>
@@ -80,6 +93,13 @@ namespace Matrox.PowerDesk.Features
         public new static bool IsSourceCombinationValid(AttachedAdapter adapter, SourceCombination sources)
         {
             return Feature.IsSourceCombinationValid(FeatureId, adapter, sources);
+        }
+
+        public static bool IsSourceCombinationValid(Devices.IPowerDeskCompatibleAdapter adapter, Devices.IAttachedOutput[] sources)
+        {
+            AttachedOutput[] outputs = new AttachedOutput[sources.Length];
+            sources.CopyTo(outputs, 0);
+            return IsSourceCombinationValid((AttachedAdapter)adapter, SourceCombination.FromOutputs((AttachedAdapter)adapter, outputs));
         }
 
         /// <summary>

@@ -22,5 +22,12 @@ namespace Matrox.PowerDesk.Hooks
         [SuppressUnmanagedCodeSecurity]
         [DllImport("Kernel32", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern int FreeLibrary(IntPtr hLibModule);
+
+        /// <summary>
+        /// Returns the address of an exported function, or zero if the module has none by that name.
+        /// </summary>
+        [SuppressUnmanagedCodeSecurity]
+        [DllImport("Kernel32", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern IntPtr GetProcAddress(IntPtr hModule, string lpProcName);
     }
 }

@@ -7,6 +7,7 @@ namespace Matrox.PowerDesk
 	using System.Threading;
 	using Matrox.PowerDesk.Win32Wrapper;
 	using Matrox.PowerDesk;
+	using DesktopAreaSelection = Matrox.PowerDesk.FormDesktopAreaSelection;
 
 	/// <summary>
 	/// Screen capture helpers used by the hotkey actions: grab a desktop region, then save it to a

@@ -58,6 +58,12 @@ namespace Matrox.PowerDesk.Hooks
         {
             get { return mSnapToWindowMgr; }
         }
+
+        // False: the features' Output values are output indexes, not output positions.
+        public bool UseRelativeOutputPosition
+        {
+            get { return false; }
+        }
 		#endregion
 
 		#region Data members
@@ -541,7 +547,12 @@ namespace Matrox.PowerDesk.Hooks
 			/// The powergui windows are maximized within the parent from which the window 
             /// was opened.
 			/// </summary>
-			InParentOutput	= 2		
+			InParentOutput	= 2,
+
+			// Names used by the control panel (the manual display is the chosen Display/Output).
+			DisplayOnAllDisplays	= InDisplay,
+			DisplayOnManualDisplay	= InOutput,
+			Disabled		= 3
 		};
 
         /// <summary>
@@ -741,6 +752,12 @@ namespace Matrox.PowerDesk.Hooks
             /// over all monitor.
             /// </summary>
             InOutput = 3,
+
+            // Names used by the control panel (the last used monitor is the chosen Display/Output).
+            CENTERDIALOG_POLICY_CENTER = InWindow,
+            CENTERDIALOG_POLICY_ACTIVE_MONITOR = InMouseOutput,
+            CENTERDIALOG_POLICY_PRIMARY_MONITOR = InParentOutput,
+            CENTERDIALOG_POLICY_LAST_USED_MONITOR = InOutput,
 		};
 
 		#endregion

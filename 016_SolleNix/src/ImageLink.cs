@@ -589,7 +589,7 @@ namespace SolleNix {
         /// <summary>
         /// Returns a new 32bpp ARGB bitmap that the caller owns; null stays null.
         /// </summary>
-        private Image CreateDisabledImage(Image image)
+        internal static Image CreateDisabledImage(Image image)
         {
             if (image == null)
                 return null;

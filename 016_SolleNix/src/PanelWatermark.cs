@@ -201,9 +201,11 @@ namespace SolleNix {
         protected override void OnPaintBackground(PaintEventArgs args)
         {
             // When the screen cannot show BackColor exactly, only the nearest colour is filled and
-            // no watermark is drawn.
+            // no watermark is drawn. The colours are compared by value (a named or system colour
+            // never equals the unnamed one returned), and an answer with alpha 0 is no answer: a
+            // graphics library that does not implement the lookup (Mono's) returns empty black.
             Color nearestColor = args.Graphics.GetNearestColor(BackColor);
-            if (nearestColor != BackColor)
+            if (nearestColor.A != 0 && nearestColor.ToArgb() != BackColor.ToArgb())
             {
                 //refixed QT952344: Workaround for problem with non-solid backcolors rendered on 8bpp screens that
                 //                  causes the controls to render with flickers and tearing. 

@@ -48,6 +48,18 @@ namespace Matrox.PowerDesk.QuickDesk
         string string_family;
     }
 
+    /// <summary>
+    /// Marks the default tray item, the one a double-click on the icon opens. The icon finds that
+    /// item by its type name, so the value is not read.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public class DefaultItem : System.Attribute
+    {
+        public DefaultItem(bool isDefault)
+        {
+        }
+    }
+
 	//
 	// Entry Points
 	//

@@ -10,8 +10,6 @@ using SolleNix;
 using Matrox.PowerDesk.Features;
 using Matrox.PowerDesk.Devices;
 using Matrox.PowerDesk.Settings;
-using Matrox.PowerDesk.Security.Licenses;
-using Matrox.PowerDesk.Mil.Devices;
 
 namespace Matrox.PowerDesk.UI
 {

@@ -9,11 +9,8 @@ using System.Resources;
 
 using Matrox;
 using Matrox.PowerDesk;
-using Matrox.PowerDesk.Security.Licenses;
 using Matrox.PowerDesk.Escapes;
-using Matrox.PowerDesk.Interface;
 using Matrox.PowerDesk.Features;
-using Matrox.PowerDesk.Mil.Devices;
 using Matrox.PowerDesk.Settings;
 using Matrox.PowerDesk.Devices;
 using SolleNix;

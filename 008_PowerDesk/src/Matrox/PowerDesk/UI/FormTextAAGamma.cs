@@ -52,7 +52,7 @@ namespace Matrox.PowerDesk.UI
 
 			mOrgAutoScaleBaseSize = AutoScaleBaseSize;
 
-			Matrox.PowerDesk.UI.CustomSystemEvents.DisplayChanged += new System.EventHandler(this.DisplayChanged);
+			Matrox.PowerDesk.CustomSystemEvents.DisplayChanged += new System.EventHandler(this.DisplayChanged);
 			Microsoft.Win32.SystemEvents.UserPreferenceChanged += new Microsoft.Win32.UserPreferenceChangedEventHandler(this.UserPreferenceChangedHandler);
 
 			// Workaround: Always do a color update. It saved us if the DisplayChanged
@@ -74,7 +74,7 @@ namespace Matrox.PowerDesk.UI
 				}
 				// Static event handlers keep the form alive and would fire on a disposed form if
 				// not removed.
-				Matrox.PowerDesk.UI.CustomSystemEvents.DisplayChanged -= new System.EventHandler(this.DisplayChanged);
+				Matrox.PowerDesk.CustomSystemEvents.DisplayChanged -= new System.EventHandler(this.DisplayChanged);
                 Microsoft.Win32.SystemEvents.UserPreferenceChanged -= new Microsoft.Win32.UserPreferenceChangedEventHandler(this.UserPreferenceChangedHandler);
             }
 			base.Dispose( disposing );

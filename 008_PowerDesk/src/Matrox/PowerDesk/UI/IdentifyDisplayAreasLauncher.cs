@@ -5,7 +5,6 @@ using Matrox.PowerDesk.Devices;
 using Matrox.PowerDesk.Settings;
 using Matrox.PowerDesk.Escapes;
 using Matrox.PowerDesk.Plugins;
-using Matrox.PowerDesk.SettingsManager;
 
 namespace Matrox.PowerDesk.UI
 {

@@ -10,9 +10,6 @@ using Matrox.ResourceManagement;
 using Matrox.PowerDesk.Devices;
 using Matrox.PowerDesk.Settings;
 using Matrox.PowerDesk.Features;
-using Matrox.PowerDesk.Settings.DesktopSettings;
-using Matrox.PowerDesk.Exceptions;
-using Matrox.PowerDesk.Features.Exceptions;
 
 namespace Matrox.PowerDesk.UI
 {

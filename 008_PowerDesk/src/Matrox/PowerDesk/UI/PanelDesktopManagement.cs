@@ -15,8 +15,8 @@ using SolleNix;
 
 // From QuickDesk.cs -----
 using Matrox.PowerDesk.Hooks;
-using Matrox.PowerDesk.Hooks.MaxView;
-using Matrox.PowerDesk.Hooks.CenterDialog;
+using static Matrox.PowerDesk.Hooks.MaxView;
+using static Matrox.PowerDesk.Hooks.CenterDialog;
 using Matrox.PowerDesk.Devices;
 using Matrox.ResourceManagement;
 using Microsoft.Win32;
@@ -1587,7 +1587,7 @@ namespace Matrox.PowerDesk.UI
 				if (this.mHookMgr == null)
 				{
 					// Get the list of the active plugin
-					System.Type[] pluginsIStartable = Matrox.PowerDesk.Plugins.PluginFinder.GetTypesByInterface(Matrox.PowerDesk.UI.PowerDeskPlugins.Plugins, typeof(IStartable));
+					System.Type[] pluginsIStartable = Matrox.PowerDesk.Plugins.PluginFinder.GetTypesByInterface(Matrox.PowerDesk.PowerDeskPlugins.Plugins, typeof(IStartable));
 
 					// Go thru them until we reach the Hook manager
 					foreach (System.Type plugin in pluginsIStartable)

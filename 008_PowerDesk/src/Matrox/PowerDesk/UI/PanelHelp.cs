@@ -10,7 +10,6 @@ using Microsoft.Win32;
 using System.Resources;
 using SolleNix;
 using Matrox.ResourceManagement;
-using Matrox.Security;
 #endregion
 
 namespace Matrox.PowerDesk.UI

@@ -14,6 +14,12 @@ namespace Matrox.PowerDesk.UI
 	/// </summary>
 	internal class PanelInformation : SolleNix.PanelWatermark, ControlSubPanel
 	{
+		public PanelInformation()
+		{
+			InitializeComponent();
+			mDefaultImage = Matrox.ResourceManagement.SolvitraResourceReader.ReadImage(System.Reflection.Assembly.GetExecutingAssembly(), "Hardware Info.png");
+		}
+
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing )

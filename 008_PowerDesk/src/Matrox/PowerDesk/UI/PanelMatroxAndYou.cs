@@ -97,7 +97,7 @@ namespace Matrox.PowerDesk.UI
 		/// </summary>
 		private void InitializeComponent()
 		{
-            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(PanelMatroxAndYou));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PanelMatroxAndYou));
             this.LabelTitle = new System.Windows.Forms.Label();
             this.ImageLinkBack = new SolleNix.ImageLink();
             this.ImageLinkGoToWebSite = new SolleNix.ImageLink();

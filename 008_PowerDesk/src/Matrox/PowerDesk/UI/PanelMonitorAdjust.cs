@@ -8,7 +8,7 @@ using SolleNix;
 using Matrox.PowerDesk;
 using Matrox.PowerDesk.Devices;
 using Matrox.PowerDesk.Features;
-using Matrox.PowerDesk.StaticManagers;
+using static Matrox.PowerDesk.UI.StaticManagers;
 using Matrox.PowerDesk.Win32Wrapper;
 using Matrox.ResourceManagement;
 
@@ -1271,8 +1271,8 @@ namespace Matrox.PowerDesk.UI
                     mCurrentMode.PixelDepth == mSourceOutput.PowerDeskCompatibleDisplay.Mode.PixelDepth))
                 {
                     // If the display mode changes while we're in monitor adjust mode, cancel.
-                    String lsCaption = Matrox.PowerDesk.StaticManagers.StringManager.GetString("Message.Caption.Generic");
-                    String lsMessage = Matrox.PowerDesk.StaticManagers.StringManager.GetString("Message.Text.MonitorAdjustModeChanged");
+                    String lsCaption = StaticManagers.StringManager.GetString("Message.Caption.Generic");
+                    String lsMessage = StaticManagers.StringManager.GetString("Message.Text.MonitorAdjustModeChanged");
 
                     // Cancel runs first so the panel is already closed when the modal warning
                     // appears.

@@ -6,9 +6,7 @@ using Matrox.PowerDesk;
 using Matrox.PowerDesk.Devices;
 using Matrox.PowerDesk.Features;
 using Matrox.PowerDesk.UI.DeviceView;
-using Matrox.PowerDesk.UI.Dialog;
 using Matrox.ResourceManagement;
-using Matrox.StaticManager;
 
 namespace Matrox.PowerDesk.UI {
 	internal class PanelMonitorAndTVAdjust : SolleNix.PanelWatermark, ControlSubPanel {

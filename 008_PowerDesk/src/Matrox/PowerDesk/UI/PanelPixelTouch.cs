@@ -9,7 +9,7 @@ using Matrox.PowerDesk.Hotkeys;
 using Matrox.PowerDesk.Plugins;
 using Matrox.PowerDesk.UI;
 using Matrox.ResourceManagement;
-using Matrox.StaticManagers;
+using static Matrox.PowerDesk.UI.StaticManagers;
 using SolleNix;
 
 namespace Matrox.PowerDesk.UI

@@ -8,7 +8,6 @@ using Matrox.PowerDesk.Hotkeys;
 using Matrox.PowerDesk.Plugins;
 using Matrox.PowerDesk.QuickDesk;
 using Matrox.PowerDesk.Settings;
-using Matrox.PowerDesk.ScreenCapture;
 using Matrox.ResourceManagement;
 
 
@@ -321,12 +320,12 @@ namespace Matrox.PowerDesk.UI
 
 		private void ImageLinkSnapToFile_Click(object sender, System.EventArgs e)
 		{
-			Capture.SaveToFile();
+			ScreenCapture.SaveToFile();
 		}
 
 		private void ImageLinkSnapToClipBoard_Click(object sender, System.EventArgs e)
 		{
-			Capture.SaveToClipBoard();
+			ScreenCapture.SaveToClipBoard();
 		}
 
 		private void ImageLinkBack_Click(object sender, System.EventArgs e)

@@ -9,7 +9,7 @@ namespace Matrox.PowerDesk.UI
 	using SolleNix;
 	using Matrox.PowerDesk.Devices;
 
-	using StaticManagers;
+	using static Matrox.PowerDesk.UI.StaticManagers;
 
 	/// <summary>
 	/// Settings page for the first adapter's full-screen 3D options. Each option's panel is shown

@@ -133,8 +133,8 @@ namespace Matrox.PowerDesk.UI
 		/// </summary>
 		private void InitializeComponent()
 		{
-            System.Resources.ResourceManager resources =
-                new System.Resources.ResourceManager( typeof(PanelTVStandards) );
+            System.ComponentModel.ComponentResourceManager resources =
+                new System.ComponentModel.ComponentResourceManager( typeof(PanelTVStandards) );
 
             this.ImageLinkOK = new SolleNix.ImageLink();
             this.ImageLinkCancel = new SolleNix.ImageLink();

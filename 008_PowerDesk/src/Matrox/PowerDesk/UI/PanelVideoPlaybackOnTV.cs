@@ -7,7 +7,6 @@ using SolleNix;
 using Matrox.PowerDesk.Devices;
 using Matrox.PowerDesk.Features;
 using Matrox.PowerDesk.UI;
-using Matrox.Helper.SystemInformation;
 using Matrox.ResourceManagement;
 using StaticManagers = Matrox.PowerDesk.UI.StaticManagers;
 

@@ -8,7 +8,6 @@ namespace Matrox.PowerDesk.UI
 
 	using Matrox.ResourceManagement;
 
-	using Matrox.Tools;
 	using SolleNix;
 	using Matrox.PowerDesk.Devices;
 	using Matrox.PowerDesk.Features;

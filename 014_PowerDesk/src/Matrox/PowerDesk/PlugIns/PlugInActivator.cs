@@ -135,7 +135,7 @@ namespace Matrox.PowerDesk.PlugIns
 			
 			// Every call goes through the same pipe endpoint, so callers share one PluginInstances
 			// object and thus one instance per type.
-			idleService = Activator.GetObject(typeof(PluginInstances), "pipe://Matrox.PowerDesk.IPCPipe/PowerDesk.PluginInstances") as PluginInstances;
+			idleService = Activator.GetObject(typeof(PluginInstances), "pipe://Matrox.PowerDesk.IPCPipe." + Environment.UserName + "/PowerDesk.PluginInstances") as PluginInstances;
 			
 			// Instances are created once per type and then reused; later calls return the cached
 			// object.

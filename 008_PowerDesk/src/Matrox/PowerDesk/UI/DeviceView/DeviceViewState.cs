@@ -10,6 +10,7 @@ namespace Matrox.PowerDesk.UI.DeviceView
 		/// Starts at 1, so a zero value is neither disabled nor selectable.
 		/// </summary>
 		Disabled	= 1,
-		Selectable	= 2
+		Selectable	= 2,
+		Selected	= 3
 	}
 }

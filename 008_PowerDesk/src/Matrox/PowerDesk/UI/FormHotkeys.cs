@@ -2,8 +2,11 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Matrox.PowerDesk.Hotkeys;
+using Matrox.PowerDesk.Plugins;
 
-public partial class HotkeysForm : Form {
+namespace Matrox.PowerDesk.UI {
+public partial class FormHotkeys : Form {
 	private const int WM_QUERYENDSESSION = 0x0011;
 
 	private bool needClose;
@@ -14,7 +17,7 @@ public partial class HotkeysForm : Form {
 	private Color four4japanese;
 	private string defaultText, defaultPromptText;
 	private Size initialSize;
-	private ColorTintHelper visualRefreshHelper;
+	private FormPalettizedWorkAround visualRefreshHelper;
 	private System.Windows.Forms.ListView items_;
 	private System.Windows.Forms.Label infoText;
 	private System.Windows.Forms.PictureBox infoImage;
@@ -23,6 +26,167 @@ public partial class HotkeysForm : Form {
 	private System.Windows.Forms.GroupBox hotkeyDialogBorder;
 
 	private System.ComponentModel.Container components = null;
+
+	private IHotkeysManager hotkeyManager;
+	private IHotkeysAssigner appHotkeyManager;
+	/// <summary>
+	/// Caption of the hotkeys plug-in whose rows are listed first, or null.
+	/// </summary>
+	private string caption;
+
+	// Modifier bits as the system hotkey registration takes them.
+	private const uint MOD_ALT = 1;
+	private const uint MOD_CONTROL = 2;
+	private const uint MOD_SHIFT = 4;
+
+	public FormHotkeys(IHotkeysManager manager, IHotkeysAssigner assigner) : this(manager, assigner, null) {
+	}
+
+	/// <summary>
+	/// Every plug-in's items are listed, because OK saves exactly what the list holds; the plug-in
+	/// named by caption comes first and names the dialog.
+	/// </summary>
+	public FormHotkeys(IHotkeysManager manager, IHotkeysAssigner assigner, string caption) {
+		InitializeComponent();
+
+		hotkeyManager = manager;
+		appHotkeyManager = assigner;
+		this.caption = caption;
+		visualRefreshHelper = new FormPalettizedWorkAround();
+		four4japanese = items_.BackColor;
+		defaultText = infoText.Text;
+		initialSize = AutoScaleBaseSize;
+		if (caption != null)
+			Text = caption;
+
+		CustomSystemEvents.DisplayChanged += new System.EventHandler(this.OnThemeChanged);
+		Microsoft.Win32.SystemEvents.UserPreferenceChanged += new Microsoft.Win32.UserPreferenceChangedEventHandler(this.OnUserPreferenceChanged);
+		visualRefreshHelper.UpdateControlColor(this, FormPalettizedWorkAround.RunningIn8Bpp, true);
+
+		this.ResetHotkeys();
+		this.EnableHotkeys();
+	}
+
+	protected override void Dispose( bool disposing ) {
+		if( disposing ) {
+			if (components != null) {
+				components.Dispose();
+			}
+			CustomSystemEvents.DisplayChanged -= new System.EventHandler(this.OnThemeChanged);
+			Microsoft.Win32.SystemEvents.UserPreferenceChanged -= new Microsoft.Win32.UserPreferenceChangedEventHandler(this.OnUserPreferenceChanged);
+		}
+		base.Dispose( disposing );
+	}
+
+	private void OnLoad(object sender, System.EventArgs e) {
+		this.MinimumSize = FormResizeUtil.Resize(this.Font, initialSize, this.MinimumSize);
+	}
+
+	/// <summary>
+	/// Fills the list with a title row per hotkeys plug-in followed by one row per item, holding the
+	/// hotkey the manager has for it.
+	/// </summary>
+	private void ResetHotkeys() {
+		items_.Items.Clear();
+		selectedItem = null;
+		System.Collections.ArrayList plugIns = new System.Collections.ArrayList();
+		foreach (IHotkeysPlugIn plugIn in PluginInstances.GetPlugins(PluginFinder.GetTypesByInterface(PowerDeskPlugins.Plugins, typeof(IHotkeysPlugIn)))) {
+			if (plugIn.Caption == caption)
+				plugIns.Insert(0, plugIn);
+			else
+				plugIns.Add(plugIn);
+		}
+		foreach (IHotkeysPlugIn plugIn in plugIns) {
+			items_.Items.Add(plugIn.Caption);
+			foreach (IHotkeysItem item in plugIn.Items) {
+				HotkeyEntry entry = new HotkeyEntry();
+				entry.Hotkey = item;
+				hotkeyManager.GetItemHotkey(item, out entry.Id);
+				ListViewItem row = new ListViewItem(new string[] { "    " + item.Name, KeyText(entry.Id) });
+				row.UseItemStyleForSubItems = false;
+				row.Tag = entry;
+				items_.Items.Add(row);
+			}
+		}
+		this.UpdateConflicts();
+	}
+
+	/// <summary>
+	/// A row conflicts when another row holds the same combination.
+	/// </summary>
+	private void UpdateConflicts() {
+		foreach (ListViewItem row in items_.Items) {
+			HotkeyEntry entry = row.Tag as HotkeyEntry;
+			if (entry == null)
+				continue;
+			entry.HasConflict = false;
+			foreach (ListViewItem other in items_.Items) {
+				HotkeyEntry otherEntry = other.Tag as HotkeyEntry;
+				if (otherEntry != null && otherEntry != entry && entry.Id.virtualKey != 0 && otherEntry.Id.Equals(entry.Id))
+					entry.HasConflict = true;
+			}
+		}
+	}
+
+	private bool IsSettingsChanged() {
+		foreach (ListViewItem row in items_.Items) {
+			HotkeyEntry entry = row.Tag as HotkeyEntry;
+			HotkeyInfo saved;
+			if (entry != null) {
+				hotkeyManager.GetItemHotkey(entry.Hotkey, out saved);
+				if (!saved.Equals(entry.Id))
+					return true;
+			}
+		}
+		return false;
+	}
+
+	private static string KeyText(HotkeyInfo hotkey) {
+		if (hotkey.virtualKey == 0)
+			return "";
+		Keys keys = (Keys)hotkey.virtualKey;
+		if ((hotkey.modifiers & MOD_CONTROL) != 0)
+			keys |= Keys.Control;
+		if ((hotkey.modifiers & MOD_ALT) != 0)
+			keys |= Keys.Alt;
+		if ((hotkey.modifiers & MOD_SHIFT) != 0)
+			keys |= Keys.Shift;
+		return TypeDescriptor.GetConverter(typeof(Keys)).ConvertToString(keys);
+	}
+
+	//Clicking a row with an item opens the hotkey editor over its key cell.
+	private void OnHotkeysListViewClick(object sender, System.EventArgs e) {
+		selectedItem = items_.SelectedItems.Count > 0 ? items_.SelectedItems[0] : null;
+		if (selectedItem == null || selectedItem.Tag == null)
+			return;
+		hotkeyConflictsText.Text = selectedItem.SubItems[1].Text;
+		hotkeyConflictsText.Show();
+		hotkeyConflictsText.BringToFront();
+		this.HotkeysPanel_Resize(this, e);
+		this.EnableHotkeys();
+		hotkeyConflictsText.Focus();
+	}
+
+	//The key typed in the editor becomes the row's hotkey; Delete or Backspace alone clears it.
+	private void OnHotkeyEditorKeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
+		e.Handled = true;
+		e.SuppressKeyPress = true;
+		if (e.KeyCode == Keys.ControlKey || e.KeyCode == Keys.ShiftKey || e.KeyCode == Keys.Menu)
+			return;
+		HotkeyEntry entry = (HotkeyEntry)selectedItem.Tag;
+		entry.Id = new HotkeyInfo();
+		if (e.Modifiers != Keys.None || (e.KeyCode != Keys.Delete && e.KeyCode != Keys.Back)) {
+			entry.Id.virtualKey = (uint)e.KeyCode;
+			entry.Id.modifiers = (e.Alt ? MOD_ALT : 0) | (e.Control ? MOD_CONTROL : 0) | (e.Shift ? MOD_SHIFT : 0);
+		}
+		hotkeyConflictsText.Text = selectedItem.SubItems[1].Text = KeyText(entry.Id);
+		this.UpdateConflicts();
+		this.EnableHotkeys();
+	}
+
+	private void OnHotkeyEditorLeave(object sender, System.EventArgs e) {
+		hotkeyConflictsText.Hide();
+	}
 
 	/// <summary>
 	/// Answers end-session queries with 1 so Windows may log off or shut down without the dialog
@@ -37,16 +201,16 @@ public partial class HotkeysForm : Form {
 	}
 	private void OnThemeChanged(object sender, System.EventArgs e) {
 		try {
-			this.visualRefreshHelper.ApplyTint(this, ColorTintHelper.IsCloneModeActive(), true);
+			this.visualRefreshHelper.UpdateControlColor(this, FormPalettizedWorkAround.RunningIn8Bpp, true);
 			this.Invalidate();
 		}
-		catch (ComponentException exception) {
-			ErrorLogger.a(exception);
+		catch (Exception exception) {
+			Log.WriteException(exception);
 		}
 	}
 	private void OnUserPreferenceChanged(object sender, Microsoft.Win32.UserPreferenceChangedEventArgs e) {
-		if (e.Category == Microsoft.Win32.UserPreferenceCategory.Color && ColorTintHelper.IsCloneModeActive())	{
-			this.visualRefreshHelper.ApplyTint(this, true, true);
+		if (e.Category == Microsoft.Win32.UserPreferenceCategory.Color && FormPalettizedWorkAround.RunningIn8Bpp)	{
+			this.visualRefreshHelper.UpdateControlColor(this, true, true);
 			this.Invalidate();
 		}
 	}
@@ -195,8 +359,8 @@ public partial class HotkeysForm : Form {
 		// dialog open for corrections.
 		if (HasErrors())
 		{
-			string msg = StringResources.Resources.GetString("HotkeysForm.Message.HotkeysConflicts.Text");	
-			string txt = StringResources.Resources.GetString("Message.Caption.Warning");
+			string msg = StaticManagers.StringManager.GetString("HotkeysForm.Message.HotkeysConflicts.Text");	
+			string txt = StaticManagers.StringManager.GetString("Message.Caption.Warning");
 			result = MessageBox.Show(this, msg, txt, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 		}	
 		else
@@ -217,8 +381,8 @@ public partial class HotkeysForm : Form {
 		// The save prompt is skipped when conflicts exist, so that case closes without saving.
 		if (IsSettingsChanged() == true && HasErrors() == false)
 		{
-			string msg = StringResources.Resources.GetString("HotkeysForm.Message.HotkeysUnsaved.Text");	
-			string txt = StringResources.Resources.GetString("Message.Caption.Warning");
+			string msg = StaticManagers.StringManager.GetString("HotkeysForm.Message.HotkeysUnsaved.Text");	
+			string txt = StaticManagers.StringManager.GetString("Message.Caption.Warning");
 			result = MessageBox.Show(this, msg, txt, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 		}
 		
@@ -241,9 +405,13 @@ public partial class HotkeysForm : Form {
 	private partial class HotkeyEntry
 	{
 		public bool HasConflict;
+		// The hotkey typed for the item, and the item.
+		public HotkeyInfo Id;
+		public IHotkeysItem Hotkey;
 
 		public HotkeyEntry()
 		{
 		}
 	}
+}
 }

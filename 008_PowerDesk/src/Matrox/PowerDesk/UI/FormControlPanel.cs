@@ -3,8 +3,10 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Matrox.ResourceManagement;
 
-public partial class MainForm : Form
+namespace Matrox.PowerDesk.UI {
+public partial class FormControlPanel : Form
 {
 	private System.Windows.Forms.Label headerLabel;
 	private System.Windows.Forms.Panel displayPanel;
@@ -13,24 +15,24 @@ public partial class MainForm : Form
 	private System.Windows.Forms.Panel imagePanel;
 	private System.Windows.Forms.Panel dragPanel;
 	private System.Windows.Forms.Panel dragPanelMask;
-	private HoverPresenter hoverView; //Shows the description of the tile under the mouse.
-	private FormStatePersister formStatePersister;
+	private ControlDescriptionManager hoverView; //Shows the description of the tile under the mouse.
+	private FormPositionManager formStatePersister;
 	/// <summary>
-	/// Navigation history. The bottom entry is the home panel pushed in OnLoad, and GoBack peeks
+	/// Navigation history. The bottom entry is the home panel pushed in OnLoad, and ShowPreviousSubPanel peeks
 	/// after popping, so it must never be popped.
 	/// </summary>
 	private Stack    panelStack = new Stack();
 	private Image    panelHeaderIcon;
 	private string   panelHeaderIconText;
 	private Size     initialSize;
-	private ColorTintHelper visualRefreshHelper = new ColorTintHelper();
+	private FormPalettizedWorkAround visualRefreshHelper = new FormPalettizedWorkAround();
 
 	private System.ComponentModel.IContainer components = null;
 
 	/// <summary>
 	/// Constructor
 	/// </summary>
-	public MainForm()
+	public FormControlPanel()
 	{
 		this.InitializeComponent( );
 
@@ -45,34 +47,34 @@ public partial class MainForm : Form
 
 		// Unsubscribed in Dispose with an equal delegate. Static and system events hold the form
 		// alive until then.
-		DisplayEvents.e( new System.EventHandler(this.OnColorSchemeChanged) );
+		CustomSystemEvents.DisplayChanged += new System.EventHandler(this.OnThemeChanged);
 		Microsoft.Win32.SystemEvents.UserPreferenceChanged += new Microsoft.Win32.UserPreferenceChangedEventHandler(this.OnUserPreferenceChanged);
 
 		// Tiles registered below show their text and image here while hovered. The default image
 		// and text are shown otherwise.
-		hoverView = new HoverPresenter( descriptionPicture, descriptionLabel );
+		hoverView = new ControlDescriptionManager( descriptionPicture, descriptionLabel );
 
 		System.Reflection.Assembly asm = System.Reflection.Assembly.GetExecutingAssembly( );
-		hoverView.RegisterHover( GraphicsHardwareTile, StringResources.Resources.GetString( "MainPanel.Description.GraphicsHardware" ), ImageResources.a( asm, "Hardware Info.png" ) );
-		hoverView.RegisterHover( MultiDisplayTile, StringResources.Resources.GetString( "MainPanel.Description.MultiDisplaySettings" ), ImageResources.a( asm, "Desktop Use.png" ) );
-		hoverView.RegisterHover( HelpTile, StringResources.Resources.GetString( "MainPanel.Description.Help" ), ImageResources.a( asm, "Documentation.png" ) );
-		hoverView.RegisterHover( MonitorTvAdjustTile, StringResources.Resources.GetString( "MainPanel.Description.MonitorAndTVAdjust" ), ImageResources.a( asm, "Desktop Image.png" ) );
-		hoverView.RegisterHover( DesktopManagementTile, StringResources.Resources.GetString( "MainPanel.Description.DesktopManagement" ), ImageResources.a( asm, "Desktop Management.png" ) );
-		hoverView.RegisterHover( QualityPerformanceTile, StringResources.Resources.GetString( "MainPanel.Description.QualityAndPerformance" ), ImageResources.a( asm, "Performance.png" ) );
-		hoverView.RegisterHover( ZoomTile, StringResources.Resources.GetString( "MainPanel.Description.Zoom" ), ImageResources.a( asm, "Zoom Settings.png" ) );
-		hoverView.RegisterHover( DvdVideoTile, StringResources.Resources.GetString( "MainPanel.Description.DVDMaxAndVideo" ), ImageResources.a( asm, "DVD Settings.png" ) );
-		hoverView.RegisterHover( PowerDeskTile, StringResources.Resources.GetString( "MainPanel.Description.PowerDesk" ), ImageResources.a( asm, "PDesk Settings.png" ) );
-		hoverView.RegisterHover( RegistrationTile, StringResources.Resources.GetString( "MainPanel.Description.MatroxAndYou" ), ImageResources.a( asm, "Registration.png" ) );
+		hoverView.AddControl( GraphicsHardwareTile, StaticManagers.StringManager.GetString( "MainPanel.Description.GraphicsHardware" ), SolvitraResourceReader.ReadImage( asm, "Hardware Info.png" ) );
+		hoverView.AddControl( MultiDisplayTile, StaticManagers.StringManager.GetString( "MainPanel.Description.MultiDisplaySettings" ), SolvitraResourceReader.ReadImage( asm, "Desktop Use.png" ) );
+		hoverView.AddControl( HelpTile, StaticManagers.StringManager.GetString( "MainPanel.Description.Help" ), SolvitraResourceReader.ReadImage( asm, "Documentation.png" ) );
+		hoverView.AddControl( MonitorTvAdjustTile, StaticManagers.StringManager.GetString( "MainPanel.Description.MonitorAndTVAdjust" ), SolvitraResourceReader.ReadImage( asm, "Desktop Image.png" ) );
+		hoverView.AddControl( DesktopManagementTile, StaticManagers.StringManager.GetString( "MainPanel.Description.DesktopManagement" ), SolvitraResourceReader.ReadImage( asm, "Desktop Management.png" ) );
+		hoverView.AddControl( QualityPerformanceTile, StaticManagers.StringManager.GetString( "MainPanel.Description.QualityAndPerformance" ), SolvitraResourceReader.ReadImage( asm, "Performance.png" ) );
+		hoverView.AddControl( ZoomTile, StaticManagers.StringManager.GetString( "MainPanel.Description.Zoom" ), SolvitraResourceReader.ReadImage( asm, "Zoom Settings.png" ) );
+		hoverView.AddControl( DvdVideoTile, StaticManagers.StringManager.GetString( "MainPanel.Description.DVDMaxAndVideo" ), SolvitraResourceReader.ReadImage( asm, "DVD Settings.png" ) );
+		hoverView.AddControl( PowerDeskTile, StaticManagers.StringManager.GetString( "MainPanel.Description.PowerDesk" ), SolvitraResourceReader.ReadImage( asm, "PDesk Settings.png" ) );
+		hoverView.AddControl( RegistrationTile, StaticManagers.StringManager.GetString( "MainPanel.Description.MatroxAndYou" ), SolvitraResourceReader.ReadImage( asm, "Registration.png" ) );
 
-		// Kept as the header fallback for panels that are not IDisplayDescriptor. It is disposed
+		// Kept as the header fallback for panels that are not ControlSubPanel. It is disposed
 		// with the form.
-		panelHeaderIcon     = ImageResources.a( asm, "Default.png" );
-		hoverView.DefaultImage( panelHeaderIcon );
-		// Captured before any tile is hovered, so this is the designer text. ShowControl and
-		// GoBack restore it for panels without their own text.
+		panelHeaderIcon     = SolvitraResourceReader.ReadImage( asm, "Default.png" );
+		hoverView.DefaultImage = panelHeaderIcon;
+		// Captured before any tile is hovered, so this is the designer text. ShowSubPanel and
+		// ShowPreviousSubPanel restore it for panels without their own text.
 		panelHeaderIconText = descriptionLabel.Text;
 
-		formStatePersister = new FormStatePersister( this, "Software\\Matrox\\PowerDesk\\Version8\\CurrentSettingsFormPositions\\MainPanel" );
+		formStatePersister = new FormPositionManager( this, "Software\\Matrox\\PowerDesk\\Version8\\CurrentSettingsFormPositions\\MainPanel" );
 	}
 
 	/// <summary>
@@ -97,16 +99,16 @@ public partial class MainForm : Form
 				hoverView.Dispose();
 			}
 
-			DisplayEvents.f( new System.EventHandler(this.OnColorSchemeChanged) );
+			CustomSystemEvents.DisplayChanged -= new System.EventHandler(this.OnThemeChanged);
 			Microsoft.Win32.SystemEvents.UserPreferenceChanged -= new Microsoft.Win32.UserPreferenceChangedEventHandler(this.OnUserPreferenceChanged);
 		}
 		base.Dispose( disposing );
 	}
 
 	private void OnUserPreferenceChanged(object sender, Microsoft.Win32.UserPreferenceChangedEventArgs e) {
-		// Only a color change while ColorTintHelper.IsCloneModeActive() is true triggers a
+		// Only a color change while FormPalettizedWorkAround.RunningIn8Bpp is true triggers a
 		// repaint. Other preference changes are ignored.
-		if( e.Category == Microsoft.Win32.UserPreferenceCategory.Color && ColorTintHelper.IsCloneModeActive()) {
+		if( e.Category == Microsoft.Win32.UserPreferenceCategory.Color && FormPalettizedWorkAround.RunningIn8Bpp) {
 			AllControlsVisualRefresh( );
 			this.Invalidate();
 		}
@@ -115,64 +117,64 @@ public partial class MainForm : Form
 	#region Event handlers.
 	private void OnLoad(object sender, System.EventArgs e) {
 		this.HomePanel.BringToFront();
-		// Seeds the stack so the first ShowControl has a panel to Peek and hide.
+		// Seeds the stack so the first ShowSubPanel has a panel to Peek and hide.
 		this.panelStack.Push( this.HomePanel );
 		// Grows MinimumSize with the user's font relative to initialSize. It is done at load, when
 		// the font is final.
-		this.MinimumSize = FontMetrics.a( this.Font, initialSize, this.MinimumSize );
+		this.MinimumSize = FormResizeUtil.Resize( this.Font, initialSize, this.MinimumSize );
 		// Each tile remembers the page type it opens.
-		this.MultiDisplayTile.Tag = typeof( MultiDisplayPage );
-		this.DvdVideoTile.Tag = typeof( DvdSettingsPage );
-		this.ZoomTile.Tag = typeof( ZoomSettingsPage );
-		this.QualityPerformanceTile.Tag = typeof( QualityPage );
-		this.DesktopManagementTile.Tag = typeof( DesktopManagementPage );
-		this.MonitorTvAdjustTile.Tag = typeof( MonitorAdjustPage );
-		this.PowerDeskTile.Tag = typeof( PowerDeskPage );
-		this.GraphicsHardwareTile.Tag = typeof( GraphicsHardwarePage );
-		this.RegistrationTile.Tag = typeof( Output );
-		this.HelpTile.Tag = typeof( l );
+		this.MultiDisplayTile.Tag = typeof( PanelMultiDisplaySettings );
+		this.DvdVideoTile.Tag = typeof( PanelVideoPlayback );
+		this.ZoomTile.Tag = typeof( PanelZoomAndPixelTouch );
+		this.QualityPerformanceTile.Tag = typeof( PanelQualityAndPerformance );
+		this.DesktopManagementTile.Tag = typeof( PanelDesktopManagement );
+		this.MonitorTvAdjustTile.Tag = typeof( PanelMonitorAndTVAdjust );
+		this.PowerDeskTile.Tag = typeof( PanelPowerDesk );
+		this.GraphicsHardwareTile.Tag = typeof( PanelInformation );
+		this.RegistrationTile.Tag = typeof( PanelMatroxAndYou );
+		this.HelpTile.Tag = typeof( PanelHelp );
 	}
 
 	private void OnReleaseControls(object sender, System.EventArgs e) {
-		this.MultiDisplayTile.a( null );
-		this.MultiDisplayTile.b( null );
-		this.DvdVideoTile.a( null );
-		this.DvdVideoTile.b( null );
-		this.ZoomTile.a( null );
-		this.ZoomTile.b( null );
-		this.QualityPerformanceTile.a( null );
-		this.QualityPerformanceTile.b( null );
-		this.DesktopManagementTile.a( null );
-		this.DesktopManagementTile.b( null );
-		this.MonitorTvAdjustTile.a( null );
-		this.MonitorTvAdjustTile.b( null );
-		this.PowerDeskTile.a( null );
-		this.PowerDeskTile.b( null );
-		this.GraphicsHardwareTile.a( null );
-		this.GraphicsHardwareTile.b( null );
-		this.RegistrationTile.a( null );
-		this.RegistrationTile.b( null );
-		this.HelpTile.a( null );
-		this.HelpTile.b( null );
+		this.MultiDisplayTile.Image = null;
+		this.MultiDisplayTile.HoveringImage = null;
+		this.DvdVideoTile.Image = null;
+		this.DvdVideoTile.HoveringImage = null;
+		this.ZoomTile.Image = null;
+		this.ZoomTile.HoveringImage = null;
+		this.QualityPerformanceTile.Image = null;
+		this.QualityPerformanceTile.HoveringImage = null;
+		this.DesktopManagementTile.Image = null;
+		this.DesktopManagementTile.HoveringImage = null;
+		this.MonitorTvAdjustTile.Image = null;
+		this.MonitorTvAdjustTile.HoveringImage = null;
+		this.PowerDeskTile.Image = null;
+		this.PowerDeskTile.HoveringImage = null;
+		this.GraphicsHardwareTile.Image = null;
+		this.GraphicsHardwareTile.HoveringImage = null;
+		this.RegistrationTile.Image = null;
+		this.RegistrationTile.HoveringImage = null;
+		this.HelpTile.Image = null;
+		this.HelpTile.HoveringImage = null;
 
 		// Drops the tile images and shared device images, then forces a collection so their memory
 		// is reclaimed now rather than later.
-		DeviceLayoutView.ReleaseImages();
+		DeviceView.DeviceViewManager.FlushImageCache();
 		GC.Collect( );
 	}
 	
 	private void OnFormActivated(object sender, System.EventArgs e) {
 		// Activated can fire while the form is hidden. Only a visible window is refreshed.
 		if( Visible == true ) {
-			WindowRefresher.a(Handle);
+			Invalidate(true);
 		}
 	}
 
 	private void OnThemeChanged(object sender, System.EventArgs e) {
 		// The title is only reset while home is showing. A sub panel keeps its own TitleText.
 		if( this.HomePanel.Visible == true ) {
-			this.headerLabel.Text = StringResources.Resources.GetString( "MainPanel.Title" );
-			WindowRefresher.a(Handle);
+			this.headerLabel.Text = StaticManagers.StringManager.GetString( "MainPanel.Title" );
+			Invalidate(true);
 		}
 	}
 	#endregion
@@ -181,10 +183,10 @@ public partial class MainForm : Form
 	/// Dynamically add a control to the display panel.
 	/// </summary>
 	/// <param name="subPanelType">Type of the UserControl.</param>
-	public void EnsureControl(Type subPanelType) {
+	public void AddPanel(Type subPanelType) {
 		// At most one panel per type is created. Later calls reuse the existing instance, so its
 		// state persists between visits.
-		if( FindControl( subPanelType ) == null ) {
+		if( FindSubPanel( subPanelType ) == null ) {
 			Control subPanel = (Control)Activator.CreateInstance(subPanelType);
 			// Scale factor is the rounded current font size over the design base. For example, a
 			// width of 8 rising to 10 gives 1.25.
@@ -196,9 +198,10 @@ public partial class MainForm : Form
 			subPanel.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom | AnchorStyles.Right; 
 			subPanel.BackColor = HomePanel.BackColor;
 			AllControlsInContainerVisualRefresh( subPanel );
-			this.Controls.Add(subPanel);
-			// Added hidden. ShowControl makes it visible and pushes it on the stack.
+			// Hidden before it is added, so no VisibleChanged reaches it before the caller has set
+			// it up. ShowSubPanel makes it visible and pushes it on the stack.
 			subPanel.Visible = false;
+			this.Controls.Add(subPanel);
 		}
 	}
 
@@ -206,7 +209,7 @@ public partial class MainForm : Form
 	/// Locate the subpanel in. We assumes there wil never be 2 panels of the same type.
 	/// </summary>
 	/// <param name="subPanelType">Type of the UserControl.</param>
-	public Control FindControl(Type subPanelType) {
+	public Control FindSubPanel(Type subPanelType) {
 		Control subPanelFound = null;
 		foreach( Control subPanelCurrent in this.Controls ) {
 			// Matches the exact runtime type only, so a subclass of subPanelType is not found.
@@ -222,8 +225,8 @@ public partial class MainForm : Form
 	/// Dynamically add a control to the display panel and bring it on top so it is visible.
 	/// </summary>
 	/// <param name="subPanelType">Type of the UserControl.</param>
-	public void ShowControl( Type subPanelType ) {
-		EnsureControl( subPanelType );
+	public void ShowSubPanel( Type subPanelType ) {
+		AddPanel( subPanelType );
 		//Get the specific sub panel back.
 		Control subPanel;
 		foreach( Control subPanelCurrent in this.Controls ) {
@@ -239,14 +242,14 @@ public partial class MainForm : Form
 				subPanelCurrent.Visible = true;
 				subPanelCurrent.BringToFront( );
 				this.FocusSubPanelContent( subPanelCurrent );
-				if( subPanelCurrent is IDisplayDescriptor ) {
-					hoverView.DefaultImage( ((IDisplayDescriptor)subPanelCurrent).DefaultImage );
-					hoverView.DefaultText( ((IDisplayDescriptor)subPanelCurrent).DefaultText );
-					headerLabel.Text = ((IDisplayDescriptor)subPanelCurrent).TitleText;
+				if( subPanelCurrent is ControlSubPanel ) {
+					hoverView.DefaultImage = ((ControlSubPanel)subPanelCurrent).DefaultImage;
+					hoverView.DefaultText = ((ControlSubPanel)subPanelCurrent).DefaultText;
+					headerLabel.Text = ((ControlSubPanel)subPanelCurrent).TitleText;
 				}
 				else {
-					hoverView.DefaultImage( panelHeaderIcon );
-					hoverView.DefaultText( panelHeaderIconText );
+					hoverView.DefaultImage = panelHeaderIcon;
+					hoverView.DefaultText = panelHeaderIconText;
 				}
 
 				//Add the panel to the stack.
@@ -258,7 +261,7 @@ public partial class MainForm : Form
 	/// <summary>
 	/// Hide the current panel and show the previous one again.
 	/// </summary>
-	public void GoBack( ) {
+	public void ShowPreviousSubPanel( ) {
 		// Throws InvalidOperationException if only home remains, because Peek then sees an empty
 		// stack.
 		Control subPanel = (Control)panelStack.Pop();
@@ -269,16 +272,17 @@ public partial class MainForm : Form
 		subPanel.Visible = true;
 		subPanel.BringToFront( );
 		this.FocusSubPanelContent( subPanel );
-		// Panels describing themselves supply the hover defaults and title. Others fall back to
-		// the main panel icon and text. The header is left unchanged.
-		if( subPanel is IDisplayDescriptor ) {
-			hoverView.DefaultImage( ((IDisplayDescriptor)subPanel).DefaultImage );
-			hoverView.DefaultText( ((IDisplayDescriptor)subPanel).DefaultText );
-			headerLabel.Text = ((IDisplayDescriptor)subPanel).TitleText;
+		// Panels describing themselves supply the hover defaults and title. Others (home) fall back
+		// to the main panel icon, text and title.
+		if( subPanel is ControlSubPanel ) {
+			hoverView.DefaultImage = ((ControlSubPanel)subPanel).DefaultImage;
+			hoverView.DefaultText = ((ControlSubPanel)subPanel).DefaultText;
+			headerLabel.Text = ((ControlSubPanel)subPanel).TitleText;
 			return;
 		}
-		hoverView.DefaultImage( panelHeaderIcon );
-		hoverView.DefaultText( panelHeaderIconText );
+		hoverView.DefaultImage = panelHeaderIcon;
+		hoverView.DefaultText = panelHeaderIconText;
+		headerLabel.Text = StaticManagers.StringManager.GetString( "MainPanel.Title" );
 	}
 
 	#region Visual refresh.
@@ -286,23 +290,23 @@ public partial class MainForm : Form
 	/// Visually refresh all controls.
 	/// </summary>
 	private void AllControlsVisualRefresh() {
-		bool highContrastMode = ColorTintHelper.IsCloneModeActive();
-		visualRefreshHelper.ApplyTint( this, highContrastMode, false );
+		bool highContrastMode = FormPalettizedWorkAround.RunningIn8Bpp;
+		visualRefreshHelper.UpdateControlColor( this, highContrastMode, false );
 		foreach( Control control in this.Controls ) {
 			// Page panels and the two hosts are tinted with their children. The drag, display and
 			// image panels are tinted with the window text color only. Other controls keep just
 			// the form-level tint.
-			if( control is IDisplayDescriptor || control == this.HomePanel || control == this.SubPanelHost ) {
-				visualRefreshHelper.ApplyTint( control, highContrastMode, true );
+			if( control is ControlSubPanel || control == this.HomePanel || control == this.SubPanelHost ) {
+				visualRefreshHelper.UpdateControlColor( control, highContrastMode, true );
 			}
 			else if( control == this.dragPanel || control == this.dragPanelMask || control == this.displayPanel || control == this.imagePanel ) {
-				visualRefreshHelper.ApplyTint( control, highContrastMode, System.Drawing.SystemColors.WindowText, false );
+				visualRefreshHelper.UpdateControlColor( control, highContrastMode, System.Drawing.SystemColors.WindowText, false );
 			}
 		}
 	}
 
 	private void AllControlsInContainerVisualRefresh(Control container) {
-		visualRefreshHelper.ApplyTint( container, ColorTintHelper.IsCloneModeActive(), true );
+		visualRefreshHelper.UpdateControlColor( container, FormPalettizedWorkAround.RunningIn8Bpp, true );
 	}
 	#endregion
 	#region UI focus management.
@@ -366,33 +370,40 @@ public partial class MainForm : Form
 	}
 	#endregion
 	#region Properties
-	internal HoverPresenter GetContentHost() {
+	public ControlDescriptionManager ControlDescriptionManager { get {
 		return hoverView;
-	}
+	} }
 
-	public HoverPresenter GetPublicContentHost() {
+	public ControlDescriptionManager GetPublicContentHost() {
 		return hoverView;
 	}
 	#endregion
 	#region Button handling.
 	private void OnMultiDisplayButtonClick(object sender, System.EventArgs e)
 	{
-		this.ShowControl( typeof( MultiDisplayPage ) ); 
+		this.ShowSubPanel( typeof( PanelMultiDisplaySettings ) ); 
 	}
 
 	private void OnDVDButtonClick(object sender, System.EventArgs e)
 	{
-		this.ShowControl( typeof( DvdSettingsPage ) ); 
+		this.ShowSubPanel( typeof( PanelVideoPlayback ) ); 
 	}
 
 	private void OnZoomButtonClick(object sender, System.EventArgs e)
 	{
-		this.ShowControl( typeof( ZoomSettingsPage ) ); 
+		this.ShowSubPanel( typeof( PanelZoomAndPixelTouch ) ); 
 	}
 
 	private void OnQualityButtonClick(object sender, System.EventArgs e)
 	{
-		this.ShowControl( typeof( QualityPage ) ); 
+		this.ShowSubPanel( typeof( PanelQualityAndPerformance ) ); 
+	}
+
+	// The other tiles open the panel type their Tag names (set in OnLoad).
+	private void OnTileClick(object sender, System.EventArgs e)
+	{
+		this.ShowSubPanel( (Type)((Control)sender).Tag );
 	}
 	#endregion
+}
 }

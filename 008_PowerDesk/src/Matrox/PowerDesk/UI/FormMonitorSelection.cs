@@ -2,20 +2,23 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
+using Matrox.PowerDesk.Devices;
+using Matrox.PowerDesk.UI.DeviceView;
 
-public partial class MonitorSelectionForm : Form {
+namespace Matrox.PowerDesk.UI {
+public partial class FormMonitorSelection : Form {
 	private string panelTitleFormatSingle;
 	private string panelTitleFormatMerge;
-	private DisplaySelection myTag;
+	private SelectedDisplayData myTag;
 	private Size initialSize;
-	private DeviceLayoutView deviceView;
-	private ColorTintHelper visualRefreshHelper;
+	private DeviceViewManager deviceView;
+	private FormPalettizedWorkAround visualRefreshHelper;
 	private System.Windows.Forms.Label panelTitleLabel;
 	private System.Windows.Forms.Label displayModeText;
 
 	private System.ComponentModel.Container components = null;
 
-	public MonitorSelectionForm() {
+	public FormMonitorSelection() {
 		// This call is required by the Windows Form Designer.
 		InitializeComponent();
 
@@ -23,7 +26,7 @@ public partial class MonitorSelectionForm : Form {
 		panelTitleFormatMerge = null;
 		myTag = null;
 		deviceView = null;
-		visualRefreshHelper = new ColorTintHelper();
+		visualRefreshHelper = new FormPalettizedWorkAround();
 
 		SetStyle (ControlStyles.UserPaint				//Control paints itself
 						| ControlStyles.DoubleBuffer			//Draws via a back buffer off screen, then copies to screen.
@@ -33,13 +36,13 @@ public partial class MonitorSelectionForm : Form {
 
 		initialSize = AutoScaleBaseSize;
 
-		// The value passed to DeviceData is set before the device view is built from DeviceData
-		// when the form becomes visible.
-		DeviceData.a( false );
-		DisplayEvents.e( new System.EventHandler(this.OnThemeChanged) );
+		// The panel's own background painting is switched off before the device view is built on
+		// it when the form becomes visible; the view paints the whole panel.
+		DeviceData.AllowBackgroundPaint( false );
+		CustomSystemEvents.DisplayChanged += new System.EventHandler(this.OnThemeChanged);
 		Microsoft.Win32.SystemEvents.UserPreferenceChanged += new Microsoft.Win32.UserPreferenceChangedEventHandler(this.OnUserPreferenceChanged);
 
-		visualRefreshHelper.ApplyTint( this, ColorTintHelper.IsCloneModeActive(), true );
+		visualRefreshHelper.UpdateControlColor( this, FormPalettizedWorkAround.RunningIn8Bpp, true );
 	}
 
 	/// <summary>
@@ -56,11 +59,11 @@ public partial class MonitorSelectionForm : Form {
 			if (deviceView != null) {
 				// Handlers are removed before the view is disposed, so it does not hold this form
 				// alive.
-				deviceView.RemoveAttachedOutputSelectedHandler( new DeviceLayoutView.AttachedOutputSelectedHandler(OnAttachedOutputSelected) );
-				deviceView.RemoveDisplaySelectedHandler( new DeviceLayoutView.DisplaySelectedHandler(OnDisplaySelected) );
+				deviceView.AttachedOutputClicked -= new DeviceViewManager.AttachedOutputClickHandler(OnAttachedOutputSelected);
+				deviceView.DisplayClicked -= new DeviceViewManager.DisplayClickHandler(OnDisplaySelected);
 				deviceView.Dispose ();
 			}
-			DisplayEvents.f( new System.EventHandler(this.OnThemeChanged) );
+			CustomSystemEvents.DisplayChanged -= new System.EventHandler(this.OnThemeChanged);
 			Microsoft.Win32.SystemEvents.UserPreferenceChanged -= new Microsoft.Win32.UserPreferenceChangedEventHandler(this.OnUserPreferenceChanged);
 		}
 		base.Dispose( disposing );
@@ -70,7 +73,7 @@ public partial class MonitorSelectionForm : Form {
 		get { 
 			// The format strings are read once, on first use, and cached.
 			if (panelTitleFormatSingle == null) {
-				panelTitleFormatSingle = StringResources.Resources.GetString( "FormMonitorSelection.DisplaySingle" );
+				panelTitleFormatSingle = StaticManagers.StringManager.GetString( "FormMonitorSelection.DisplaySingle" );
 			}
 			return panelTitleFormatSingle; 
 		}
@@ -79,7 +82,7 @@ public partial class MonitorSelectionForm : Form {
 	private string PanelTitleFormatMerge {
 		get { 
 			if (panelTitleFormatMerge == null) {
-				panelTitleFormatMerge = StringResources.Resources.GetString( "FormMonitorSelection.DisplayMerge" ); 
+				panelTitleFormatMerge = StaticManagers.StringManager.GetString( "FormMonitorSelection.DisplayMerge" ); 
 			}
 			return panelTitleFormatMerge; 
 		}
@@ -87,32 +90,32 @@ public partial class MonitorSelectionForm : Form {
 
 	public void SetSelection(int displayId, int outputIndex)
 	{
-		myTag = new DisplaySelection(displayId, outputIndex);
+		myTag = new SelectedDisplayData(displayId, outputIndex);
 	}
 
-	public void SetSelectionMerged(int displayId, int outputIndex, bool merged)
+	public void SelectMonitor(int displayId, int outputIndex, bool merged)
 	{
-		myTag = new DisplaySelection(displayId, outputIndex, merged);
+		myTag = new SelectedDisplayData(displayId, outputIndex, merged);
 	}
 
-	internal DisplaySelection GetSelection() {
+	internal SelectedDisplayData SelectedDisplay { get {
 		//return references to proper instance.
-		return new DisplaySelection( myTag );
-	}
+		return new SelectedDisplayData( myTag );
+	} }
 
 	private void OnThemeChanged(object sender, System.EventArgs e) {
 		try {
-			visualRefreshHelper.ApplyTint( this, ColorTintHelper.IsCloneModeActive(), true );
+			visualRefreshHelper.UpdateControlColor( this, FormPalettizedWorkAround.RunningIn8Bpp, true );
 			Invalidate();
 		}
-		catch (ComponentException exception) {
-			ErrorLogger.a(exception);
+		catch (Exception exception) {
+			Log.WriteException(exception);
 		}
 	}
 
 	private void OnUserPreferenceChanged(object sender, Microsoft.Win32.UserPreferenceChangedEventArgs e) {
-		if (e.Category == Microsoft.Win32.UserPreferenceCategory.Color && ColorTintHelper.IsCloneModeActive() ) {
-			visualRefreshHelper.ApplyTint( this, true, true );
+		if (e.Category == Microsoft.Win32.UserPreferenceCategory.Color && FormPalettizedWorkAround.RunningIn8Bpp ) {
+			visualRefreshHelper.UpdateControlColor( this, true, true );
 			Invalidate();
 		}
 	}
@@ -144,11 +147,11 @@ public partial class MonitorSelectionForm : Form {
 		if (Visible) {
 			// The view is created each time the form becomes visible. Selection falls back from
 			// the current selection, to the display list, to a merge object or the first display.
-			deviceView = new DeviceLayoutView( DeviceData, Matrox.PowerDesk.UI.DeviceView.DeviceViewStyle.ShowOutputs );
-			deviceView.AddAttachedOutputSelectedHandler( new DeviceLayoutView.AttachedOutputSelectedHandler(OnAttachedOutputSelected) );
-			deviceView.AddDisplaySelectedHandler( new DeviceLayoutView.DisplaySelectedHandler(OnDisplaySelected) );
-			deviceView.SetShowPrimaryPanel( false );
-			deviceView.SetShowTertiaryPanel( false );
+			deviceView = new DeviceViewManager( DeviceData, Matrox.PowerDesk.UI.DeviceView.DeviceViewStyle.ShowOutputs );
+			deviceView.AttachedOutputClicked += new DeviceViewManager.AttachedOutputClickHandler(OnAttachedOutputSelected);
+			deviceView.DisplayClicked += new DeviceViewManager.DisplayClickHandler(OnDisplaySelected);
+			deviceView.AdaptersVisible = false;
+			deviceView.OutputsVisible = false;
 			if( !SelectCurrentSelection( ) && !SelectDisplayFromDisplayList( ) ) {
 				SelectMergeModeOrFirstDisplay();
 			}
@@ -164,15 +167,75 @@ public partial class MonitorSelectionForm : Form {
 
 		// A merge object is preferred over single displays. The method returns false when the view
 		// has neither.
-		if( deviceView.MergeObjects.Length > 0 ) {
-			deviceView.Select( deviceView.MergeObjects[0] );
+		if( deviceView.AttachedOutputs.Length > 0 ) {
+			deviceView.SelectDevice( deviceView.AttachedOutputs[0] );
 			found = true;
 		}
-		else if( deviceView.DisplayObjects.Length > 0 ) {
-			deviceView.Select( deviceView.DisplayObjects[0] );
+		else if( deviceView.Displays.Length > 0 ) {
+			deviceView.SelectDevice( deviceView.Displays[0] );
 			found = true;
 		}
 		return found;
+	}
+
+	/// <summary>
+	/// Select the output of the current selection.
+	/// </summary>
+	/// <returns>True if a selection occurred. False otherwise.</returns>
+	bool SelectCurrentSelection( ) {
+		if( myTag != null ) {
+			foreach( IAttachedOutput output in deviceView.AttachedOutputs ) {
+				IAttachedDisplay display = DisplayOf( output );
+				if( display != null && display.Name == myTag.DisplayName && output.Index == myTag.OutputIndex ) {
+					return deviceView.SelectDevice( output );
+				}
+			}
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Select the first output of the selected display, or that display when it is shown whole.
+	/// </summary>
+	/// <returns>True if a selection occurred. False otherwise.</returns>
+	bool SelectDisplayFromDisplayList( ) {
+		if( myTag != null ) {
+			foreach( IAttachedOutput output in deviceView.AttachedOutputs ) {
+				IAttachedDisplay display = DisplayOf( output );
+				if( display != null && display.Name == myTag.DisplayName ) {
+					return deviceView.SelectDevice( output );
+				}
+			}
+			foreach( IAttachedDisplay display in deviceView.Displays ) {
+				if( display.Name == myTag.DisplayName ) {
+					return deviceView.SelectDevice( display );
+				}
+			}
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// The display that shows an attached output, or null.
+	/// </summary>
+	private static IAttachedDisplay DisplayOf( IAttachedOutput output ) {
+		foreach( IAttachedDisplay display in AttachedDisplay.All ) {
+			if( PowerDeskCompatibleDisplay.IsCompatible( display ) && Array.IndexOf( PowerDeskCompatibleDisplay.FromDisplay( display ).AttachedOutputs, output ) >= 0 ) {
+				return display;
+			}
+		}
+		return null;
+	}
+
+	private void OnAttachedOutputSelected(object sender, DeviceViewManager.AttachedOutputClickEventArgs e) {
+		IAttachedDisplay display = DisplayOf( e.AttachedOutput );
+		myTag = new SelectedDisplayData( display.Name, e.AttachedOutput.Index );
+		UpdatePanelTitle( new Rectangle( display.Area.Width, display.Area.Height, 0, 0 ) );
+	}
+
+	private void OnDisplaySelected(object sender, DeviceViewManager.DisplayClickEventArgs e) {
+		myTag = new SelectedDisplayData( e.Display.Name, 0 );
+		UpdatePanelTitle( new Rectangle( e.Display.Area.Width, e.Display.Area.Height, 0, 0 ) );
 	}
 
 	private float AdjustComponents( float ratio ) {
@@ -194,19 +257,19 @@ public partial class MonitorSelectionForm : Form {
 	/// <summary>
 	/// Update the panel's title text given the current mode
 	/// </summary>
-	/// <param name="displayResolution">Resolution of the selected display</param>
+	/// <param name="displayResolution">Resolution of the selected display (width in X, height in Y)</param>
 	private void UpdatePanelTitle(Rectangle displayResolution)
 	{
 		object[] args = null;
 		// Without a selection the title keeps its current text.
 		if(myTag == null) return;
 
-		// The single format takes index, X and Y. The merge format adds the bit depth as the
+		// The single format takes index, X and Y. The merge format adds the output letter as the
 		// second argument, so the resource placeholders must match.
-		if (myTag.Mode == DisplaySelection.DisplayMode.DisplayModeOther)
+		if (myTag.CurrentDisplayMode == SelectedDisplayData.DisplayMode.DisplayModeOther)
 		{
 			args = new object[3];
-			args[0] = myTag.NextIndex();
+			args[0] = myTag.WindowsDisplayIndex;
 		
 			args[1] = displayResolution.X;
 			args[2] = displayResolution.Y;
@@ -215,8 +278,8 @@ public partial class MonitorSelectionForm : Form {
 		else
 		{
 			args = new object[4];
-			args[0] = myTag.NextIndex();
-			args[1] = myTag.BitDepth;	
+			args[0] = myTag.WindowsDisplayIndex;
+			args[1] = myTag.OutputSymbol;	
 			args[2] = displayResolution.X;
 			args[3] = displayResolution.Y;
 			panelTitleLabel.Text = String.Format(PanelTitleFormatMerge, args);
@@ -237,4 +300,5 @@ public partial class MonitorSelectionForm : Form {
 		}
 		Close( );
 	}
+}
 }

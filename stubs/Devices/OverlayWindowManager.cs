@@ -1,0 +1,33 @@
+// Simulates the display adapter and its driver: the surface of the video overlay, a window painted in
+// the overlay's colour key over a work area, shown while the video picture is being adjusted.
+namespace Matrox.PowerDesk.Devices
+{
+	using System.Drawing;
+	using System.Windows.Forms;
+
+	public class OverlayWindowManager
+	{
+		readonly Form mWindow = new Form();
+
+		public OverlayWindowManager(int left, int top, int right, int bottom)
+		{
+			mWindow.FormBorderStyle = FormBorderStyle.None;
+			mWindow.ShowInTaskbar = false;
+			mWindow.StartPosition = FormStartPosition.Manual;
+			mWindow.Bounds = Rectangle.FromLTRB(left, top, right, bottom);
+			mWindow.BackColor = Color.FromArgb(16, 0, 16);
+		}
+
+		/// <summary>
+		/// Shows the surface beneath the other windows, or hides it.
+		/// </summary>
+		public void Show(bool show)
+		{
+			mWindow.Visible = show;
+			if (show)
+			{
+				mWindow.SendToBack();
+			}
+		}
+	}
+}
