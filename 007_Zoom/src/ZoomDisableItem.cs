@@ -67,7 +67,7 @@ internal class ZoomDisableItem : MarshalByRefObject, IHotkeysItem
 				return;
 			}
 
-			IAttachedOutput output = AttachedOutput.FromPoint(Cursor.Position);
+			IAttachedOutput output = Matrox.PowerDesk.Devices.AttachedOutput.FromPoint(Cursor.Position);
 
 			IPowerDeskCompatibleAdapter adapter = output.PowerDeskCompatibleAdapter;
 

@@ -67,7 +67,7 @@ internal class ZoomEnableItem : MarshalByRefObject, IHotkeysItem
 			}
 
 			// Targets the output under the mouse cursor, not the one with focus.
-			IAttachedOutput output = AttachedOutput.FromPoint(Cursor.Position);
+			IAttachedOutput output = Matrox.PowerDesk.Devices.AttachedOutput.FromPoint(Cursor.Position);
 
 			IPowerDeskCompatibleAdapter adapter = output.PowerDeskCompatibleAdapter;
 

@@ -66,7 +66,7 @@ internal class ZoomPanningItem : MarshalByRefObject, IHotkeysItem
 				return;
 			}
 
-			IAttachedOutput output = AttachedOutput.FromPoint(Cursor.Position);
+			IAttachedOutput output = Matrox.PowerDesk.Devices.AttachedOutput.FromPoint(Cursor.Position);
 
 			IPowerDeskCompatibleAdapter adapter = output.PowerDeskCompatibleAdapter;
 

@@ -1,0 +1,79 @@
+using System;
+using Matrox.PowerDesk;
+using Matrox.PowerDesk.Features;
+using Matrox.PowerDesk.Settings;
+using Xunit;
+
+namespace Matrox.PowerDesk.Tests
+{
+	public class FeaturesTests
+	{
+		private static AttachedAdapter Adapter
+		{
+			get { return AttachedAdapter.AllPowerDeskCompatibleAttachedAdapters[0]; }
+		}
+
+		private static AttachedOutput FirstOutput
+		{
+			get { return AttachedOutput.FromAdapter(Adapter, 0); }
+		}
+
+		[Fact]
+		public void AnApplyRaisesTheChangeWithTheOwnerAndLeavesUntouchedFeaturesAsTheyRun()
+		{
+			PixelTouchDualHead pixelTouch = PixelTouchDualHead.GetSafeInstance(FirstOutput);
+			object owner = new object();
+			object sender = null;
+			pixelTouch.PixelTouchChanged += delegate(object s, FeatureChanges changes) { sender = s; };
+			try
+			{
+				pixelTouch.Active = true;
+				Assert.True(Applier.Apply(owner, pixelTouch));
+				Assert.True(pixelTouch.Active);
+				Assert.Same(owner, sender);
+
+				// A new object over the same instance has staged nothing: applying it must not
+				// switch the running feature off.
+				sender = null;
+				Assert.True(Applier.Apply(owner, PixelTouchDualHead.FromHandle(Adapter, pixelTouch.Handle)));
+				Assert.True(pixelTouch.Active);
+				Assert.Null(sender);
+			}
+			finally
+			{
+				pixelTouch.Active = false;
+				Applier.Apply(pixelTouch);
+			}
+		}
+
+		[Fact]
+		public void ARefusedTestAppliesNothingAndDropsWhatWasStaged()
+		{
+			PixelTouch feature = new PixelTouch(Adapter, PixelTouchDualHead.GetSafeInstance(FirstOutput).Handle);
+			PixelTouch.SourceAttributes source = feature.GetSourceAttributes(FirstOutput);
+			PixelTouch.DestinationAttributes destination = feature.GetDestinationAttributes(FirstOutput);
+			PixelTouchZoomFactors before = source.CurrentZoomFactor;
+
+			source.CurrentZoomFactor = before == PixelTouchZoomFactors.ZoomX2 ? PixelTouchZoomFactors.ZoomX4 : PixelTouchZoomFactors.ZoomX2;
+			// The driver takes panning styles 1 to 3 only, so the test fails before any prompt.
+			destination.PanningStyle = (PixelTouchPanningStyle)7;
+			Assert.False(Applier.PromptAndApply(null, source, destination));
+			Assert.Equal(before, source.CurrentZoomFactor);
+
+			// The zoom factor was staged on a valid applier, but the refusal dropped it.
+			Assert.True(Applier.Apply(source));
+			Assert.Equal(before, source.CurrentZoomFactor);
+		}
+
+		[Fact]
+		public void CompletionTasksAnEarlierRunLeftAreRunAtStartAndThenForgotten()
+		{
+			ISettingsEditor settings = UserSettings.GetSettingsEditor();
+			settings.SetSetting("Applier.CompletionTasks", new string[] { Adapter.SafeDisplay.Name });
+
+			Applier.ExecuteSerializedTasks();
+
+			Assert.Null(settings.GetSetting("Applier.CompletionTasks"));
+		}
+	}
+}
