@@ -218,7 +218,7 @@ namespace Matrox.PowerDesk
 			settings.SetSetting(cPendingTasks, CompletionTask.ToDisplayNames(tasks));
 			foreach (CompletionTask task in tasks)
 				task.Execute();
-			
+			settings.DeleteSetting(cPendingTasks);
 		}
 
 		private static void RaiseDone()

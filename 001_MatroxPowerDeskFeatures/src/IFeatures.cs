@@ -557,7 +557,7 @@ namespace Matrox.PowerDesk.Features
 		/// </summary>
 		public static bool IsSupported(int featureID, AttachedAdapter adapter, DisplaySetup setup) 
 		{
-			return new Matrox.PowerDesk.Escapes.GetFeatureSupport(adapter.SafeDisplay.Name, featureID).Supported; //TMPCHECK
+			return new Matrox.PowerDesk.Escapes.GetFeatureSupport(adapter.SafeDisplay.Name, featureID, setup).Supported;
 		}
 
 		public static SourceCombination[] GetAllSupportedSourceCombinations(int featureID) 

@@ -11,8 +11,9 @@ namespace Matrox.PowerDesk
 
 	/// <summary>
 	/// The simulated adapter: three outputs (0 a CRT monitor, 1 a flat panel, 2 a TV) and up to two
-	/// Windows displays. The desktop always fills the real screen: its width is shared equally by the
-	/// outputs on the desktop, left to right, display after display.
+	/// Windows displays; it starts with the two monitors as two displays and the TV driven for
+	/// features. The desktop fills the real screen: its width is shared equally by the outputs on the
+	/// desktop, left to right, display after display (until a display's mode is set).
 	/// </summary>
 	public class AttachedAdapter : IPowerDeskCompatibleAdapter, IAdapter, IMatroxAdapter
 	{
@@ -23,7 +24,7 @@ namespace Matrox.PowerDesk
 		readonly Monitor[] mMonitors;
 		readonly Display[] mDisplays;
 
-		DesktopMode mDesktopMode = DesktopMode.MultiDisplay;
+		DesktopMode mDesktopMode = DesktopMode.MultiDisplayFeaturesOnThird;
 		byte[][] mLayout;
 		Size mOutputSize;
 		int mPixelDepth = 32;
@@ -105,9 +106,20 @@ namespace Matrox.PowerDesk
 			get { return (Display[])mDisplays.Clone(); }
 		}
 
+		/// <summary>
+		/// Every output, each as <see cref="Output.FromAdapter"/> gives it.
+		/// </summary>
 		public IOutput[] Outputs
 		{
-			get { return (IOutput[])mOutputs.Clone(); }
+			get
+			{
+				IOutput[] outputs = new IOutput[mOutputs.Length];
+				for (int i = 0; i < outputs.Length; i++)
+				{
+					outputs[i] = OutputAt(i);
+				}
+				return outputs;
+			}
 		}
 
 		/// <summary>

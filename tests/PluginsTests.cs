@@ -1,0 +1,332 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Channels;
+using System.Windows.Forms;
+using Matrox.PowerDesk.DrvNotify;
+using Matrox.PowerDesk.Features;
+using Matrox.PowerDesk.Hotkeys;
+using Matrox.PowerDesk.PlugIns;
+using Matrox.PowerDesk.Settings;
+using Microsoft.Samples.Runtime.Remoting.Channels.Pipe;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Matrox.PowerDesk.Tests
+{
+	// The four plug-ins as the start finds them, run as a user would: each window an item opens is
+	// answered from a timer on the item's own message loop.
+	public class PluginsTests
+	{
+		private static AttachedAdapter Adapter
+		{
+			get { return AttachedAdapter.AllPowerDeskCompatibleAttachedAdapters[0]; }
+		}
+
+		private static object PlugIn(string assembly, Type kind)
+		{
+			Assembly library = PowerDeskPlugins.Plugins.Single(a => a.GetName().Name == assembly);
+			return Activator.CreateInstance(PlugInActivator.GetTypesByInterface(new Assembly[] { library }, kind).Single(), true);
+		}
+
+		private static IHotkeysItem Item(string assembly, string item)
+		{
+			return ((IHotkeysPlugIn)PlugIn(assembly, typeof(IHotkeysPlugIn))).Items.Single(i => i.ItemDescriptor == item);
+		}
+
+		private static IStartable Startable(string name)
+		{
+			Assembly library = PowerDeskPlugins.Plugins.Single(a => a.GetName().Name == "MatroxPowerDeskSetupTasks");
+			return (IStartable)Activator.CreateInstance(library.GetType(name), true);
+		}
+
+		private static void Activate(IHotkeysItem item, Action<Form> answer)
+		{
+			using (Timer timer = new Timer())
+			{
+				timer.Interval = 100;
+				timer.Tick += delegate
+				{
+					foreach (Form form in new ArrayList(Application.OpenForms))
+						answer(form);
+				};
+				timer.Start();
+				item.Activate();
+			}
+		}
+
+		// Keeps the change when asked, and drags the given area in the area selection window.
+		private static Action<Form> KeepSelecting(Rectangle area)
+		{
+			return delegate(Form form)
+			{
+				if (form is FormDesktopAreaSelection)
+				{
+					Mouse(form, "OnMouseDown", area.Location);
+					Mouse(form, "OnMouseMove", new Point(area.Right, area.Bottom));
+					Mouse(form, "OnMouseUp", new Point(area.Right, area.Bottom));
+				}
+				Button yes = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Yes");
+				if (yes != null)
+					yes.PerformClick();
+			};
+		}
+
+		private static void Mouse(Form form, string handler, Point location)
+		{
+			form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new MouseEventArgs(MouseButtons.Left, 1, location.X, location.Y, 0) });
+		}
+
+		private static void PointAtFirstOutput()
+		{
+			Rectangle area = AttachedOutput.FromAdapter(Adapter, 0).Area;
+			Cursor.Position = new Point(area.X + area.Width / 2, area.Y + area.Height / 2);
+		}
+
+		private static string PixelTouchState()
+		{
+			PixelTouchDualHead[] running = PixelTouchDualHead.GetAllRunningInstances();
+			return running.Length == 0 ? "Off" : running[0].CurrentZoomFactor.ToString();
+		}
+
+		private static IZoomDualHead DriverZoom
+		{
+			get { return ZoomDualHead.GetSafeInstance(Adapter); }
+		}
+
+		[Fact]
+		public void ThePixelTouchZoomHotkeyStepsOffTimesTwoTimesFourOff()
+		{
+			IHotkeysItem item = Item("PixelTouch", "ZoomFactor");
+			PointAtFirstOutput();
+
+			string[] steps = new string[3];
+			for (int i = 0; i < steps.Length; i++)
+			{
+				Activate(item, KeepSelecting(Rectangle.Empty));
+				steps[i] = PixelTouchState();
+			}
+
+			Assert.Equal(new string[] { "ZoomX2", "ZoomX4", "Off" }, steps);
+		}
+
+		[Fact]
+		public void ThePixelTouchPanningHotkeyCyclesTheStyleWhileOn()
+		{
+			IHotkeysItem item = Item("PixelTouch", "PanningStyle");
+			PointAtFirstOutput();
+			IPixelTouch pixelTouch = PixelTouchSingleton.GetInstance(AttachedOutput.FromAdapter(Adapter, 0));
+			pixelTouch.PanningStyle = PixelTouchPanningStyle.Continuous;
+			pixelTouch.Active = true;
+			Applier.Apply(pixelTouch);
+			try
+			{
+				PixelTouchPanningStyle[] steps = new PixelTouchPanningStyle[3];
+				for (int i = 0; i < steps.Length; i++)
+				{
+					Activate(item, KeepSelecting(Rectangle.Empty));
+					PixelTouchDualHead running = PixelTouchDualHead.GetAllRunningInstances()[0];
+					steps[i] = new PixelTouch(Adapter, running.Handle).GetDestinationAttributes(running.Destination).PanningStyle;
+				}
+
+				Assert.Equal(new PixelTouchPanningStyle[] { PixelTouchPanningStyle.TimeDelayed, PixelTouchPanningStyle.OnTheEdge, PixelTouchPanningStyle.Continuous }, steps);
+			}
+			finally
+			{
+				pixelTouch.Active = false;
+				Applier.Apply(pixelTouch);
+			}
+		}
+
+		[Fact]
+		public void TheZoomHotkeysZoomOnTheSelectedAreaAndSwitchZoomOff()
+		{
+			PointAtFirstOutput();
+
+			// The selection is held to 4:3: a drag 100 wide gives an area 75 high.
+			Activate(Item("Zoom", "Enable"), KeepSelecting(new Rectangle(10, 20, 100, 40)));
+			Assert.True(DriverZoom.Active);
+			Assert.Equal(new Rectangle(10, 20, 100, 75), ((ZoomDualHead)DriverZoom).SourceRect);
+
+			Activate(Item("Zoom", "Disable"), KeepSelecting(Rectangle.Empty));
+			Assert.False(DriverZoom.Active);
+		}
+
+		[Fact]
+		public void TheZoomFilteringHotkeyTogglesFiltering()
+		{
+			PointAtFirstOutput();
+			IHotkeysItem item = Item("Zoom", "Filtering");
+
+			ZoomFilteringType[] steps = new ZoomFilteringType[2];
+			for (int i = 0; i < steps.Length; i++)
+			{
+				Activate(item, KeepSelecting(Rectangle.Empty));
+				steps[i] = DriverZoom.DestinationAttributes.FilteringType;
+			}
+
+			Assert.NotEqual(steps[0], steps[1]);
+			Assert.Contains(ZoomFilteringType.None, steps);
+			Assert.Contains(ZoomFilteringType.Bilinear, steps);
+		}
+
+		[Fact]
+		public void TheZoomPanningHotkeyCyclesThePanningStyle()
+		{
+			PointAtFirstOutput();
+			IHotkeysItem item = Item("Zoom", "Panning");
+			IZoomDualHead zoom = ZoomDualHeadSingleton.GetInstance(Adapter);
+			zoom.SourceAttributes.PanningStyle = ZoomPanningStyle.VerticalAndHorizontal;
+			Applier.Apply(zoom);
+
+			ZoomPanningStyle[] steps = new ZoomPanningStyle[3];
+			for (int i = 0; i < steps.Length; i++)
+			{
+				Activate(item, KeepSelecting(Rectangle.Empty));
+				steps[i] = DriverZoom.SourceAttributes.PanningStyle;
+			}
+
+			Assert.Equal(new ZoomPanningStyle[] { ZoomPanningStyle.VerticalOnly, ZoomPanningStyle.HorizontalOnly, ZoomPanningStyle.VerticalAndHorizontal }, steps);
+		}
+
+		[Fact]
+		public void AScreenAreaIsSavedInTheChosenFormatAndFolderWhichTheNextCaptureReuses()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "capture" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			ISettingsEditor settings = UserSettings.GetSettingsEditor();
+			IHotkeysItem item = Item("MatroxPowerDeskCapture", "ToFile");
+			try
+			{
+				// The first capture names the folder and picks PNG, the fifth type; the second
+				// gives only a file name.
+				Activate(item, SavingAs(new Rectangle(5, 5, 40, 30), Path.Combine(folder, "first"), 4));
+				Activate(item, SavingAs(new Rectangle(5, 5, 40, 30), "second", -1));
+
+				foreach (string name in new string[] { "first.png", "second.png" })
+					using (Image image = Image.FromFile(Path.Combine(folder, name)))
+					{
+						Assert.Equal(ImageFormat.Png, image.RawFormat);
+						Assert.Equal(new Size(40, 30), image.Size);
+					}
+			}
+			finally
+			{
+				settings.DeleteSetting("ScreenCapture.SaveDialog.FilterIndex");
+				settings.DeleteSetting("ScreenCapture.InitialDirectory");
+				Directory.Delete(folder, true);
+			}
+		}
+
+		// Selects the area, then types the file name in the save dialog and, unless -1, picks a type.
+		private static Action<Form> SavingAs(Rectangle area, string fileName, int type)
+		{
+			Action<Form> select = KeepSelecting(area);
+			return delegate(Form form)
+			{
+				select(form);
+				Button save = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Save");
+				if (save != null)
+				{
+					ComboBox[] boxes = form.Controls.OfType<ComboBox>().Where(b => b.GetType() == typeof(ComboBox)).ToArray();
+					ComboBox types = boxes.Single(b => b.Items.Count == 5);
+					if (type >= 0)
+						types.SelectedIndex = type;
+					boxes.Single(b => b != types).Text = fileName;
+					save.PerformClick();
+				}
+			};
+		}
+
+		[Fact]
+		public void AScreenAreaIsCopiedToTheClipboard()
+		{
+			Activate(Item("MatroxPowerDeskCapture", "ToClip"), KeepSelecting(new Rectangle(0, 0, 32, 16)));
+
+			Image image = null;
+			STA.Invoke(delegate { image = Clipboard.GetImage(); });
+			Assert.Equal(new Size(32, 16), image.Size);
+		}
+
+		[Fact]
+		public void TheSetupTasksOfTheRegistryAreAppliedOnce()
+		{
+			const string cTasks = "Software\\Matrox\\PowerDesk\\Version8\\SetupTasks";
+			ISettingsEditor shared = UserSharedSettings.GetSettingsEditor();
+			Devices.IAttachedDisplay display = Adapter.Displays[0].AttachedDisplay;
+			Size original = display.Mode.Size;
+			IStartable startable = Startable("SetupTaskStartable");
+			try
+			{
+				using (RegistryKey tasks = Registry.LocalMachine.CreateSubKey(cTasks))
+				{
+					tasks.SetValue("RequestCount", 1 + (int)shared.GetSetting("SetupTasksProcessedCount", 0));
+					tasks.SetValue("AttachPrimaryDisplays", 800 << 16 | 600);
+				}
+
+				startable.Initialize();
+				Assert.Equal(new Size(800, 600), display.Mode.Size);
+
+				display.ChangeMode(new ModeChange(original, 32));
+				startable.Initialize();
+				Assert.Equal(original, display.Mode.Size);
+			}
+			finally
+			{
+				Registry.LocalMachine.DeleteSubKeyTree(cTasks, false);
+				shared.DeleteSetting("SetupTasksProcessedCount");
+				display.ChangeMode(new ModeChange(original, 32));
+			}
+		}
+
+		[Fact]
+		public void TasksSavedByAnEarlierRunAreReplayedBeforeThePlugInsStart()
+		{
+			ISettingsEditor settings = UserSettings.GetSettingsEditor();
+			settings.SetSetting("Applier.CompletionTasks", new string[] { Adapter.SafeDisplay.Name });
+
+			Startable("SerializedTaskRunner").Initialize();
+
+			Assert.Null(settings.GetSetting("Applier.CompletionTasks"));
+		}
+
+		[Fact]
+		public void TheCompletionTasksTheDriverAsksForAreRun()
+		{
+			IDictionary properties = new Hashtable();
+			properties["pipe"] = "Matrox.PowerDesk.IPCPipe." + Environment.UserName;
+			PipeChannel channel = new PipeChannel(properties, null, null);
+			ChannelServices.RegisterChannel(channel);
+			Form window = new Form();
+			try
+			{
+				Startable("CompletionTaskRunner").Start();
+				int paints = 0;
+				window.Paint += delegate { paints++; };
+				window.Show();
+				Application.DoEvents();
+				paints = 0;
+
+				// The driver's request, as the notification listener hands it over: a task repaints
+				// the desktop.
+				CompletionTaskEventArgs request = new CompletionTaskEventArgs();
+				typeof(CompletionTaskEventArgs).GetField("completionTasks", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(request, CompletionTask.FromTaskData(Adapter.SafeDisplay, new Escapes.gcDrvCompletionTask[1]));
+				DriverNotify driver = (DriverNotify)PlugInActivator.Activate(typeof(DriverNotify));
+				((Delegate)typeof(DriverNotify).GetField("CompletionTaskProcessingRequested", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(driver)).DynamicInvoke(driver, request);
+				System.Threading.Thread.Sleep(200);
+				Application.DoEvents();
+
+				Assert.True(paints > 0);
+			}
+			finally
+			{
+				window.Dispose();
+				ChannelServices.UnregisterChannel(channel);
+			}
+		}
+	}
+}
