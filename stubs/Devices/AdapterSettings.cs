@@ -2,8 +2,8 @@
 // committed to the driver when applied, and the desktop modes the adapter offers.
 //
 // How staged settings are applied (for the program's Applier): every settings object - the adapter,
-// display and output settings, and AttachedAdapterAttributesDualHead - implements
-// Matrox.PowerDesk.Devices.ISettingsApplier:
+// display and output settings, and AttachedAdapterAttributesDualHead - implements ISettingsApplier
+// (declared below):
 //   bool Test()                 checks the staged values without committing them;
 //   bool Apply(object sender)   commits them (false, and nothing committed, when Test fails); when the
 //                               desktop changed it sends DisplayNotification.DisplayChanged, then it

@@ -7,7 +7,7 @@ namespace Matrox.PowerDesk.Devices
 
 	public class OverlayWindowManager
 	{
-		readonly Form mWindow = new Form();
+		readonly Form mWindow = new Surface();
 
 		public OverlayWindowManager(int left, int top, int right, int bottom)
 		{
@@ -27,6 +27,17 @@ namespace Matrox.PowerDesk.Devices
 			if (show)
 			{
 				mWindow.SendToBack();
+			}
+		}
+
+		/// <summary>
+		/// A window that does not take the focus from the control panel when shown.
+		/// </summary>
+		class Surface : Form
+		{
+			protected override bool ShowWithoutActivation
+			{
+				get { return true; }
 			}
 		}
 	}

@@ -235,19 +235,20 @@ namespace Matrox.PowerDesk.UI
                 DesktopMode desktopMode = adapterSettings.DesktopMode;
                 ISettingsEditor settingsEditor = UserSharedSettings.GetSettingsEditor();
                 Object setting = null;
-                // The layout is read from keys without the TV/Monitor suffix, unlike the keys
-                // checked in IsSettingsSaved.
+                // The layout is read from the keys checked in IsSettingsSaved, with the same
+                // TV/Monitor suffix.
+                string suffix = IsTVAttached() ? "TV" : "Monitor";
                 if(desktopMode == DesktopMode.Merge2)
                 {
-                    setting = settingsEditor.GetSetting("DesktopMode.Merge2");
+                    setting = settingsEditor.GetSetting("DesktopMode.Merge2" + suffix);
                 }
                 else if (desktopMode == DesktopMode.Merge2FeatureOnThird)
                 {
-                    setting = settingsEditor.GetSetting("DesktopMode.Merge2FeatureOnThird");
+                    setting = settingsEditor.GetSetting("DesktopMode.Merge2FeatureOnThird" + suffix);
                 }
                 else if (desktopMode == DesktopMode.Merge3)
                 {
-                    setting = settingsEditor.GetSetting("DesktopMode.Merge3");
+                    setting = settingsEditor.GetSetting("DesktopMode.Merge3" + suffix);
                 }
 
                 //test if they are the same
