@@ -15,6 +15,7 @@ using Matrox.PowerDesk.Settings;
 using Microsoft.Samples.Runtime.Remoting.Channels.Pipe;
 using Microsoft.Win32;
 using Xunit;
+using static Matrox.PowerDesk.Tests.PluginsTests;
 
 namespace Matrox.PowerDesk.Tests
 {
@@ -22,29 +23,30 @@ namespace Matrox.PowerDesk.Tests
 	// answered from a timer on the item's own message loop.
 	public class PluginsTests
 	{
-		private static AttachedAdapter Adapter
+		internal static AttachedAdapter Adapter
 		{
 			get { return AttachedAdapter.AllPowerDeskCompatibleAttachedAdapters[0]; }
 		}
 
-		private static object PlugIn(string assembly, Type kind)
+		// A plug-in as the start gets it: by interface, from a library that carries the plug-in tag.
+		private static object PlugIn(string assembly, Type kind, string name)
 		{
-			Assembly library = PowerDeskPlugins.Plugins.Single(a => a.GetName().Name == assembly);
-			return Activator.CreateInstance(PlugInActivator.GetTypesByInterface(new Assembly[] { library }, kind).Single(), true);
+			Assembly library = Assembly.Load(assembly);
+			Assert.True(library.IsDefined(typeof(PowerDeskRequiredVersionAttribute), false));
+			return Activator.CreateInstance(PlugInActivator.GetTypesByInterface(new Assembly[] { library }, kind).Single(t => name == null || t.Name == name), true);
 		}
 
-		private static IHotkeysItem Item(string assembly, string item)
+		internal static IHotkeysItem Item(string assembly, string item)
 		{
-			return ((IHotkeysPlugIn)PlugIn(assembly, typeof(IHotkeysPlugIn))).Items.Single(i => i.ItemDescriptor == item);
+			return ((IHotkeysPlugIn)PlugIn(assembly, typeof(IHotkeysPlugIn), null)).Items.Single(i => i.ItemDescriptor == item);
 		}
 
 		private static IStartable Startable(string name)
 		{
-			Assembly library = PowerDeskPlugins.Plugins.Single(a => a.GetName().Name == "MatroxPowerDeskSetupTasks");
-			return (IStartable)Activator.CreateInstance(library.GetType(name), true);
+			return (IStartable)PlugIn("MatroxPowerDeskSetupTasks", typeof(IStartable), name);
 		}
 
-		private static void Activate(IHotkeysItem item, Action<Form> answer)
+		internal static void Activate(IHotkeysItem item, Action<Form> answer)
 		{
 			using (Timer timer = new Timer())
 			{
@@ -59,8 +61,9 @@ namespace Matrox.PowerDesk.Tests
 			}
 		}
 
-		// Keeps the change when asked, and drags the given area in the area selection window.
-		private static Action<Form> KeepSelecting(Rectangle area)
+		// Keeps the change when asked (and closes an error box, so that a failure does not wait for a
+		// person), and drags the given area in the area selection window.
+		internal static Action<Form> KeepSelecting(Rectangle area)
 		{
 			return delegate(Form form)
 			{
@@ -70,7 +73,7 @@ namespace Matrox.PowerDesk.Tests
 					Mouse(form, "OnMouseMove", new Point(area.Right, area.Bottom));
 					Mouse(form, "OnMouseUp", new Point(area.Right, area.Bottom));
 				}
-				Button yes = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Yes");
+				Button yes = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Yes" || b.Text == "OK");
 				if (yes != null)
 					yes.PerformClick();
 			};
@@ -81,7 +84,7 @@ namespace Matrox.PowerDesk.Tests
 			form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new MouseEventArgs(MouseButtons.Left, 1, location.X, location.Y, 0) });
 		}
 
-		private static void PointAtFirstOutput()
+		internal static void PointAtFirstOutput()
 		{
 			Rectangle area = AttachedOutput.FromAdapter(Adapter, 0).Area;
 			Cursor.Position = new Point(area.X + area.Width / 2, area.Y + area.Height / 2);
@@ -91,11 +94,6 @@ namespace Matrox.PowerDesk.Tests
 		{
 			PixelTouchDualHead[] running = PixelTouchDualHead.GetAllRunningInstances();
 			return running.Length == 0 ? "Off" : running[0].CurrentZoomFactor.ToString();
-		}
-
-		private static IZoomDualHead DriverZoom
-		{
-			get { return ZoomDualHead.GetSafeInstance(Adapter); }
 		}
 
 		[Fact]
@@ -140,57 +138,6 @@ namespace Matrox.PowerDesk.Tests
 				pixelTouch.Active = false;
 				Applier.Apply(pixelTouch);
 			}
-		}
-
-		[Fact]
-		public void TheZoomHotkeysZoomOnTheSelectedAreaAndSwitchZoomOff()
-		{
-			PointAtFirstOutput();
-
-			// The selection is held to 4:3: a drag 100 wide gives an area 75 high.
-			Activate(Item("Zoom", "Enable"), KeepSelecting(new Rectangle(10, 20, 100, 40)));
-			Assert.True(DriverZoom.Active);
-			Assert.Equal(new Rectangle(10, 20, 100, 75), ((ZoomDualHead)DriverZoom).SourceRect);
-
-			Activate(Item("Zoom", "Disable"), KeepSelecting(Rectangle.Empty));
-			Assert.False(DriverZoom.Active);
-		}
-
-		[Fact]
-		public void TheZoomFilteringHotkeyTogglesFiltering()
-		{
-			PointAtFirstOutput();
-			IHotkeysItem item = Item("Zoom", "Filtering");
-
-			ZoomFilteringType[] steps = new ZoomFilteringType[2];
-			for (int i = 0; i < steps.Length; i++)
-			{
-				Activate(item, KeepSelecting(Rectangle.Empty));
-				steps[i] = DriverZoom.DestinationAttributes.FilteringType;
-			}
-
-			Assert.NotEqual(steps[0], steps[1]);
-			Assert.Contains(ZoomFilteringType.None, steps);
-			Assert.Contains(ZoomFilteringType.Bilinear, steps);
-		}
-
-		[Fact]
-		public void TheZoomPanningHotkeyCyclesThePanningStyle()
-		{
-			PointAtFirstOutput();
-			IHotkeysItem item = Item("Zoom", "Panning");
-			IZoomDualHead zoom = ZoomDualHeadSingleton.GetInstance(Adapter);
-			zoom.SourceAttributes.PanningStyle = ZoomPanningStyle.VerticalAndHorizontal;
-			Applier.Apply(zoom);
-
-			ZoomPanningStyle[] steps = new ZoomPanningStyle[3];
-			for (int i = 0; i < steps.Length; i++)
-			{
-				Activate(item, KeepSelecting(Rectangle.Empty));
-				steps[i] = DriverZoom.SourceAttributes.PanningStyle;
-			}
-
-			Assert.Equal(new ZoomPanningStyle[] { ZoomPanningStyle.VerticalOnly, ZoomPanningStyle.HorizontalOnly, ZoomPanningStyle.VerticalAndHorizontal }, steps);
 		}
 
 		[Fact]
@@ -247,8 +194,11 @@ namespace Matrox.PowerDesk.Tests
 		{
 			Activate(Item("MatroxPowerDeskCapture", "ToClip"), KeepSelecting(new Rectangle(0, 0, 32, 16)));
 
-			Image image = null;
-			STA.Invoke(delegate { image = Clipboard.GetImage(); });
+			// Mono offers the picture to the other X programs but reads none back: the test looks at
+			// what its X11 driver offers.
+			Type x11 = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+			object offered = x11.GetField("Clipboard", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+			Image image = (Image)offered.GetType().GetField("image_source", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(offered);
 			Assert.Equal(new Size(32, 16), image.Size);
 		}
 
@@ -257,7 +207,7 @@ namespace Matrox.PowerDesk.Tests
 		{
 			const string cTasks = "Software\\Matrox\\PowerDesk\\Version8\\SetupTasks";
 			ISettingsEditor shared = UserSharedSettings.GetSettingsEditor();
-			Devices.IAttachedDisplay display = Adapter.Displays[0].AttachedDisplay;
+			Devices.AttachedDisplay display = Adapter.Displays[0].AttachedDisplay;
 			Size original = display.Mode.Size;
 			IStartable startable = Startable("SetupTaskStartable");
 			try
@@ -308,7 +258,8 @@ namespace Matrox.PowerDesk.Tests
 				int paints = 0;
 				window.Paint += delegate { paints++; };
 				window.Show();
-				Application.DoEvents();
+				for (int i = 0; i < 5; i++, System.Threading.Thread.Sleep(50))
+					Application.DoEvents();
 				paints = 0;
 
 				// The driver's request, as the notification listener hands it over: a task repaints
@@ -327,6 +278,80 @@ namespace Matrox.PowerDesk.Tests
 				window.Dispose();
 				ChannelServices.UnregisterChannel(channel);
 			}
+		}
+	}
+
+	// Zoom shows the first output on the second, which the desktop must leave free for features.
+	public class ZoomPlugInTests : IDisposable
+	{
+		private Devices.IPowerDeskCompatibleAdapterSettings mSettings = Devices.PowerDeskCompatibleAdapterSettings.FromAdapter(Adapter);
+		private Devices.DesktopMode mDesktopMode;
+
+		public ZoomPlugInTests()
+		{
+			mDesktopMode = mSettings.DesktopMode;
+			mSettings.DesktopMode = Devices.DesktopMode.SingleFeaturesOnSecond;
+			Applier.Apply(mSettings);
+			PointAtFirstOutput();
+		}
+
+		public void Dispose()
+		{
+			mSettings.DesktopMode = mDesktopMode;
+			Applier.Apply(mSettings);
+		}
+
+		private static IZoomDualHead DriverZoom
+		{
+			get { return ZoomDualHead.GetSafeInstance(Adapter); }
+		}
+
+		[Fact]
+		public void TheZoomHotkeysZoomOnTheSelectedAreaAndSwitchZoomOff()
+		{
+
+			// The selection is held to 4:3: a drag 100 wide gives an area 75 high.
+			Activate(Item("Zoom", "Enable"), KeepSelecting(new Rectangle(10, 20, 100, 40)));
+			Assert.True(DriverZoom.Active);
+			Assert.Equal(new Rectangle(10, 20, 100, 75), ((ZoomDualHead)DriverZoom).SourceRect);
+
+			Activate(Item("Zoom", "Disable"), KeepSelecting(Rectangle.Empty));
+			Assert.False(DriverZoom.Active);
+		}
+
+		[Fact]
+		public void TheZoomFilteringHotkeyTogglesFiltering()
+		{
+			IHotkeysItem item = Item("Zoom", "Filtering");
+
+			ZoomFilteringType[] steps = new ZoomFilteringType[2];
+			for (int i = 0; i < steps.Length; i++)
+			{
+				Activate(item, KeepSelecting(Rectangle.Empty));
+				steps[i] = DriverZoom.DestinationAttributes.FilteringType;
+			}
+
+			Assert.NotEqual(steps[0], steps[1]);
+			Assert.Contains(ZoomFilteringType.None, steps);
+			Assert.Contains(ZoomFilteringType.Bilinear, steps);
+		}
+
+		[Fact]
+		public void TheZoomPanningHotkeyCyclesThePanningStyle()
+		{
+			IHotkeysItem item = Item("Zoom", "Panning");
+			IZoomDualHead zoom = ZoomDualHeadSingleton.GetInstance(Adapter);
+			zoom.SourceAttributes.PanningStyle = ZoomPanningStyle.VerticalAndHorizontal;
+			Applier.Apply(zoom);
+
+			ZoomPanningStyle[] steps = new ZoomPanningStyle[3];
+			for (int i = 0; i < steps.Length; i++)
+			{
+				Activate(item, KeepSelecting(Rectangle.Empty));
+				steps[i] = DriverZoom.SourceAttributes.PanningStyle;
+			}
+
+			Assert.Equal(new ZoomPanningStyle[] { ZoomPanningStyle.VerticalOnly, ZoomPanningStyle.HorizontalOnly, ZoomPanningStyle.VerticalAndHorizontal }, steps);
 		}
 	}
 }

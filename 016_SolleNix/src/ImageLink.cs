@@ -122,7 +122,7 @@ namespace SolleNix {
             this.LinkLabelInternal.TabIndex = 1;
             this.LinkLabelInternal.TabStop = true;
             this.LinkLabelInternal.Text = "LinkLabel";
-            this.LinkLabelInternal.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.LinkLabelInternal.TextAlign = System.Drawing.ContentAlignment.TopLeft;
             this.LinkLabelInternal.VisitedLinkColor = System.Drawing.Color.Purple;
             this.LinkLabelInternal.Click += new System.EventHandler(PictureBoxInternal_Click);
             this.LinkLabelInternal.EnabledChanged += new System.EventHandler(LinkLabelInternal_EnabledChanged);
@@ -565,6 +565,9 @@ namespace SolleNix {
             // 216 - 32 - 16 = 168. A wide image or a large margin can make this negative.
             m_linkLabelWidth = ClientRectangle.Width - PictureBoxInternal.Right - m_margin;
             LinkLabelInternal.Width = m_linkLabelWidth;
+            // The label's text is centred vertically by padding the control above the docked label:
+            // a link label's own centring or padding is drawn outside its text under Mono.
+            Padding = new Padding(0, Math.Max(0, (ClientRectangle.Height - LinkLabelInternal.Font.Height) / 2), 0, 0);
 
             Invalidate();
         }

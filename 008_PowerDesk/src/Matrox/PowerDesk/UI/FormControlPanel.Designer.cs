@@ -149,7 +149,7 @@ namespace Matrox.PowerDesk.UI
 				this.headerLabel});
 			this.MinimumSize = new System.Drawing.Size(640, 480);
 			this.Name = "FormControlPanel";
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.WindowsDefaultLocation;
 			this.Text = resources.GetString("$this.Text");
 			this.Activated += new System.EventHandler(this.OnFormActivated);
 			this.Closed += new System.EventHandler(this.OnReleaseControls);

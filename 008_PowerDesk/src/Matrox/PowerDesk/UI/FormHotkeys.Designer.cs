@@ -78,7 +78,6 @@ namespace Matrox.PowerDesk.UI
 			this.hotkeyConflictsText.TabIndex = 1;
 			this.hotkeyConflictsText.Visible = false;
 			this.hotkeyConflictsText.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnHotkeyEditorKeyDown);
-			this.hotkeyConflictsText.Leave += new System.EventHandler(this.OnHotkeyEditorLeave);
 			// 
 			// infoImage
 			// 
