@@ -196,13 +196,14 @@ BOOL EnumDisplayDevices(const char *device, DWORD devNum, DISPLAY_DEVICE *dd, DW
 	Display *d = lock_display();
 	BOOL result = fail(ERROR_INVALID_PARAMETER);
 
-	if (d != NULL && device == NULL && devNum < (DWORD)ScreenCount(d))
+	/* the simulated adapter has two display devices (\\.\DISPLAY1 and 2), both shown on the X screen */
+	if (d != NULL && device == NULL && devNum < 2)
 	{
 		memset(dd->DeviceName, 0, sizeof *dd - sizeof dd->cb);
 		snprintf(dd->DeviceName, sizeof dd->DeviceName, "\\\\.\\DISPLAY%u", devNum + 1);
-		snprintf(dd->DeviceString, sizeof dd->DeviceString, "X screen %s.%u", DisplayString(d), devNum);
+		snprintf(dd->DeviceString, sizeof dd->DeviceString, "X screen %s", DisplayString(d));
 		dd->StateFlags = DISPLAY_DEVICE_ATTACHED_TO_DESKTOP
-			| ((int)devNum == DefaultScreen(d) ? DISPLAY_DEVICE_PRIMARY_DEVICE : 0);
+			| (devNum == 0 ? DISPLAY_DEVICE_PRIMARY_DEVICE : 0);
 		result = succeed();
 	}
 	unlock_display();
