@@ -336,11 +336,10 @@ namespace Matrox.PowerDesk.UI
 			this.LaunchWebPage(mRegistration);
 
 			FormOnlineRegistration registerForm = new FormOnlineRegistration();
-			// SHOW MODAL => WAIT UNTIL DONE
-			// When the user gets back and says he registered his card, we must
-			// register all his adapters.
-			if (registerForm.ShowDialog() == DialogResult.Yes)
-				this.RegisterAllAdapters();
+			registerForm.ShowDialog(); // SHOW MODAL => WAIT UNTIL DONE
+			// When the user gets back, he might have registered his card .. so
+			// we must register all his adapters.
+			this.RegisterAllAdapters();
 		}
 
 		private void ImageLinkGetLatestDriver_Click(object sender, System.EventArgs e)
