@@ -117,7 +117,26 @@ namespace Matrox.PowerDesk.Escapes
 		{
 			int attached, spare, television;
 			GetOutputMasks(out attached, out spare, out television);
+			return Combinations(featureId, attached, spare, television);
+		}
 
+		/// <summary>
+		/// The same for a desktop layout that need not be the current one.
+		/// </summary>
+		internal SortedList Combinations(int featureId, DisplaySetup setup)
+		{
+			int attached, spare, television;
+			GetOutputMasks(out attached, out spare, out television);
+			attached = 0;
+			foreach (DisplayLayout layout in setup.oLayouts)
+				foreach (byte index in layout.aiOutputSequence)
+					if (index != 255)
+						attached |= 1 << index;
+			return Combinations(featureId, attached, setup.iFeatureOutputs, television);
+		}
+
+		private SortedList Combinations(int featureId, int attached, int spare, int television)
+		{
 			SortedList combinations = new SortedList();
 			foreach (int index in Indexes(attached))
 			{
@@ -226,6 +245,10 @@ namespace Matrox.PowerDesk.Escapes
 			instance.Enabled = enabled;
 			if (enabled)
 				BringToTop(instance, instance.Destinations);
+			else if (instance.FeatureType == MonitorAdjust)
+				// leaving adjust mode drops what was not saved: the mode's customization, or the factory setting, is back
+				foreach (int index in Indexes(instance.Destinations))
+					SetOutputValue(index, "Adjustment", OutputValue(index, "Customization", null) ?? SetMonitorAdjustDestinationsAttributes.Factory);
 			return instance.FeatureType == Desktop || instance.FeatureType == Clone;
 		}
 

@@ -24,6 +24,15 @@ namespace Matrox.PowerDesk.Escapes
 				supported = FeatureDriver.FromDisplay(display).Combinations(featureId).Count > 0;
 		}
 
+		/// <summary>
+		/// Whether the feature would be supported in the given desktop layout.
+		/// </summary>
+		public GetFeatureSupport(string display, int featureId, DisplaySetup setup)
+		{
+			lock (FeatureDriver.SyncRoot)
+				supported = FeatureDriver.FromDisplay(display).Combinations(featureId, setup).Count > 0;
+		}
+
 		public bool Supported
 		{
 			get { return supported; }

@@ -10,7 +10,7 @@ namespace Matrox.PowerDesk.Escapes
 	{
 		// Left, top, width and height of the picture in steps from the factory setting, then the
 		// refresh rate.
-		private static readonly int[] Factory = { 0, 0, 0, 0, 75 };
+		internal static readonly int[] Factory = { 0, 0, 0, 0, 75 };
 		// How far the picture can be moved, shrunk or expanded from the factory setting.
 		private const int MaxSteps = 10;
 
