@@ -50,9 +50,11 @@ namespace Matrox.PowerDesk.Tests
 		[Fact]
 		public void ChoosingMergesOnTheSetUpPageChangesTheDesktop()
 		{
+			SetDesktop(DesktopMode.MultiDisplayFeaturesOnThird, null);
 			using (FormControlPanel form = new FormControlPanel())
 			{
-				Control page = ShowPage(form, "PanelMultiDisplaySettings");
+				Control page = null;
+				Answer(Press("OK"), () => page = ShowPage(form, "PanelMultiDisplaySettings"));
 
 				Find<RadioButton>(page, "RadioButtonTwo").Checked = true;
 				Answer(Press("Yes"), () => Find<SolleNix.ImageLink>(page, "ImageLinkMerge2").PerformClick());
@@ -69,18 +71,20 @@ namespace Matrox.PowerDesk.Tests
 			}
 		}
 
-		// The modes a monitor count lists, from the single desktop with features on the second
-		// output (clone runs over it, so it is offered there); the current mode is never listed.
+		// The modes a monitor count lists; the current mode is never listed. Clone runs over the
+		// single desktop with features on the second output, so it is offered from there only.
 		[Theory]
-		[InlineData("RadioButtonOne", new string[] { "ImageLinkSingleNoFeature" })]
-		[InlineData("RadioButtonTwo", new string[] { "ImageLinkClone", "ImageLinkMerge2", "ImageLinkMultiDisplays" })]
-		[InlineData("RadioButtonThree", new string[] { "ImageLinkMerge2FeaturesOnThird", "ImageLinkMerge3", "ImageLinkMultiDisplaysFeaturesOnThird" })]
-		public void EachMonitorCountOffersItsDesktopModes(string count, string[] offered)
+		[InlineData("SingleFeaturesOnSecond", "RadioButtonOne", new string[] { "ImageLinkSingleNoFeature" })]
+		[InlineData("SingleFeaturesOnSecond", "RadioButtonTwo", new string[] { "ImageLinkClone", "ImageLinkMerge2", "ImageLinkMultiDisplays" })]
+		[InlineData("MultiDisplayFeaturesOnThird", "RadioButtonTwo", new string[] { "ImageLinkMerge2", "ImageLinkMultiDisplays", "ImageLinkSingle" })]
+		[InlineData("SingleFeaturesOnSecond", "RadioButtonThree", new string[] { "ImageLinkMerge2FeaturesOnThird", "ImageLinkMerge3", "ImageLinkMultiDisplaysFeaturesOnThird" })]
+		public void EachMonitorCountOffersItsDesktopModes(string current, string count, string[] offered)
 		{
-			SetDesktop(DesktopMode.SingleFeaturesOnSecond, null);
+			SetDesktop((DesktopMode)Enum.Parse(typeof(DesktopMode), current), null);
 			using (FormControlPanel form = new FormControlPanel())
 			{
-				Control page = ShowPage(form, "PanelMultiDisplaySettings");
+				Control page = null;
+				Answer(Press("OK"), () => page = ShowPage(form, "PanelMultiDisplaySettings"));
 				Find<RadioButton>(page, count).Checked = true;
 
 				string[] visible = Find<Control>(page, "PanelTasks").Controls.OfType<SolleNix.ImageLink>()

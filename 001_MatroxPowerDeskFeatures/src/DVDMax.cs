@@ -23,9 +23,12 @@ namespace Matrox.PowerDesk.Features
             return Feature.IsSupported(FeatureGroup.DVDMax, adapter);
         }
 
+        /// <summary>
+        /// Whether the dual-head video playback that the callers then ask for can run on the adapter.
+        /// </summary>
         public static bool IsSupported(Devices.IPowerDeskCompatibleAdapter adapter)
         {
-            return IsSupported((AttachedAdapter)adapter);
+            return DVDMaxDualHead.IsSupported((AttachedAdapter)adapter);
         }
 
         /// <summary>

@@ -30,8 +30,9 @@ namespace Matrox.PowerDesk.Features {
 			return Feature.IsSupported((int)Core.Feature.ID.Clone, adapter);
 		}
 
+		// The clone of output 0 on output 1 that CloneDualHead runs, the one the multi-display page uses.
 		public static bool IsSupported(Core.Devices.IPowerDeskCompatibleAdapter adapter) {
-			return IsSupported((AttachedAdapter)adapter);
+			return CloneDualHead.IsSupported((AttachedAdapter)adapter);
 		}
 
 		#endregion

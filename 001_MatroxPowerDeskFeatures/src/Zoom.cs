@@ -44,9 +44,12 @@ namespace Matrox.PowerDesk.Features
             return Feature.IsSupported(FeatureId, adapter);
         }
 
+        /// <summary>
+        /// Whether the dual-head zoom that the callers then ask for can run on the adapter.
+        /// </summary>
         public static bool IsSupported(Devices.IPowerDeskCompatibleAdapter adapter)
         {
-            return IsSupported((AttachedAdapter)adapter);
+            return ZoomDualHead.IsSupported((AttachedAdapter)adapter);
         }
 
         /// <summary>

@@ -26,7 +26,14 @@ namespace Matrox.PowerDesk.Devices
 			mWindow.Visible = show;
 			if (show)
 			{
-				mWindow.SendToBack();
+				// X11 does not lower a top-level window: the program's other windows are raised instead.
+				foreach (Form form in Application.OpenForms)
+				{
+					if (form != mWindow)
+					{
+						form.BringToFront();
+					}
+				}
 			}
 		}
 
