@@ -6,8 +6,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using Matrox.PowerDesk.Devices;
 using Matrox.PowerDesk.Features;
-using Matrox.PowerDesk.Hotkeys;
-using Matrox.PowerDesk.PlugIns;
 using Matrox.PowerDesk.UI;
 using Xunit;
 
@@ -26,8 +24,7 @@ namespace Matrox.PowerDesk.Tests
 		{
 			mDesktopMode = mSettings.DesktopMode;
 			SetDesktop(DesktopMode.SingleFeaturesOnSecond);
-			Rectangle first = AttachedOutput.FromAdapter(Adapter, 0).Area;
-			Cursor.Position = new Point(first.X + first.Width / 2, first.Y + first.Height / 2);
+			PluginsTests.PointAtFirstOutput();
 			mForm.Show();
 		}
 
@@ -113,13 +110,6 @@ namespace Matrox.PowerDesk.Tests
 		private static void Mouse(Form form, string handler, Point location)
 		{
 			form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new MouseEventArgs(MouseButtons.Left, 1, location.X, location.Y, 0) });
-		}
-
-		private static IHotkeysItem Item(string assembly, string item)
-		{
-			Assembly library = PowerDeskPlugins.Plugins.SingleOrDefault(a => a.GetName().Name == assembly); if (library == null) throw new Exception(string.Join(",", PowerDeskPlugins.Plugins.Select(a => a.GetName().Name)) + " " + Application.ExecutablePath + " " + Environment.CurrentDirectory + " " + Environment.GetCommandLineArgs()[0]);
-			IHotkeysPlugIn plugIn = (IHotkeysPlugIn)Activator.CreateInstance(PlugInActivator.GetTypesByInterface(new Assembly[] { library }, typeof(IHotkeysPlugIn)).Single(), true);
-			return plugIn.Items.Single(i => i.ItemDescriptor == item);
 		}
 
 		private static IProcAmp Brightness(ProcAmpCategory category)
@@ -275,7 +265,7 @@ namespace Matrox.PowerDesk.Tests
 			Assert.True(disable.Enabled);
 			Assert.Equal(new Rectangle(10, 20, 100, 75), ((ZoomDualHead)ZoomDualHead.GetSafeInstance(Adapter)).SourceRect);
 
-			Answer(Keep(Rectangle.Empty), Item("Zoom", "Disable").Activate);
+			Answer(Keep(Rectangle.Empty), PluginsTests.Item("Zoom", "Disable").Activate);
 			Assert.False(ZoomDualHead.GetSafeInstance(Adapter).Active);
 			Assert.False(disable.Enabled);
 		}
@@ -290,7 +280,7 @@ namespace Matrox.PowerDesk.Tests
 				Answer(Keep(Rectangle.Empty), () => Find<RadioButton>(page, "RadioButtonZoomX2").Checked = true);
 				Assert.Equal(PixelTouchZoomFactors.ZoomX2, PixelTouchDualHead.GetAllRunningInstances().Single().CurrentZoomFactor);
 
-				Answer(Keep(Rectangle.Empty), Item("PixelTouch", "ZoomFactor").Activate);
+				Answer(Keep(Rectangle.Empty), PluginsTests.Item("PixelTouch", "ZoomFactor").Activate);
 				Assert.Equal(PixelTouchZoomFactors.ZoomX4, PixelTouchDualHead.GetAllRunningInstances().Single().CurrentZoomFactor);
 				Assert.True(Find<RadioButton>(page, "RadioButtonZoomX4").Checked);
 			}
