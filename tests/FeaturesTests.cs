@@ -66,6 +66,39 @@ namespace Matrox.PowerDesk.Tests
 		}
 
 		[Fact]
+		public void AZoomPanningStyleAppliedThroughTheAttributesComesBackAtTheNextActivation()
+		{
+			// Zoom needs the second output left free for features.
+			Devices.IPowerDeskCompatibleAdapterSettings settings = Devices.PowerDeskCompatibleAdapterSettings.FromAdapter(Adapter);
+			Devices.DesktopMode mode = settings.DesktopMode;
+			settings.DesktopMode = Devices.DesktopMode.SingleFeaturesOnSecond;
+			Applier.Apply(settings);
+			ZoomDualHead zoom = ZoomDualHead.GetSafeInstance(Adapter);
+			try
+			{
+				zoom.PanningStyle = ZoomPanningStyle.Edge;
+				zoom.Active = true;
+				Applier.Apply(zoom);
+
+				((IZoomDualHead)zoom).SourceAttributes.PanningStyle = ZoomPanningStyle.Center;
+				Applier.Apply(zoom);
+				zoom.Active = false;
+				Applier.Apply(zoom);
+				zoom.Active = true;
+				Applier.Apply(zoom);
+
+				Assert.Equal(ZoomPanningStyle.Center, ((IZoomDualHead)zoom).SourceAttributes.PanningStyle);
+			}
+			finally
+			{
+				zoom.Active = false;
+				Applier.Apply(zoom);
+				settings.DesktopMode = mode;
+				Applier.Apply(settings);
+			}
+		}
+
+		[Fact]
 		public void CompletionTasksAnEarlierRunLeftAreRunAtStartAndThenForgotten()
 		{
 			ISettingsEditor settings = UserSettings.GetSettingsEditor();

@@ -141,6 +141,26 @@ namespace Matrox.PowerDesk.Tests
 			Assert.Empty(DVDMaxDualHead.GetAllRunningInstances(Adapter));
 		}
 
+		// Full-screen video needs the second output: with two displays on the desktop it is not offered.
+		[Fact]
+		public void FullScreenVideoIsNotOfferedWhileTheSecondOutputShowsTheDesktop()
+		{
+			SetDesktop(DesktopMode.MultiDisplayFeaturesOnThird);
+			bool message = false;
+			Control page = null;
+			Answer(delegate(Form form)
+			{
+				Button ok = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "OK");
+				message |= ok != null;
+				if (ok != null)
+					ok.PerformClick();
+			}, () => page = Open("DvdVideoTile", "PanelVideoPlayback"));
+
+			Assert.False(message);
+			Assert.False(Find<Control>(page, "PanelUseDVDMax").Enabled);
+			Assert.False(Find<Control>(page, "PanelDVDMaxSettings").Enabled);
+		}
+
 		[Fact]
 		public void DVDMaxSettingsAppliedAreReadBackFromTheAdapter()
 		{

@@ -177,8 +177,8 @@ namespace Matrox.PowerDesk
 					if (((IStateApplier)target).Dirty)
 						appliers.Add(target);
 				}
-				else
-					appliers.Add((ISettingsApplier)target);
+				else if (((ISettingsApplier)target).Dirty)
+					appliers.Add(target);
 			}
 			return appliers;
 		}

@@ -230,6 +230,12 @@ namespace Matrox.PowerDesk.Features
 
 		void IFeatureChangeSource.RaiseChanged(object sender, FeatureChanges changes)
 		{
+			// What was applied through the attribute objects is kept as the preferences that the
+			// next activation restores.
+			UserSettings.GetSettingsEditor().SetSetting(@"Features.DVDMax.AspectRatio", mDestinationAttributes.AspectRatio);
+			UserSettings.GetSettingsEditor().SetSetting(@"Features.DVDMax.PreserveAspectRatioMethods", mSourceAttributes.PreserveAspectRatio);
+			UserSettings.GetSettingsEditor().SetSetting(@"Features.DVDMax.SyncMethod", mSourceAttributes.SyncMethod);
+			UserSettings.GetSettingsEditor().SetSetting(@"Features.DVDMax.PreserveCropping", mSourceAttributes.PreserveCropping);
 			if (DVDMaxChanged != null)
 				DVDMaxChanged(sender, changes);
 		}

@@ -474,6 +474,10 @@ namespace Matrox.PowerDesk.Features
 
 		void IFeatureChangeSource.RaiseChanged(object sender, FeatureChanges changes)
 		{
+			// What was applied through the attribute objects is kept as the preference that the
+			// next activation restores.
+			UserSettings.GetSettingsEditor().SetSetting(userSetting_PanningStyle, sourceAttributes.PanningStyle);
+			UserSettings.GetSettingsEditor().SetSetting(userSetting_FilteringType, destinationAttributes.FilteringType);
 			if (ZoomChanged != null)
 				ZoomChanged(sender, changes);
 		}

@@ -4,6 +4,7 @@
 // How staged settings are applied (for the program's Applier): every settings object - the adapter,
 // display and output settings, and AttachedAdapterAttributesDualHead - implements ISettingsApplier
 // (declared below):
+//   bool Dirty                  whether a value is staged;
 //   bool Test()                 checks the staged values without committing them;
 //   bool Apply(object sender)   commits them (false, and nothing committed, when Test fails); when the
 //                               desktop changed it sends DisplayNotification.DisplayChanged, then it
@@ -18,6 +19,7 @@ namespace Matrox.PowerDesk.Devices
 
 	public interface ISettingsApplier
 	{
+		bool Dirty { get; }
 		bool Test();
 		bool Apply(object sender);
 		void Reset();
@@ -50,6 +52,11 @@ namespace Matrox.PowerDesk.Devices
 		protected bool IsStaged(string name)
 		{
 			return mStaged.ContainsKey(name);
+		}
+
+		public bool Dirty
+		{
+			get { return mStaged.Count > 0; }
 		}
 
 		public virtual bool Test()

@@ -48,6 +48,11 @@ namespace Matrox.PowerDesk.Devices.Attributes
 			set { mSettings.DesktopMode = value == DesktopMode.DesktopXYDual ? Devices.DesktopMode.Merge2 : Devices.DesktopMode.MultiDisplay; }
 		}
 
+		public bool Dirty
+		{
+			get { return mSettings.Dirty; }
+		}
+
 		public bool Test()
 		{
 			return mSettings.Test();

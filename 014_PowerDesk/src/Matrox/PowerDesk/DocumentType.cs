@@ -45,7 +45,11 @@ namespace Matrox.PowerDesk
 		{
 			try
 			{
-				Process.Start(pathOrUrl);
+				// Outside Windows the desktop's opener starts the program for the type.
+				if(Environment.OSVersion.Platform == PlatformID.Unix)
+					Process.Start("xdg-open", "\"" + pathOrUrl + "\"");
+				else
+					Process.Start(pathOrUrl);
 				return true;
 			}
 			catch(Exception e)

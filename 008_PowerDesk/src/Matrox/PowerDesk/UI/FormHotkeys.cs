@@ -204,10 +204,10 @@ public partial class FormHotkeys : Form {
 		else
 			this.HotkeysChange();
 
+		// Set before Close, which raises Closing at once under some hosts.
+		needClose = true;
 		if (result == DialogResult.No)
 			this.Close();
-
-		needClose = true;
 	}
 
 	//Cancel button
@@ -224,6 +224,7 @@ public partial class FormHotkeys : Form {
 			result = MessageBox.Show(this, msg, txt, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 		}
 		
+		needClose = true;
 		if (result == DialogResult.Cancel)
 		{
 			// Cancel in the prompt keeps the dialog open and leaves needClose set.
@@ -236,8 +237,6 @@ public partial class FormHotkeys : Form {
 			
 			this.Close();
 		}
-
-		needClose = true;
 	}
 
 	private partial class HotkeyEntry
