@@ -53,16 +53,20 @@ namespace Matrox.PowerDesk.Tests
 			PixelTouch.SourceAttributes source = feature.GetSourceAttributes(FirstOutput);
 			PixelTouch.DestinationAttributes destination = feature.GetDestinationAttributes(FirstOutput);
 			PixelTouchZoomFactors before = source.CurrentZoomFactor;
+			bool running = feature.Activated;
 
 			source.CurrentZoomFactor = before == PixelTouchZoomFactors.ZoomX2 ? PixelTouchZoomFactors.ZoomX4 : PixelTouchZoomFactors.ZoomX2;
+			feature.Activated = !running;
 			// The driver takes panning styles 1 to 3 only, so the test fails before any prompt.
 			destination.PanningStyle = (PixelTouchPanningStyle)7;
-			Assert.False(Applier.PromptAndApply(null, source, destination));
+			Assert.False(Applier.PromptAndApply(null, source, destination, feature));
 			Assert.Equal(before, source.CurrentZoomFactor);
 
-			// The zoom factor was staged on a valid applier, but the refusal dropped it.
+			// The zoom factor and the state were staged on valid appliers, but the refusal dropped them.
 			Assert.True(Applier.Apply(source));
+			Assert.True(Applier.Apply(feature));
 			Assert.Equal(before, source.CurrentZoomFactor);
+			Assert.Equal(running, feature.Activated);
 		}
 
 		[Fact]

@@ -117,6 +117,9 @@ namespace Matrox.PowerDesk
 							((IAttributesApplier)applier).Reset();
 						else if (applier is ISettingsApplier)
 							((ISettingsApplier)applier).Reset();
+						else if (applier is Features.Feature)
+							// the requested state goes back to the running one
+							((Features.Feature)applier).Activated = ((Features.Feature)applier).Activated;
 					}
 					return false;
 				}
