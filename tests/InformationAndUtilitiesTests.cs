@@ -12,7 +12,6 @@ using Matrox.PowerDesk.Plugins;
 using Matrox.PowerDesk.QuickDesk;
 using Matrox.PowerDesk.Settings;
 using Matrox.PowerDesk.UI;
-using Microsoft.Samples.Runtime.Remoting.Channels.Pipe;
 using Microsoft.Win32;
 using SolleNix;
 using Xunit;
@@ -30,10 +29,7 @@ namespace Matrox.PowerDesk.Tests
 
 		public InformationAndUtilitiesTests()
 		{
-			IDictionary properties = new Hashtable();
-			properties["pipe"] = "Matrox.PowerDesk.IPCPipe." + Environment.UserName;
-			mChannel = new PipeChannel(properties, null, null);
-			ChannelServices.RegisterChannel(mChannel);
+			mChannel = PluginsTests.RegisterProgramChannel();
 			Registry.LocalMachine.DeleteSubKeyTree(cPaths, false);
 			mForm.Show();
 		}
@@ -73,24 +69,15 @@ namespace Matrox.PowerDesk.Tests
 		internal static int Answering(Action action, params string[] answers)
 		{
 			int answered = 0;
-			using (Timer timer = new Timer())
+			PluginsTests.Answer(delegate(Form form)
 			{
-				timer.Interval = 100;
-				timer.Tick += delegate
+				Button button = form.Controls.OfType<Button>().FirstOrDefault(b => answers.Contains(b.Text));
+				if (button != null)
 				{
-					foreach (Form form in new ArrayList(Application.OpenForms))
-					{
-						Button button = form.Controls.OfType<Button>().FirstOrDefault(b => answers.Contains(b.Text));
-						if (button != null)
-						{
-							answered++;
-							button.PerformClick();
-						}
-					}
-				};
-				timer.Start();
-				action();
-			}
+					answered++;
+					button.PerformClick();
+				}
+			}, action);
 			return answered;
 		}
 
@@ -407,7 +394,7 @@ namespace Matrox.PowerDesk.Tests
 				HotkeyInfo hotkey;
 				Assert.True(manager.GetItemHotkey(program.Items[0], out hotkey));
 				Assert.Equal((uint)Keys.F7, hotkey.virtualKey);
-				Assert.Equal(2u | 4u, hotkey.modifiers);
+				Assert.Equal((uint)(Keys.Control | Keys.Shift), hotkey.modifiers);
 				Assert.NotNull(program.SavedHotkey(0));
 			});
 		}

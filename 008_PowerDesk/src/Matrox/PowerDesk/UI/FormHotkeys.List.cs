@@ -15,11 +15,6 @@ public partial class FormHotkeys
 	/// </summary>
 	private string caption;
 
-	// Modifier bits as the system hotkey registration takes them.
-	private const uint MOD_ALT = 1;
-	private const uint MOD_CONTROL = 2;
-	private const uint MOD_SHIFT = 4;
-
 	public FormHotkeys(IHotkeysManager manager, IHotkeysAssigner assigner) : this(manager, assigner, null) {
 	}
 
@@ -126,14 +121,7 @@ public partial class FormHotkeys
 	private static string KeyText(HotkeyInfo hotkey) {
 		if (hotkey.virtualKey == 0)
 			return "";
-		Keys keys = (Keys)hotkey.virtualKey;
-		if ((hotkey.modifiers & MOD_CONTROL) != 0)
-			keys |= Keys.Control;
-		if ((hotkey.modifiers & MOD_ALT) != 0)
-			keys |= Keys.Alt;
-		if ((hotkey.modifiers & MOD_SHIFT) != 0)
-			keys |= Keys.Shift;
-		return TypeDescriptor.GetConverter(typeof(Keys)).ConvertToString(keys);
+		return TypeDescriptor.GetConverter(typeof(Keys)).ConvertToString((Keys)(hotkey.virtualKey | hotkey.modifiers));
 	}
 
 	//Clicking a row with an item opens the hotkey editor over its key cell; other rows close it.
@@ -163,7 +151,8 @@ public partial class FormHotkeys
 		entry.Id = new HotkeyInfo();
 		if (e.Modifiers != Keys.None || (e.KeyCode != Keys.Delete && e.KeyCode != Keys.Back)) {
 			entry.Id.virtualKey = (uint)e.KeyCode;
-			entry.Id.modifiers = (e.Alt ? MOD_ALT : 0) | (e.Control ? MOD_CONTROL : 0) | (e.Shift ? MOD_SHIFT : 0);
+			// The framework's modifier flags, which the hotkey registration translates.
+			entry.Id.modifiers = (uint)e.Modifiers;
 		}
 		hotkeyConflictsText.Text = selectedItem.SubItems[1].Text = KeyText(entry.Id);
 		this.UpdateConflicts();
