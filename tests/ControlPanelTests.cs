@@ -5,7 +5,6 @@ using System.Runtime.Remoting.Channels;
 using System.Windows.Forms;
 using Matrox.PowerDesk.QuickDesk;
 using Matrox.PowerDesk.UI;
-using Microsoft.Samples.Runtime.Remoting.Channels.Pipe;
 using Xunit;
 
 namespace Matrox.PowerDesk.Tests
@@ -35,11 +34,7 @@ namespace Matrox.PowerDesk.Tests
 		// Plug-in instances are handed out over the channel the program's start registers.
 		public ControlPanelTests()
 		{
-			IDictionary properties = new Hashtable();
-			properties["pipe"] = "Matrox.PowerDesk.IPCPipe." + Environment.UserName;
-			properties["securityDescriptor"] = IntPtr.Zero;
-			mChannel = new PipeChannel(properties, null, null);
-			ChannelServices.RegisterChannel(mChannel);
+			mChannel = PluginsTests.RegisterProgramChannel();
 		}
 
 		public void Dispose()

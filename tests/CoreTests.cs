@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
@@ -9,7 +8,6 @@ using System.Windows.Forms;
 using Matrox.PowerDesk;
 using Matrox.PowerDesk.PlugIns;
 using Matrox.PowerDesk.Settings;
-using Microsoft.Samples.Runtime.Remoting.Channels.Pipe;
 using Xunit;
 
 namespace Matrox.PowerDesk.Tests
@@ -61,11 +59,7 @@ namespace Matrox.PowerDesk.Tests
 		public void PluginInstancesAndActivatorShareOneInstancePerTypeOverTheChannel()
 		{
 			// The channel the program's start registers.
-			IDictionary properties = new Hashtable();
-			properties["pipe"] = "Matrox.PowerDesk.IPCPipe." + Environment.UserName;
-			properties["securityDescriptor"] = IntPtr.Zero;
-			PipeChannel channel = new PipeChannel(properties, null, null);
-			ChannelServices.RegisterChannel(channel);
+			IChannel channel = PluginsTests.RegisterProgramChannel();
 			try
 			{
 				Type[] types = Matrox.PowerDesk.Plugins.PluginFinder.GetTypesByInterface(new Assembly[] { typeof(CorePlugin).Assembly }, typeof(IStartable));

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.IO;
 using System.Reflection;
 using System.Reflection.Emit;
@@ -8,7 +7,6 @@ using System.Windows.Forms;
 using Matrox.PowerDesk.Hooks;
 using Matrox.PowerDesk.Hotkeys;
 using Matrox.PowerDesk.Settings;
-using Microsoft.Samples.Runtime.Remoting.Channels.Pipe;
 using Xunit;
 
 namespace Matrox.PowerDesk.Tests
@@ -42,15 +40,12 @@ namespace Matrox.PowerDesk.Tests
 	// The program as its start joins it for the hotkeys manager: the channel and a plug-in library.
 	public class HotkeysProgram : IDisposable
 	{
-		private PipeChannel mChannel;
+		private IChannel mChannel;
 		private string mLibrary;
 
 		public HotkeysProgram()
 		{
-			IDictionary properties = new Hashtable();
-			properties["pipe"] = "Matrox.PowerDesk.IPCPipe." + Environment.UserName;
-			mChannel = new PipeChannel(properties, null, null);
-			ChannelServices.RegisterChannel(mChannel);
+			mChannel = PluginsTests.RegisterProgramChannel();
 
 			string name = "HotkeysTestsPlugIn" + Guid.NewGuid().ToString("N");
 			string folder = new FileInfo(Application.ExecutablePath).DirectoryName;

@@ -6,6 +6,7 @@ using Matrox.PowerDesk.Devices;
 using Matrox.PowerDesk.Features;
 using Matrox.PowerDesk.UI;
 using Xunit;
+using static Matrox.PowerDesk.Tests.InformationAndUtilitiesTests;
 
 namespace Matrox.PowerDesk.Tests
 {
@@ -50,14 +51,9 @@ namespace Matrox.PowerDesk.Tests
 			return typeof(FormControlPanel).Assembly.GetType("Matrox.PowerDesk.UI." + name);
 		}
 
-		private static T Get<T>(object owner, string field)
-		{
-			return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-		}
-
 		private static void Click(Control control)
 		{
-			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+			Raise(control, "OnClick", EventArgs.Empty);
 		}
 
 		private static IPowerDeskCompatibleAdapter Adapter

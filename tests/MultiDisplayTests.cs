@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Channels;
@@ -9,9 +8,9 @@ using Matrox.PowerDesk.Escapes;
 using Matrox.PowerDesk.Hooks;
 using Matrox.PowerDesk.Settings;
 using Matrox.PowerDesk.UI;
-using Microsoft.Samples.Runtime.Remoting.Channels.Pipe;
 using Microsoft.Win32;
 using Xunit;
+using static Matrox.PowerDesk.Tests.PluginsTests;
 
 namespace Matrox.PowerDesk.Tests
 {
@@ -29,11 +28,7 @@ namespace Matrox.PowerDesk.Tests
 		// Plug-in instances are handed out over the channel the program's start registers.
 		public MultiDisplayTests()
 		{
-			IDictionary properties = new Hashtable();
-			properties["pipe"] = "Matrox.PowerDesk.IPCPipe." + Environment.UserName;
-			properties["securityDescriptor"] = IntPtr.Zero;
-			mChannel = new PipeChannel(properties, null, null);
-			ChannelServices.RegisterChannel(mChannel);
+			mChannel = RegisterProgramChannel();
 			mStartMode = Settings().DesktopMode;
 			foreach (string key in MergeKeys)
 				UserSharedSettings.GetSettingsEditor().DeleteSetting(key);
@@ -242,21 +237,6 @@ namespace Matrox.PowerDesk.Tests
 				if (button != null)
 					button.PerformClick();
 			};
-		}
-
-		private static void Answer(Action<Form> answer, Action action)
-		{
-			using (Timer timer = new Timer())
-			{
-				timer.Interval = 200;
-				timer.Tick += delegate
-				{
-					foreach (Form form in new ArrayList(Application.OpenForms))
-						answer(form);
-				};
-				timer.Start();
-				action();
-			}
 		}
 	}
 }

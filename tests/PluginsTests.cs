@@ -46,7 +46,19 @@ namespace Matrox.PowerDesk.Tests
 			return (IStartable)PlugIn("MatroxPowerDeskSetupTasks", typeof(IStartable), name);
 		}
 
-		internal static void Activate(IHotkeysItem item, Action<Form> answer)
+		// The channel the program's start registers, over which plug-in instances are handed out.
+		internal static IChannel RegisterProgramChannel()
+		{
+			IDictionary properties = new Hashtable();
+			properties["pipe"] = "Matrox.PowerDesk.IPCPipe." + Environment.UserName;
+			properties["securityDescriptor"] = IntPtr.Zero;
+			IChannel channel = new PipeChannel(properties, null, null);
+			ChannelServices.RegisterChannel(channel);
+			return channel;
+		}
+
+		// Runs the action while a timer answers each window it opens.
+		internal static void Answer(Action<Form> answer, Action action)
 		{
 			using (Timer timer = new Timer())
 			{
@@ -57,7 +69,7 @@ namespace Matrox.PowerDesk.Tests
 						answer(form);
 				};
 				timer.Start();
-				item.Activate();
+				action();
 			}
 		}
 
@@ -105,7 +117,7 @@ namespace Matrox.PowerDesk.Tests
 			string[] steps = new string[3];
 			for (int i = 0; i < steps.Length; i++)
 			{
-				Activate(item, KeepSelecting(Rectangle.Empty));
+				Answer(KeepSelecting(Rectangle.Empty), item.Activate);
 				steps[i] = PixelTouchState();
 			}
 
@@ -126,7 +138,7 @@ namespace Matrox.PowerDesk.Tests
 				PixelTouchPanningStyle[] steps = new PixelTouchPanningStyle[3];
 				for (int i = 0; i < steps.Length; i++)
 				{
-					Activate(item, KeepSelecting(Rectangle.Empty));
+					Answer(KeepSelecting(Rectangle.Empty), item.Activate);
 					PixelTouchDualHead running = PixelTouchDualHead.GetAllRunningInstances()[0];
 					steps[i] = new PixelTouch(Adapter, running.Handle).GetDestinationAttributes(running.Destination).PanningStyle;
 				}
@@ -151,8 +163,8 @@ namespace Matrox.PowerDesk.Tests
 			{
 				// The first capture names the folder and picks PNG, the fifth type; the second
 				// gives only a file name.
-				Activate(item, SavingAs(new Rectangle(5, 5, 40, 30), Path.Combine(folder, "first"), 4));
-				Activate(item, SavingAs(new Rectangle(5, 5, 40, 30), "second", -1));
+				Answer(SavingAs(new Rectangle(5, 5, 40, 30), Path.Combine(folder, "first"), 4), item.Activate);
+				Answer(SavingAs(new Rectangle(5, 5, 40, 30), "second", -1), item.Activate);
 
 				foreach (string name in new string[] { "first.png", "second.png" })
 					using (Image image = Image.FromFile(Path.Combine(folder, name)))
@@ -192,7 +204,7 @@ namespace Matrox.PowerDesk.Tests
 		[Fact]
 		public void AScreenAreaIsCopiedToTheClipboard()
 		{
-			Activate(Item("MatroxPowerDeskCapture", "ToClip"), KeepSelecting(new Rectangle(0, 0, 32, 16)));
+			Answer(KeepSelecting(new Rectangle(0, 0, 32, 16)), Item("MatroxPowerDeskCapture", "ToClip").Activate);
 
 			// Mono offers the picture to the other X programs but reads none back: the test looks at
 			// what its X11 driver offers.
@@ -247,10 +259,7 @@ namespace Matrox.PowerDesk.Tests
 		[Fact]
 		public void TheCompletionTasksTheDriverAsksForAreRun()
 		{
-			IDictionary properties = new Hashtable();
-			properties["pipe"] = "Matrox.PowerDesk.IPCPipe." + Environment.UserName;
-			PipeChannel channel = new PipeChannel(properties, null, null);
-			ChannelServices.RegisterChannel(channel);
+			IChannel channel = RegisterProgramChannel();
 			Form window = new Form();
 			try
 			{
@@ -311,11 +320,11 @@ namespace Matrox.PowerDesk.Tests
 		{
 
 			// The selection is held to 4:3: a drag 100 wide gives an area 75 high.
-			Activate(Item("Zoom", "Enable"), KeepSelecting(new Rectangle(10, 20, 100, 40)));
+			Answer(KeepSelecting(new Rectangle(10, 20, 100, 40)), Item("Zoom", "Enable").Activate);
 			Assert.True(DriverZoom.Active);
 			Assert.Equal(new Rectangle(10, 20, 100, 75), ((ZoomDualHead)DriverZoom).SourceRect);
 
-			Activate(Item("Zoom", "Disable"), KeepSelecting(Rectangle.Empty));
+			Answer(KeepSelecting(Rectangle.Empty), Item("Zoom", "Disable").Activate);
 			Assert.False(DriverZoom.Active);
 		}
 
@@ -327,7 +336,7 @@ namespace Matrox.PowerDesk.Tests
 			ZoomFilteringType[] steps = new ZoomFilteringType[2];
 			for (int i = 0; i < steps.Length; i++)
 			{
-				Activate(item, KeepSelecting(Rectangle.Empty));
+				Answer(KeepSelecting(Rectangle.Empty), item.Activate);
 				steps[i] = DriverZoom.DestinationAttributes.FilteringType;
 			}
 
@@ -347,7 +356,7 @@ namespace Matrox.PowerDesk.Tests
 			ZoomPanningStyle[] steps = new ZoomPanningStyle[3];
 			for (int i = 0; i < steps.Length; i++)
 			{
-				Activate(item, KeepSelecting(Rectangle.Empty));
+				Answer(KeepSelecting(Rectangle.Empty), item.Activate);
 				steps[i] = DriverZoom.SourceAttributes.PanningStyle;
 			}
 

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -8,6 +7,7 @@ using Matrox.PowerDesk.Devices;
 using Matrox.PowerDesk.Features;
 using Matrox.PowerDesk.UI;
 using Xunit;
+using static Matrox.PowerDesk.Tests.PluginsTests;
 
 namespace Matrox.PowerDesk.Tests
 {
@@ -24,7 +24,7 @@ namespace Matrox.PowerDesk.Tests
 		{
 			mDesktopMode = mSettings.DesktopMode;
 			SetDesktop(DesktopMode.SingleFeaturesOnSecond);
-			PluginsTests.PointAtFirstOutput();
+			PointAtFirstOutput();
 			mForm.Show();
 		}
 
@@ -74,44 +74,6 @@ namespace Matrox.PowerDesk.Tests
 			Find<SolleNix.ImageLink>(page, link).PerformClick();
 		}
 
-		// Runs the action while a timer answers each window it opens.
-		private static void Answer(Action<Form> answer, Action action)
-		{
-			using (Timer timer = new Timer())
-			{
-				timer.Interval = 100;
-				timer.Tick += delegate
-				{
-					foreach (Form form in new ArrayList(Application.OpenForms))
-						answer(form);
-				};
-				timer.Start();
-				action();
-			}
-		}
-
-		// Keeps the change when asked, after dragging the given area in the area selection window.
-		private static Action<Form> Keep(Rectangle area)
-		{
-			return delegate(Form form)
-			{
-				if (form is FormDesktopAreaSelection)
-				{
-					Mouse(form, "OnMouseDown", area.Location);
-					Mouse(form, "OnMouseMove", new Point(area.Right, area.Bottom));
-					Mouse(form, "OnMouseUp", new Point(area.Right, area.Bottom));
-				}
-				Button yes = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Yes");
-				if (yes != null)
-					yes.PerformClick();
-			};
-		}
-
-		private static void Mouse(Form form, string handler, Point location)
-		{
-			form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new MouseEventArgs(MouseButtons.Left, 1, location.X, location.Y, 0) });
-		}
-
 		private static IProcAmp Brightness(ProcAmpCategory category)
 		{
 			return ProcAmp.GetAdjustable(Adapter, category).Single(p => p.Type == ProcAmpType.Brightness);
@@ -120,7 +82,7 @@ namespace Matrox.PowerDesk.Tests
 		private Control OpenVideoPicture(string link, string page)
 		{
 			Control playback = Open("DvdVideoTile", "PanelVideoPlayback");
-			Answer(Keep(Rectangle.Empty), () => Find<CheckBox>(playback, "CheckBoxUseDVDMax").Checked = true);
+			Answer(KeepSelecting(Rectangle.Empty), () => Find<CheckBox>(playback, "CheckBoxUseDVDMax").Checked = true);
 			Click(playback, link);
 			return Page(page);
 		}
@@ -133,11 +95,11 @@ namespace Matrox.PowerDesk.Tests
 			Assert.True(dvdMax.Parent.Enabled);
 			Assert.False(Find<Control>(page, "PanelVideoTVImage").Enabled);
 
-			Answer(Keep(Rectangle.Empty), () => dvdMax.Checked = true);
+			Answer(KeepSelecting(Rectangle.Empty), () => dvdMax.Checked = true);
 			Assert.Single(DVDMaxDualHead.GetAllRunningInstances(Adapter));
 			Assert.True(Find<Control>(page, "PanelVideoTVImage").Enabled);
 
-			Answer(Keep(Rectangle.Empty), () => dvdMax.Checked = false);
+			Answer(KeepSelecting(Rectangle.Empty), () => dvdMax.Checked = false);
 			Assert.Empty(DVDMaxDualHead.GetAllRunningInstances(Adapter));
 		}
 
@@ -172,7 +134,7 @@ namespace Matrox.PowerDesk.Tests
 			{
 				Find<ComboBox>(page, "ComboBoxTVAspectRatio").SelectedIndex = 1;
 				Find<CheckBox>(page, "CheckBoxPreserveSourceCropping").Checked = !cropping;
-				Answer(Keep(Rectangle.Empty), () => Click(page, "ImageLinkApply"));
+				Answer(KeepSelecting(Rectangle.Empty), () => Click(page, "ImageLinkApply"));
 
 				Assert.Equal(DVDMaxAspectRatio.SixteenByNine, dvdMax.DestinationAttributes.AspectRatio);
 				Assert.Equal(!cropping, dvdMax.SourceAttributes.PreserveCropping);
@@ -281,11 +243,11 @@ namespace Matrox.PowerDesk.Tests
 			Control disable = Find<Control>(page, "ImageLinkDisableZoom");
 			Assert.False(disable.Enabled);
 
-			Answer(Keep(new Rectangle(10, 20, 100, 40)), () => Click(page, "ImageLinkSelectRegion"));
+			Answer(KeepSelecting(new Rectangle(10, 20, 100, 40)), () => Click(page, "ImageLinkSelectRegion"));
 			Assert.True(disable.Enabled);
 			Assert.Equal(new Rectangle(10, 20, 100, 75), ((ZoomDualHead)ZoomDualHead.GetSafeInstance(Adapter)).SourceRect);
 
-			Answer(Keep(Rectangle.Empty), PluginsTests.Item("Zoom", "Disable").Activate);
+			Answer(KeepSelecting(Rectangle.Empty), Item("Zoom", "Disable").Activate);
 			Assert.False(ZoomDualHead.GetSafeInstance(Adapter).Active);
 			Assert.False(disable.Enabled);
 		}
@@ -297,16 +259,16 @@ namespace Matrox.PowerDesk.Tests
 			Control page = Page("PanelPixelTouch");
 			try
 			{
-				Answer(Keep(Rectangle.Empty), () => Find<RadioButton>(page, "RadioButtonZoomX2").Checked = true);
+				Answer(KeepSelecting(Rectangle.Empty), () => Find<RadioButton>(page, "RadioButtonZoomX2").Checked = true);
 				Assert.Equal(PixelTouchZoomFactors.ZoomX2, PixelTouchDualHead.GetAllRunningInstances().Single().CurrentZoomFactor);
 
-				Answer(Keep(Rectangle.Empty), PluginsTests.Item("PixelTouch", "ZoomFactor").Activate);
+				Answer(KeepSelecting(Rectangle.Empty), Item("PixelTouch", "ZoomFactor").Activate);
 				Assert.Equal(PixelTouchZoomFactors.ZoomX4, PixelTouchDualHead.GetAllRunningInstances().Single().CurrentZoomFactor);
 				Assert.True(Find<RadioButton>(page, "RadioButtonZoomX4").Checked);
 			}
 			finally
 			{
-				Answer(Keep(Rectangle.Empty), () => Find<RadioButton>(page, "RadioButtonZoomX1").Checked = true);
+				Answer(KeepSelecting(Rectangle.Empty), () => Find<RadioButton>(page, "RadioButtonZoomX1").Checked = true);
 			}
 		}
 	}
