@@ -15,6 +15,11 @@ namespace Matrox.PowerDesk
 		/// </summary>
 		public static bool IsTypeRegistered(string pathOrUrl)
 		{
+			int schemeEnd = pathOrUrl.IndexOf("://");
+			string type = schemeEnd > 1 ? pathOrUrl.Substring(0, schemeEnd) : Path.GetExtension(pathOrUrl);
+			if(type.Length == 0)
+				return false;
+
 			// Outside Windows the desktop's opener takes every type.
 			if(Environment.OSVersion.Platform == PlatformID.Unix)
 			{
@@ -25,11 +30,6 @@ namespace Matrox.PowerDesk
 				}
 				return false;
 			}
-
-			int schemeEnd = pathOrUrl.IndexOf("://");
-			string type = schemeEnd > 1 ? pathOrUrl.Substring(0, schemeEnd) : Path.GetExtension(pathOrUrl);
-			if(type.Length == 0)
-				return false;
 
 			RegistryKey key = Registry.ClassesRoot.OpenSubKey(type);
 			if(key == null)
