@@ -127,7 +127,10 @@ namespace Matrox.PowerDesk.Tests
 		{
 			int before = RefreshRate;
 			Control page = Open(Adapter.AttachedOutputs[0], "ImageLinkVisibleAreaAndRefresh", "PanelMonitorAdjust");
-			Click(Get<SolleNix.LinkButton>(page, "LinkButtonMoveUp"));
+			// Up to the picture's top limit, where moving further is refused.
+			for (int step = 0; step < 10; step++)
+				Click(Get<SolleNix.LinkButton>(page, "LinkButtonMoveUp"));
+			Assert.False(Get<SolleNix.LinkButton>(page, "LinkButtonMoveUp").Enabled);
 			Assert.True(Get<Timer>(page, "TimerRevert").Enabled);
 			Get<NumericUpDown>(page, "NumericUpDownRefreshRate").Value = before + 10;
 			Assert.Equal(before + 10, RefreshRate);

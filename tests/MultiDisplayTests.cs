@@ -52,6 +52,11 @@ namespace Matrox.PowerDesk.Tests
 				Answer(Press("OK"), () => page = ShowPage(form, "PanelMultiDisplaySettings"));
 
 				Find<RadioButton>(page, "RadioButtonTwo").Checked = true;
+				// Clone, offered once the second output is kept for features, works at once.
+				Answer(Press("Yes"), () => Find<SolleNix.ImageLink>(page, "ImageLinkSingle").PerformClick());
+				Answer(Press("Yes"), () => Find<SolleNix.ImageLink>(page, "ImageLinkClone").PerformClick());
+				Assert.True(Features.CloneDualHeadSingleton.GetInstance(Adapter).Active);
+
 				Answer(Press("Yes"), () => Find<SolleNix.ImageLink>(page, "ImageLinkMerge2").PerformClick());
 				Assert.Equal(DesktopMode.Merge2, Settings().DesktopMode);
 				Assert.Equal(2, PowerDeskCompatibleDisplay.All[0].AttachedOutputs.Length);

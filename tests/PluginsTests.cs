@@ -257,33 +257,53 @@ namespace Matrox.PowerDesk.Tests
 		}
 
 		[Fact]
-		public void TheCompletionTasksTheDriverAsksForAreRun()
+		public void TheCompletionTasksTheDriverLeavesAreRun()
 		{
 			IChannel channel = RegisterProgramChannel();
 			Form window = new Form();
+			DriverNotify driver = (DriverNotify)PlugInActivator.Activate(typeof(DriverNotify));
+			int requested = 0;
+			DriverNotify.ProcessCompletionTask count = delegate(object sender, CompletionTaskEventArgs e) { requested = e.CompletionTasks.Length; };
+			Devices.IPowerDeskCompatibleAdapterSettings settings = Devices.PowerDeskCompatibleAdapterSettings.FromAdapter(Adapter);
+			Devices.DesktopMode mode = settings.DesktopMode;
+			MonitorAdjuster monitor = new MonitorAdjuster(null, AttachedOutput.FromAdapter(Adapter, 0));
+			int refresh = monitor.RefreshRate;
 			try
 			{
 				Startable("CompletionTaskRunner").Start();
+				driver.CompletionTaskProcessingRequested += count;
 				int paints = 0;
 				window.Paint += delegate { paints++; };
 				window.Show();
-				for (int i = 0; i < 5; i++, System.Threading.Thread.Sleep(50))
-					Application.DoEvents();
+				Action pump = delegate
+				{
+					for (int i = 0; i < 5; i++, System.Threading.Thread.Sleep(50))
+						Application.DoEvents();
+				};
+				pump();
+
+				// After a desktop change the driver asks for one task per display of the new
+				// desktop; each repaints the desktop.
 				paints = 0;
-
-				// The driver's request, as the notification listener hands it over: a task repaints
-				// the desktop.
-				CompletionTaskEventArgs request = new CompletionTaskEventArgs();
-				typeof(CompletionTaskEventArgs).GetField("completionTasks", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(request, CompletionTask.FromTaskData(Adapter.SafeDisplay, new Escapes.gcDrvCompletionTask[1]));
-				DriverNotify driver = (DriverNotify)PlugInActivator.Activate(typeof(DriverNotify));
-				((Delegate)typeof(DriverNotify).GetField("CompletionTaskProcessingRequested", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(driver)).DynamicInvoke(driver, request);
-				System.Threading.Thread.Sleep(200);
-				Application.DoEvents();
-
+				settings.DesktopMode = Devices.DesktopMode.Merge2;
+				Applier.Apply(settings);
+				pump();
+				Assert.Equal(1, requested);
 				Assert.True(paints > 0);
+
+				// A new refresh rate leaves one task, which the apply runs and then forgets.
+				paints = 0;
+				monitor.RefreshRate = refresh + 5;
+				pump();
+				Assert.True(paints > 0);
+				Assert.Null(UserSettings.GetSettingsEditor().GetSetting("Applier.CompletionTasks"));
 			}
 			finally
 			{
+				driver.CompletionTaskProcessingRequested -= count;
+				monitor.RefreshRate = refresh;
+				settings.DesktopMode = mode;
+				Applier.Apply(settings);
 				window.Dispose();
 				ChannelServices.UnregisterChannel(channel);
 			}
@@ -318,6 +338,9 @@ namespace Matrox.PowerDesk.Tests
 		[Fact]
 		public void TheZoomHotkeysZoomOnTheSelectedAreaAndSwitchZoomOff()
 		{
+			// A click without a drag cancels the selection: no question, zoom stays off.
+			Answer(KeepSelecting(new Rectangle(30, 30, 0, 0)), Item("Zoom", "Enable").Activate);
+			Assert.False(DriverZoom.Active);
 
 			// The selection is held to 4:3: a drag 100 wide gives an area 75 high.
 			Answer(KeepSelecting(new Rectangle(10, 20, 100, 40)), Item("Zoom", "Enable").Activate);

@@ -727,9 +727,8 @@ namespace Matrox.PowerDesk.Features
 				bool succeeded = false;
 
 				// Test runs the staged values and then resets them, so a test never leaves them in
-				// effect; it succeeds only if both steps succeed, and Reset is skipped when Test
-				// fails.
-				succeeded = this.attributes.Test() && this.attributes.Reset();
+				// effect, refused or not; it succeeds only if both steps succeed.
+				succeeded = this.attributes.Test() & this.attributes.Reset();
 
 				tasks = CompletionTask.FromTaskData(
 					this.monitorAdjust.Adapter.SafeDisplay,

@@ -76,6 +76,11 @@ namespace Matrox.PowerDesk
 		{
 			base.OnMouseUp(e);
 			_area = Rectangle.Intersect(Span(e.Location), ClientRectangle);
+			// A click without a drag chooses no area: it cancels, as Escape does.
+			if (_area.Width == 0 || _area.Height == 0)
+			{
+				_area = Rectangle.Empty;
+			}
 			if (_captureImage && !_area.IsEmpty)
 			{
 				_image = _screen.Clone(_area, _screen.PixelFormat);

@@ -7,7 +7,8 @@
 //   bool Dirty                  whether a value is staged;
 //   bool Test()                 checks the staged values without committing them;
 //   bool Apply(object sender)   commits them (false, and nothing committed, when Test fails); when the
-//                               desktop changed it sends DisplayNotification.DisplayChanged, then it
+//                               desktop changed it sends DisplayNotification.DisplayChanged and the
+//                               driver's request for the new desktop's follow-up tasks, then it
 //                               raises the object's change event with sender (the owner) as sender;
 //   void Reset()                discards the staged values.
 namespace Matrox.PowerDesk.Devices
@@ -76,7 +77,7 @@ namespace Matrox.PowerDesk.Devices
 				mStaged.Clear();
 				if (Commit(staged))
 				{
-					DisplayNotification.Send();
+					DisplayNotification.SendDesktopChange();
 				}
 				RaiseChanged(sender);
 			}

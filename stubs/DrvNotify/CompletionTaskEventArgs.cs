@@ -9,6 +9,11 @@ namespace Matrox.PowerDesk.DrvNotify
 	{
 		private CompletionTask[] completionTasks;
 
+		internal CompletionTaskEventArgs(CompletionTask[] completionTasks)
+		{
+			this.completionTasks = completionTasks;
+		}
+
 		public CompletionTask[] CompletionTasks
 		{
 			get { return completionTasks; }

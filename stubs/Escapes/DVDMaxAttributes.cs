@@ -11,6 +11,11 @@ namespace Matrox.PowerDesk.Escapes
 		{
 		}
 
+		internal override bool LeavesCompletionTask
+		{
+			get { return true; }
+		}
+
 		public bool PreserveCropping
 		{
 			set { Staged["PreserveCropping"] = value; }
@@ -75,6 +80,11 @@ namespace Matrox.PowerDesk.Escapes
 		public SetDVDMaxDestinationsAttributes(string display, uint handle, int destFlags)
 			: base(display, handle, destFlags, FeatureDriver.DVDMax, false)
 		{
+		}
+
+		internal override bool LeavesCompletionTask
+		{
+			get { return true; }
 		}
 
 		/// <summary>

@@ -7,8 +7,8 @@ using System.Collections;
 namespace Matrox.PowerDesk.Escapes
 {
 	/// <summary>
-	/// A follow-up task the driver leaves to the program after a change. The simulated driver
-	/// finishes each change itself, so its lists of tasks are always empty.
+	/// A follow-up task the driver leaves to the program after a change, for the display the change
+	/// was sent to.
 	/// </summary>
 	public class gcDrvCompletionTask
 	{

@@ -19,6 +19,11 @@ namespace Matrox.PowerDesk.Escapes
 		{
 		}
 
+		internal override bool LeavesCompletionTask
+		{
+			get { return true; }
+		}
+
 		public bool CustomizationsInUse
 		{
 			set { Staged["CustomizationsInUse"] = value; }

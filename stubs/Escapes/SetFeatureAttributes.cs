@@ -1,6 +1,8 @@
 // Simulates the display adapter's driver: what the Set...Attributes escapes share. Their properties
 // stage values; Test checks the staged values against the driver without committing them; Apply
-// commits them to every output of the mask and forgets them; Reset forgets them.
+// commits them to every output of the mask and forgets them; Reset forgets them. The escapes of
+// monitor adjust and video playback leave one follow-up task after an Apply that committed a change,
+// for the display it touched.
 using System;
 using System.Collections;
 
@@ -16,6 +18,7 @@ namespace Matrox.PowerDesk.Escapes
 
 		// attribute name -> staged value
 		internal Hashtable Staged = new Hashtable();
+		private gcDrvCompletionTask[] completionTasks = new gcDrvCompletionTask[0];
 
 		internal SetFeatureAttributes(string display, uint handle, int outputs, int featureId, bool sources)
 		{
@@ -28,6 +31,7 @@ namespace Matrox.PowerDesk.Escapes
 
 		public bool Test()
 		{
+			completionTasks = new gcDrvCompletionTask[0];
 			lock (FeatureDriver.SyncRoot)
 				return Check(FeatureDriver.FromDisplay(display));
 		}
@@ -43,6 +47,8 @@ namespace Matrox.PowerDesk.Escapes
 				if (applied)
 					foreach (int index in FeatureDriver.Indexes(outputs))
 						displayChanged |= Commit(driver, driver.Instance(handle), index);
+				completionTasks = applied && Staged.Count > 0 && LeavesCompletionTask
+					? new gcDrvCompletionTask[] { new gcDrvCompletionTask() } : new gcDrvCompletionTask[0];
 				Staged.Clear();
 			}
 			if (displayChanged)
@@ -61,7 +67,15 @@ namespace Matrox.PowerDesk.Escapes
 		/// </summary>
 		public gcDrvCompletionTask[] CompletionTasks
 		{
-			get { return new gcDrvCompletionTask[0]; }
+			get { return completionTasks; }
+		}
+
+		/// <summary>
+		/// Whether a committed change leaves a follow-up task to the program.
+		/// </summary>
+		internal virtual bool LeavesCompletionTask
+		{
+			get { return false; }
 		}
 
 		/// <summary>

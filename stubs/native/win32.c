@@ -7,11 +7,14 @@
  * hotkeys are kept in a table, system metrics and display devices come from the X display, system
  * parameters (font smoothing) are held in memory, modules are loaded with dlopen, and the device
  * contexts are those that System.Drawing (libgdiplus) hands out, drawn on through its public API.
- * X11 has no system-wide hotkeys for the program's windows to receive, so none is ever pressed.
+ * A registered hotkey is grabbed on the X display, and its press is posted to the registering window
+ * as WM_HOTKEY.
  */
 #define _GNU_SOURCE
 #include <X11/Xlib.h>
+#include <X11/keysym.h>
 #include <dlfcn.h>
+#include <poll.h>
 #include <pthread.h>
 #include <signal.h>
 #include <stdint.h>
@@ -72,21 +75,151 @@ static int note_x_error(Display *d, XErrorEvent *e) { x_error = e->error_code; r
  * user32: hotkeys
  * ---------------------------------------------------------------------------------------------- */
 
+#define MOD_ALT      0x0001
+#define MOD_CONTROL  0x0002
+#define MOD_SHIFT    0x0004
+#define MOD_WIN      0x0008
 #define MOD_NOREPEAT 0x4000
+#define WM_HOTKEY    0x0312
 
-struct hotkey { void *hwnd; int id; unsigned modifiers; unsigned vk; };
+/* The X key code and modifier mask of a registration; key code 0 when the key has none here. */
+struct hotkey { void *hwnd; int id; unsigned modifiers; unsigned vk; KeyCode keycode; unsigned state; };
 
 static pthread_mutex_t hotkey_lock = PTHREAD_MUTEX_INITIALIZER;
 static struct hotkey *hotkeys;
 static int hotkey_count, hotkey_capacity;
 
+/* The hotkeys' own X connection, used under hotkey_lock, and read by the thread below. */
+static Display *hotkey_display;
+
+/* Caps Lock and Num Lock do not change which hotkey a key press is. */
+static const unsigned lock_masks[] = { 0, LockMask, Mod2Mask, LockMask | Mod2Mask };
+#define HOTKEY_STATE (ShiftMask | ControlMask | Mod1Mask | Mod4Mask)
+
+static unsigned x_state(unsigned modifiers)
+{
+	return ((modifiers & MOD_ALT) ? Mod1Mask : 0) | ((modifiers & MOD_CONTROL) ? ControlMask : 0)
+		| ((modifiers & MOD_SHIFT) ? ShiftMask : 0) | ((modifiers & MOD_WIN) ? Mod4Mask : 0);
+}
+
+/* The X key symbol of a Windows virtual-key code, NoSymbol for one the keyboard has no key for. */
+static KeySym vk_keysym(unsigned vk)
+{
+	static const struct { unsigned vk; KeySym keysym; } keys[] = {
+		{ 0x08, XK_BackSpace }, { 0x09, XK_Tab }, { 0x0D, XK_Return }, { 0x13, XK_Pause },
+		{ 0x14, XK_Caps_Lock }, { 0x1B, XK_Escape }, { 0x20, XK_space }, { 0x21, XK_Prior },
+		{ 0x22, XK_Next }, { 0x23, XK_End }, { 0x24, XK_Home }, { 0x25, XK_Left }, { 0x26, XK_Up },
+		{ 0x27, XK_Right }, { 0x28, XK_Down }, { 0x2C, XK_Print }, { 0x2D, XK_Insert },
+		{ 0x2E, XK_Delete }, { 0x5D, XK_Menu }, { 0x6A, XK_KP_Multiply }, { 0x6B, XK_KP_Add },
+		{ 0x6C, XK_KP_Separator }, { 0x6D, XK_KP_Subtract }, { 0x6E, XK_KP_Decimal },
+		{ 0x6F, XK_KP_Divide }, { 0x90, XK_Num_Lock }, { 0x91, XK_Scroll_Lock },
+		{ 0xBA, XK_semicolon }, { 0xBB, XK_equal }, { 0xBC, XK_comma }, { 0xBD, XK_minus },
+		{ 0xBE, XK_period }, { 0xBF, XK_slash }, { 0xC0, XK_grave }, { 0xDB, XK_bracketleft },
+		{ 0xDC, XK_backslash }, { 0xDD, XK_bracketright }, { 0xDE, XK_apostrophe } };
+	size_t i;
+
+	if (vk >= 'A' && vk <= 'Z')
+		return XK_a + (vk - 'A');
+	if (vk >= '0' && vk <= '9')
+		return XK_0 + (vk - '0');
+	if (vk >= 0x60 && vk <= 0x69)
+		return XK_KP_0 + (vk - 0x60);
+	if (vk >= 0x70 && vk <= 0x87)
+		return XK_F1 + (vk - 0x70);
+	for (i = 0; i < sizeof keys / sizeof keys[0]; i++)
+		if (keys[i].vk == vk)
+			return keys[i].keysym;
+	return NoSymbol;
+}
+
+/* Posts WM_HOTKEY to the window as Mono's X11 driver posts a message: a client message of type
+ * _SWF_PostMessageAtom carrying the handle, the message, wParam and lParam. Called with hotkey_lock
+ * held. */
+static void post_hotkey(const struct hotkey *h)
+{
+	XEvent message;
+
+	memset(&message, 0, sizeof message);
+	message.xclient.type = ClientMessage;
+	message.xclient.window = (Window)h->hwnd;
+	message.xclient.message_type = XInternAtom(hotkey_display, "_SWF_PostMessageAtom", False);
+	message.xclient.format = 32;
+	message.xclient.data.l[0] = (long)h->hwnd;
+	message.xclient.data.l[1] = WM_HOTKEY;
+	message.xclient.data.l[2] = (long)h->id;
+	message.xclient.data.l[3] = (long)((h->vk << 16) | (h->modifiers & 0xFFFF));
+	XSendEvent(hotkey_display, (Window)h->hwnd, False, NoEventMask, &message);
+	XFlush(hotkey_display);
+}
+
+/* Reads the key presses that the grabs bring and posts each to the window of its registration. The
+ * wait is short, for the events that a registration's XSync has already queued. */
+static void *read_hotkeys(void *unused)
+{
+	struct pollfd connection = { ConnectionNumber(hotkey_display), POLLIN, 0 };
+	XEvent event;
+	int i;
+
+	for (;;)
+	{
+		poll(&connection, 1, 200);
+		pthread_mutex_lock(&hotkey_lock);
+		while (XPending(hotkey_display))
+		{
+			XNextEvent(hotkey_display, &event);
+			if (event.type != KeyPress)
+				continue;
+			for (i = 0; i < hotkey_count; i++)
+				if (hotkeys[i].keycode == event.xkey.keycode && hotkeys[i].state == (event.xkey.state & HOTKEY_STATE))
+				{
+					post_hotkey(&hotkeys[i]);
+					break;
+				}
+		}
+		pthread_mutex_unlock(&hotkey_lock);
+	}
+	return NULL;
+}
+
+/* Grabs (or lets go of) the registration's key combination on the root window, whatever the lock
+ * keys; false when another X client holds it. Called with hotkey_lock held. */
+static BOOL grab_hotkey(const struct hotkey *h, BOOL grab)
+{
+	XErrorHandler previous;
+	size_t i;
+
+	if (h->keycode == 0)
+		return 1;
+	pthread_mutex_lock(&x_lock);
+	previous = XSetErrorHandler(note_x_error);
+	x_error = 0;
+	for (i = 0; i < sizeof lock_masks / sizeof lock_masks[0]; i++)
+		if (grab)
+			XGrabKey(hotkey_display, h->keycode, h->state | lock_masks[i], DefaultRootWindow(hotkey_display), False,
+				GrabModeAsync, GrabModeAsync);
+		else
+			XUngrabKey(hotkey_display, h->keycode, h->state | lock_masks[i], DefaultRootWindow(hotkey_display));
+	XSync(hotkey_display, False);
+	XSetErrorHandler(previous);
+	pthread_mutex_unlock(&x_lock);
+	return !x_error;
+}
+
 /* A key combination belongs to one registration at a time, whichever window asks for it. */
 BOOL RegisterHotKey(void *hwnd, int id, unsigned modifiers, unsigned vk)
 {
+	struct hotkey h = { hwnd, id, modifiers, vk, 0, x_state(modifiers) };
+	KeySym keysym = vk_keysym(vk);
+	pthread_t reader;
 	BOOL result;
 	int i;
 
 	pthread_mutex_lock(&hotkey_lock);
+	if (hotkey_display == NULL && (hotkey_display = XOpenDisplay(NULL)) != NULL
+		&& pthread_create(&reader, NULL, read_hotkeys, NULL) == 0)
+		pthread_detach(reader);
+	if (hotkey_display != NULL && keysym != NoSymbol)
+		h.keycode = XKeysymToKeycode(hotkey_display, keysym);
 	for (i = 0; i < hotkey_count; i++)
 		if ((hotkeys[i].modifiers & ~MOD_NOREPEAT) == (modifiers & ~MOD_NOREPEAT) && hotkeys[i].vk == vk)
 			break;
@@ -95,9 +228,14 @@ BOOL RegisterHotKey(void *hwnd, int id, unsigned modifiers, unsigned vk)
 	else if (hotkey_count == hotkey_capacity
 		&& (hotkeys = realloc(hotkeys, (hotkey_capacity = hotkey_capacity * 2 + 8) * sizeof *hotkeys)) == NULL)
 		result = fail(ERROR_NOT_ENOUGH_MEMORY);
+	else if (!grab_hotkey(&h, 1))
+	{
+		grab_hotkey(&h, 0);
+		result = fail(ERROR_HOTKEY_ALREADY_REGISTERED);
+	}
 	else
 	{
-		hotkeys[hotkey_count++] = (struct hotkey){ hwnd, id, modifiers, vk };
+		hotkeys[hotkey_count++] = h;
 		result = succeed();
 	}
 	pthread_mutex_unlock(&hotkey_lock);
@@ -113,6 +251,7 @@ BOOL UnregisterHotKey(void *hwnd, int id)
 	for (i = 0; i < hotkey_count; i++)
 		if (hotkeys[i].hwnd == hwnd && hotkeys[i].id == id)
 		{
+			grab_hotkey(&hotkeys[i], 0);
 			memmove(&hotkeys[i], &hotkeys[i + 1], (hotkey_count - i - 1) * sizeof *hotkeys);
 			hotkey_count--;
 			result = succeed();

@@ -45,9 +45,10 @@ namespace Matrox.PowerDesk
 		{
 			try
 			{
-				// Outside Windows the desktop's opener starts the program for the type.
+				// Outside Windows the desktop's opener starts the program for the type; a local
+				// document's path gets this system's separators.
 				if(Environment.OSVersion.Platform == PlatformID.Unix)
-					Process.Start("xdg-open", "\"" + pathOrUrl + "\"");
+					Process.Start("xdg-open", "\"" + (pathOrUrl.IndexOf("://") > 1 ? pathOrUrl : pathOrUrl.Replace('\\', '/')) + "\"");
 				else
 					Process.Start(pathOrUrl);
 				return true;

@@ -1411,6 +1411,14 @@ namespace Matrox.PowerDesk.UI
 			{
 				try
 				{
+					// Clone may have become supported with a desktop mode applied since the page
+					// was shown: the Clone choice is then offered and must work.
+					if (!mCloneSupported && Matrox.PowerDesk.Features.Clone.IsSupported(mAdapter))
+					{
+						mCloneSupported = true;
+						mCloneDH = CloneDualHeadSingleton.GetInstance(mAdapter);
+						mCloneDH.CloneChanged += new FeatureChangeHandler(CloneChanged);
+					}
 					// Set mode to adapter
 					bool cloneMode = false;
 					bool wasCloned = false;

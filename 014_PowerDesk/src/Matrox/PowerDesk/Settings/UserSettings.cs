@@ -16,35 +16,38 @@ namespace Matrox.PowerDesk.Settings
 
 		public static ISettingsEditor GetSettingsEditor()
 		{
-			return new RegistrySettingsEditor(Registry.CurrentUser);
+			return new RegistrySettingsEditor(Registry.CurrentUser, "Settings");
 		}
 	}
 
 	/// <summary>
-	/// Settings shared by all users of the machine.
+	/// Settings shared by the program's parts (the saved merge order, the set-up tasks processed),
+	/// kept where the user who runs the program can write them: the current user's hive, apart from
+	/// the UserSettings values. What the installer writes stays under the local machine key.
 	/// </summary>
 	public class UserSharedSettings
 	{
 		public static ISettingsEditor GetSettingsEditor()
 		{
-			return new RegistrySettingsEditor(Registry.LocalMachine);
+			return new RegistrySettingsEditor(Registry.CurrentUser, "SharedSettings");
 		}
 	}
 
 	/// <summary>
-	/// Keeps each setting as a value of the Settings key below the program's registry key. Numbers
+	/// Keeps each setting as a value of the given key below the program's registry key. Numbers
 	/// and strings are kept as registry numbers and strings; every other value is kept serialized in a
 	/// binary value, so it is read back with the type it was saved with.
 	/// </summary>
 	internal class RegistrySettingsEditor : ISettingsEditor
 	{
-		private const string cSettingsKey = UserSettings.ProgramKey + "\\Settings";
+		private readonly string mSettingsKey;
 
 		private RegistryKey mRoot;
 
-		public RegistrySettingsEditor(RegistryKey root)
+		public RegistrySettingsEditor(RegistryKey root, string settingsKey)
 		{
 			mRoot = root;
+			mSettingsKey = UserSettings.ProgramKey + "\\" + settingsKey;
 		}
 
 		public object GetSetting(string name)
@@ -54,7 +57,7 @@ namespace Matrox.PowerDesk.Settings
 
 		public object GetSetting(string name, object defaultValue)
 		{
-			RegistryKey key = mRoot.OpenSubKey(cSettingsKey);
+			RegistryKey key = mRoot.OpenSubKey(mSettingsKey);
 			if(key == null)
 				return defaultValue;
 
@@ -70,7 +73,7 @@ namespace Matrox.PowerDesk.Settings
 
 		public void SetSetting(string name, object value)
 		{
-			RegistryKey key = mRoot.CreateSubKey(cSettingsKey);
+			RegistryKey key = mRoot.CreateSubKey(mSettingsKey);
 
 			if(value is int || value is string)
 				key.SetValue(name, value);
@@ -85,7 +88,7 @@ namespace Matrox.PowerDesk.Settings
 
 		public void DeleteSetting(string name)
 		{
-			RegistryKey key = mRoot.OpenSubKey(cSettingsKey, true);
+			RegistryKey key = mRoot.OpenSubKey(mSettingsKey, true);
 			if(key == null)
 				return;
 
@@ -96,7 +99,7 @@ namespace Matrox.PowerDesk.Settings
 		public string[] GetSettingNames(string prefix)
 		{
 			ArrayList names = new ArrayList();
-			RegistryKey key = mRoot.OpenSubKey(cSettingsKey);
+			RegistryKey key = mRoot.OpenSubKey(mSettingsKey);
 
 			if(key != null)
 			{
