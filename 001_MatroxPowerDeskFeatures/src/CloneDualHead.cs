@@ -126,11 +126,12 @@ namespace Matrox.PowerDesk.Features
 		{
 			ArrayList cloneDualHeads = new ArrayList();
 
-			// Wraps every Clone instance, even ones not on output 0 to 1, since the handle is not
-			// checked with IsHandleValid.
+			// Wraps only Clone instances on output 0 to 1, as the handle is checked with
+			// IsHandleValid.
 			foreach (Clone clone in Clone.GetAllInstances())
 			{
-				cloneDualHeads.Add(CloneDualHead.FromHandle(clone.Adapter, clone.Handle));
+				if (IsHandleValid(clone.Adapter, clone.Handle))
+					cloneDualHeads.Add(CloneDualHead.FromHandle(clone.Adapter, clone.Handle));
 			}
 			return (CloneDualHead[])cloneDualHeads.ToArray(typeof(CloneDualHead));
 		}
@@ -141,7 +142,8 @@ namespace Matrox.PowerDesk.Features
 
 			foreach (Clone clone in Clone.GetAllInstances(adapter))
 			{
-				cloneDualHeads.Add(CloneDualHead.FromHandle(clone.Adapter, clone.Handle));
+				if (IsHandleValid(clone.Adapter, clone.Handle))
+					cloneDualHeads.Add(CloneDualHead.FromHandle(clone.Adapter, clone.Handle));
 			}
 			return (CloneDualHead[])cloneDualHeads.ToArray(typeof(CloneDualHead));
 		}
@@ -152,7 +154,8 @@ namespace Matrox.PowerDesk.Features
 
 			foreach (Clone clone in Clone.GetAllRunningInstances())
 			{
-				cloneDualHeads.Add(CloneDualHead.FromHandle(clone.Adapter, clone.Handle));
+				if (IsHandleValid(clone.Adapter, clone.Handle))
+					cloneDualHeads.Add(CloneDualHead.FromHandle(clone.Adapter, clone.Handle));
 			}
 			return (CloneDualHead[])cloneDualHeads.ToArray(typeof(CloneDualHead));
 		}
@@ -163,7 +166,8 @@ namespace Matrox.PowerDesk.Features
 
 			foreach (Clone clone in Clone.GetAllRunningInstances(adapter))
 			{
-				cloneDualHeads.Add(CloneDualHead.FromHandle(clone.Adapter, clone.Handle));
+				if (IsHandleValid(clone.Adapter, clone.Handle))
+					cloneDualHeads.Add(CloneDualHead.FromHandle(clone.Adapter, clone.Handle));
 			}
 			return (CloneDualHead[])cloneDualHeads.ToArray(typeof(CloneDualHead));
 		}
