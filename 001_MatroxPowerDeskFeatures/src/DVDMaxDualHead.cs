@@ -119,7 +119,8 @@ namespace Matrox.PowerDesk.Features
 
 			foreach (DVDMax dvdmax in DVDMax.GetAllInstances())
 			{
-				dvdmaxInstances.Add(DVDMaxDualHead.FromHandle(dvdmax.Adapter, dvdmax.Handle));
+				if (IsHandleValid(dvdmax.Adapter, dvdmax.Handle))
+					dvdmaxInstances.Add(DVDMaxDualHead.FromHandle(dvdmax.Adapter, dvdmax.Handle));
 			}
 			return (DVDMaxDualHead[])dvdmaxInstances.ToArray(typeof(DVDMaxDualHead));
 		}
@@ -130,7 +131,8 @@ namespace Matrox.PowerDesk.Features
 
 			foreach (DVDMax dvdmax in DVDMax.GetAllInstances(adapter))
 			{
-				dvdmaxInstances.Add(DVDMaxDualHead.FromHandle(dvdmax.Adapter, dvdmax.Handle));
+				if (IsHandleValid(dvdmax.Adapter, dvdmax.Handle))
+					dvdmaxInstances.Add(DVDMaxDualHead.FromHandle(dvdmax.Adapter, dvdmax.Handle));
 			}
 			return (DVDMaxDualHead[])dvdmaxInstances.ToArray(typeof(DVDMaxDualHead));
 		}
@@ -141,7 +143,8 @@ namespace Matrox.PowerDesk.Features
 
 			foreach (DVDMax dvdmax in DVDMax.GetAllRunningInstances())
 			{
-				dvdmaxInstances.Add(DVDMaxDualHead.FromHandle(dvdmax.Adapter, dvdmax.Handle));
+				if (IsHandleValid(dvdmax.Adapter, dvdmax.Handle))
+					dvdmaxInstances.Add(DVDMaxDualHead.FromHandle(dvdmax.Adapter, dvdmax.Handle));
 			}
 			return (DVDMaxDualHead[])dvdmaxInstances.ToArray(typeof(DVDMaxDualHead));
 		}
@@ -152,7 +155,8 @@ namespace Matrox.PowerDesk.Features
 
 			foreach (DVDMax dvdmax in DVDMax.GetAllRunningInstances(adapter))
 			{
-				dvdmaxInstances.Add(DVDMaxDualHead.FromHandle(dvdmax.Adapter, dvdmax.Handle));
+				if (IsHandleValid(dvdmax.Adapter, dvdmax.Handle))
+					dvdmaxInstances.Add(DVDMaxDualHead.FromHandle(dvdmax.Adapter, dvdmax.Handle));
 			}
 			return (DVDMaxDualHead[])dvdmaxInstances.ToArray(typeof(DVDMaxDualHead));
 		}
