@@ -38,11 +38,10 @@ namespace Matrox.PowerDesk.Features
 			_bFineTunning = false;
 			if (monitor == null)
 				throw new System.ArgumentNullException("monitor");
-            var attachedAdapter = monitor.Output.AttachedAdapter;
-            // The null test on Output comes after Output was already used, so it never guards
-            // anything.
-            if (TVAdjust.IsSupported(attachedAdapter) && monitor.Output != null)
+            // Output is tested for null before it is used.
+            if (monitor.Output != null && TVAdjust.IsSupported(monitor.Output.AttachedAdapter))
 			{
+				var attachedAdapter = monitor.Output.AttachedAdapter;
 				_pTVAdjust = new TVAdjust(attachedAdapter,
 					SourceCombination.FromOutputs(attachedAdapter, SourceCombination.GetOutputsFromIndexFlags(attachedAdapter, SourceCombination.OutputIndexFlags.First)),
 					DestinationCombination.FromOutput(attachedAdapter, monitor.Output));
