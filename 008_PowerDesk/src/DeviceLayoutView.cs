@@ -455,6 +455,9 @@ internal partial class DeviceLayoutView : IDisposable
 		if (m_suspendPainting == true)
 			return;
 
+		if ((m_panel.ClientSize.Width <= 0) || (m_panel.ClientSize.Height <= 0))
+			return;
+
 		Graphics panelGraphics = null;
 
 		try
@@ -754,6 +757,9 @@ internal partial class DeviceLayoutView : IDisposable
 	/// </summary>
 	private void UpdateWorkspaceItemLayout()
 	{
+		if (m_panel == null)
+			return;
+
 		int visibleGroups = 0;
 
 		if (m_showPrimaryPanel)
