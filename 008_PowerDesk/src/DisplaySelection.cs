@@ -89,9 +89,14 @@ internal partial class DisplaySelection
 		{
 			if ( m_nDisplayID < 0 )
 			{
-				// Uses only the final character of the name, so \\.\DISPLAY3 gives 3. A name not
+				// Uses the trailing digits of the name, so \\.\DISPLAY12 gives 12. A name not
 				// ending in a digit throws FormatException.
-				m_nDisplayID = Convert.ToInt32( m_DisplayName.ToCharArray( )[m_DisplayName.Length - 1].ToString() );
+				int nStart = m_DisplayName.Length;
+				while ( nStart > 0 && m_DisplayName[nStart - 1] >= '0' && m_DisplayName[nStart - 1] <= '9' )
+				{
+					nStart--;
+				}
+				m_nDisplayID = Convert.ToInt32( m_DisplayName.Substring( nStart ) );
 			}
 			return ( m_nDisplayID );
 		}
