@@ -103,6 +103,10 @@ public class HoverPresenter : IDisposable
 		currentControl = null;
 		idleTimer = new Timer();
 		hoverLabel = label;
+		if (hoverLabel != null)
+		{
+			defaultText = hoverLabel.Text;
+		}
 	}
 
 	public HoverPresenter(PictureBox box, Label label)
