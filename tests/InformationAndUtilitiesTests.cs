@@ -239,6 +239,21 @@ namespace Matrox.PowerDesk.Tests
 		}
 
 		[Fact]
+		public void SmoothingTurnedOnOverClearTypeIsStandardSmoothing()
+		{
+			int type = 2;
+			Win32Wrapper.Win32System.SystemParametersInfo(0x200b, 0, new IntPtr(type), 3);
+			Control panel = Open("PanelQualityAndPerformanceForDesktop");
+			CheckBox smoothing = Get<CheckBox>(panel, "CheckBoxTextAntiAliasing");
+			Assert.False(smoothing.Checked);
+
+			smoothing.Checked = true;
+			Answering(() => Get<ImageLink>(panel, "ImageLinkApply").PerformClick(), "Yes");
+			Win32Wrapper.Win32System.SystemParametersInfo(0x200a, 0, ref type, 0);
+			Assert.Equal(1, type);
+		}
+
+		[Fact]
 		public void DesktopQualityWritesOnlyTheOptionsTheAdapterLetsItAdjust()
 		{
 			Control panel = Open("PanelQualityAndPerformanceForDesktop");

@@ -44,7 +44,7 @@ namespace Matrox.PowerDesk
                         {
                             // When turning smoothing on for version 5.1 or later, the smoothing
                             // type is set as well.
-                            Win32System.SystemParametersInfo(0x200b, 0, IntPtr.Zero, 3);
+                            Win32System.SystemParametersInfo(0x200b, 0, new IntPtr(1), 3);
                         }
                     }
                 }
