@@ -576,6 +576,7 @@ namespace Matrox.PowerDesk.UI.DeviceView
 			{
 				DeviceView view = (DeviceView)mViewObjects[device];
 				view.Selectable = selectable;
+				ret = true;
 
 				RenderView();
 				mPanel.Refresh();
