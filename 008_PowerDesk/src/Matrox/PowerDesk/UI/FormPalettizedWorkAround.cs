@@ -87,9 +87,8 @@ namespace Matrox.PowerDesk.UI
             {
                 foreach (Control c in control.Controls)
                 {
-                    // Children always get SystemColors.Control through the three-argument
-                    // overload, whatever color was passed to this call.
-                    UpdateControlColor(c, overrideColor, updateSubControls);
+                    // Children get the same color that was passed to this call.
+                    UpdateControlColor(c, overrideColor, color, updateSubControls);
                 }
             }
         }
