@@ -818,6 +818,21 @@ void *SelectObject(void *hdc, void *object)
 	return previous;
 }
 
+/* A font from Font.ToHfont belongs to its Font under Mono, so only the check is made: an object
+ * still selected into a device context is not deleted. */
+BOOL DeleteObject(void *object)
+{
+	struct dc_state *s;
+	BOOL result = object != NULL ? succeed() : fail(ERROR_INVALID_HANDLE);
+
+	pthread_mutex_lock(&dc_lock);
+	for (s = dc_states; s != NULL; s = s->next)
+		if (s->selected == object)
+			result = fail(ERROR_INVALID_PARAMETER);
+	pthread_mutex_unlock(&dc_lock);
+	return result;
+}
+
 #define DT_CENTER     0x01
 #define DT_RIGHT      0x02
 #define DT_VCENTER    0x04

@@ -234,6 +234,9 @@ namespace Matrox.PowerDesk.UI
 			}
 		}
 
+		[System.Runtime.InteropServices.DllImport("gdi32.dll")]
+		private static extern bool DeleteObject(IntPtr hObject);
+
 		private void PanelSample_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 			Matrox.PowerDesk.Win32Wrapper.Win32.RECT rc;
@@ -252,6 +255,7 @@ namespace Matrox.PowerDesk.UI
             // smoothing as the desktop.
             Matrox.PowerDesk.Win32Wrapper.Win32Gdi.DrawText(hDC, "PowerDesk-HF", -1, ref rc, (uint)(Matrox.PowerDesk.Win32Wrapper.Win32Gdi.DrawTextFormat.Center | Matrox.PowerDesk.Win32Wrapper.Win32Gdi.DrawTextFormat.VCenter | Matrox.PowerDesk.Win32Wrapper.Win32Gdi.DrawTextFormat.SingleLine));
 			Matrox.PowerDesk.Win32Wrapper.Win32Gdi.RestoreDC( hDC, -1 );
+			DeleteObject( hFont );
 			g.ReleaseHdc( hDC );
 		}
 
