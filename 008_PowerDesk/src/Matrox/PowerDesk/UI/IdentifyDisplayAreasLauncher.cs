@@ -52,10 +52,11 @@ namespace Matrox.PowerDesk.UI
 
         public void DisplayChangedHandler(object sender, EventArgs args)
         {
-            // While a change is being applied, the work is deferred until Done. Each deferred
-            // change adds one more Done subscription, and none is removed here.
+            // While a change is being applied, the work is deferred until Done. Only one Done
+            // subscription is kept, however many changes are deferred.
             if (Applier.Working)
             {
+                Applier.Done -= new ApplierEventHandler(ApplierDoneHandler);
                 Applier.Done += new ApplierEventHandler(ApplierDoneHandler);
                 return;
             }
@@ -64,6 +65,7 @@ namespace Matrox.PowerDesk.UI
 
         public void ApplierDoneHandler()
         {
+            Applier.Done -= new ApplierEventHandler(ApplierDoneHandler);
             ShowIdentifyWindowOrApplySavedSettings();
         }
 
