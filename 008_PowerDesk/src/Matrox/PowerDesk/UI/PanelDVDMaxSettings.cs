@@ -896,7 +896,7 @@ namespace Matrox.PowerDesk.UI
 			{
 				if (RadioButtonFullScreen.Checked)
 				{
-					if (mAspectRatioSupported 
+					if (mPreserveAspectRatioSupported 
 						&& RadioButtonFullScreen.Checked != mRadioButtonPreserveFullScreenSelected)
 					{
 						mDVDMaxDH.SourceAttributes.PreserveAspectRatio 
