@@ -1424,6 +1424,9 @@ namespace Matrox.PowerDesk.UI
 				validValue = trackbar.Value - rest;
 			else
 				validValue = trackbar.Value - rest + procAmp.Increment;
+
+			if (validValue > procAmp.Maximum)
+				validValue -= procAmp.Increment;
 				
 			return validValue;
 		}
