@@ -907,7 +907,11 @@ namespace Matrox.PowerDesk.UI
 			if ( mAdapter.Valid )
 			{				
 				// The newly fetched settings object replaces the old one, and the old object's
-				// handler is not removed here.
+				// handler is removed first.
+				if ( mAdapterSettings != null )
+				{
+					mAdapterSettings.AdapterSettingsChanged -= new AdapterSettingsChangeHandler( AdapterSettingsChanged );
+				}
 				mAdapterSettings = PowerDeskCompatibleAdapterSettings.FromAdapter( mAdapter );
 				mAdapterSettings.AdapterSettingsChanged += new AdapterSettingsChangeHandler( AdapterSettingsChanged );
 
