@@ -1549,7 +1549,7 @@ namespace Matrox.PowerDesk.UI
 			int iMod = (trackbar.Value - procamp.Minimum) % procamp.Increment;
 			int iNewValue = 0;
 
-			if( iMod < fMilieu )
+			if( iMod < fMilieu || trackbar.Value - iMod + procamp.Increment > procamp.Maximum )
 			{
 
 				iNewValue = trackbar.Value - iMod;
