@@ -327,8 +327,8 @@ namespace Matrox.PowerDesk.UI
 				}
 			}
 
-			// With no attached output nothing is selected, and the cast in
-			// UpdateFeaturesImageLinks then has no output to read.
+			// With no attached output nothing is selected, and UpdateFeaturesImageLinks then
+			// disables both links.
 			if( mView.AttachedOutputs.Length > 0 )
 			{
 				mView.SelectDevice( mView.AttachedOutputs[0] );
@@ -342,6 +342,12 @@ namespace Matrox.PowerDesk.UI
 			// Assumes the selected device is an attached output; the view only offers outputs
 			// because of DeviceViewStyle.ShowOutputs.
 			IAttachedOutput output=(IAttachedOutput)mView.SelectedDevice;
+			if( output==null )
+			{
+				ImageLinkZoom.Enabled=false;
+				ImageLinkPixelTouch.Enabled=false;
+				return;
+			}
 			IPowerDeskCompatibleAdapter powerDeskAdapter=output.PowerDeskCompatibleAdapter;
 
 			// Non-short-circuit &, so the source-combination check runs even when zoom is
