@@ -148,6 +148,7 @@ namespace Matrox.PowerDesk.UI
             this.mOutputIndex = outputIndex;
             this.mOutputSymbol = '-';
             this.mOutputOrder = -1;
+            this.mIndexTranslator = null;
             this.mCurrentDisplayMode = SelectedDisplayData.DisplayMode.DisplayModeUnknown;
         }
 
@@ -222,7 +223,7 @@ namespace Matrox.PowerDesk.UI
             {
                 if (this.mIndexTranslator == null)
                 {
-                    this.mIndexTranslator = new Hashtable();
+                    Hashtable translator = new Hashtable();
                     int num = 0;
                     // This call can reset the selection to the primary display as a side effect.
                     IAttachedDisplay attachedDisplay = this.GetValidAttachedDisplay(this.mDisplayName);
@@ -230,10 +231,11 @@ namespace Matrox.PowerDesk.UI
                     {
                         foreach (IAttachedOutput output in PowerDeskCompatibleDisplay.FromDisplay(attachedDisplay).AttachedOutputs)
                         {
-                            this.mIndexTranslator.Add(num, output.Index);
+                            translator.Add(num, output.Index);
                             num++;
                         }
                     }
+                    this.mIndexTranslator = translator;
                 }
                 return this.mIndexTranslator;
             }
