@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
@@ -76,7 +77,11 @@ public partial class ScaleDialog : Form
 		GdiDrawing.a(hdc, "PowerDesk-HF", -1, ref rect, 1 | 4 | 0x20);
 		GdiDrawing.a(hdc, -1);
 		graphics.ReleaseHdc(hdc);
+		DeleteObject(hfont);
 	}
+
+	[DllImport("gdi32.dll")]
+	private static extern bool DeleteObject(IntPtr hObject);
 
 	private void OnCloseClick(object sender, EventArgs e)
 	{
