@@ -21,10 +21,15 @@ public class ShellIconProvider
 			shellFileInfoFlags = shellFileInfoFlags;
 		}
 		NativeShell.SHGetFileInfo(extension, 0x100, out shellFileInfo, (uint) System.Runtime.InteropServices.Marshal.SizeOf(shellFileInfo), shellFileInfoFlags);
-		// The returned Icon wraps the shell's handle, and disposing the Icon does not destroy that
-		// handle.
-		return System.Drawing.Icon.FromHandle(shellFileInfo.hIcon);
+		// The returned Icon owns a copy of the shell's icon, and the shell's handle is destroyed
+		// here.
+		Icon icon = (Icon) System.Drawing.Icon.FromHandle(shellFileInfo.hIcon).Clone();
+		DestroyIcon(shellFileInfo.hIcon);
+		return icon;
 	}
+
+	[DllImport("user32.dll", SetLastError = true)]
+	private static extern bool DestroyIcon(IntPtr hIcon);
 
 	/// <summary>
 	/// Extracts the icon at the given index from Shell32.dll; a zero handle is passed straight to
