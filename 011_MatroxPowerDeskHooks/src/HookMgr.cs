@@ -177,6 +177,7 @@ namespace Matrox.PowerDesk.Hooks
             if  ( HookInstalled )
             {
                 HookProxy.UnregisterHooks();
+                mHookInstalled = false;
             }
 
             // Unload hook desk accessory
