@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Matrox.PowerDesk.Hooks;
 using Matrox.PowerDesk.Hotkeys;
 using Matrox.PowerDesk.Settings;
+using Matrox.PowerDesk.Win32Wrapper;
 using Xunit;
 
 namespace Matrox.PowerDesk.Tests
@@ -131,6 +132,10 @@ namespace Matrox.PowerDesk.Tests
 					Assert.False(manager.GetItemHotkey(items[0], out hotkey));
 					Assert.Null(program.SavedHotkey(0));
 					Assert.True(manager.GetItemHotkey(items[1], out hotkey));
+
+					manager.SetItemHotkey(new HotkeyInfo(), items[1]);
+					Assert.False(manager.GetItemHotkey(items[1], out hotkey));
+					Assert.Null(program.SavedHotkey(1));
 				}
 				finally
 				{
@@ -159,6 +164,45 @@ namespace Matrox.PowerDesk.Tests
 				}
 				finally
 				{
+					manager.DeleteAllHotkeys();
+					manager.Stop();
+				}
+			}
+		}
+
+		[Fact]
+		public void TheOtherHotkeysComeBackWhenOneWasTakenWhileSuspended()
+		{
+			using (HotkeysProgram program = new HotkeysProgram())
+			using (Form other = new Form())
+			{
+				Hotkeys.Hotkeys manager = program.Start();
+				IHotkeysItem[] items = program.Items;
+				try
+				{
+					manager.SetItemHotkey(Key(Keys.Shift, Keys.F10), items[0]);
+					manager.SetItemHotkey(Key(Keys.Shift, Keys.F11), items[1]);
+					Assert.True(manager.Suspend());
+
+					// Each item's key in turn is taken by another window; the other item's key is
+					// the manager's again after Resume, and free again after Suspend.
+					foreach (Keys taken in new Keys[] { Keys.F10, Keys.F11 })
+					{
+						Keys kept = taken == Keys.F10 ? Keys.F11 : Keys.F10;
+						Assert.True(Win32Ex.RegisterHotKey(other.Handle, 1, (uint)Keys.Shift, (uint)taken));
+						Assert.False(manager.Resume());
+						Assert.False(Win32Ex.RegisterHotKey(other.Handle, 2, (uint)Keys.Shift, (uint)kept));
+						Assert.False(manager.Suspend());
+						Assert.True(Win32Ex.RegisterHotKey(other.Handle, 2, (uint)Keys.Shift, (uint)kept));
+						Win32.UnregisterHotKey(other.Handle, 1);
+						Win32.UnregisterHotKey(other.Handle, 2);
+					}
+					Assert.True(manager.Resume());
+				}
+				finally
+				{
+					Win32.UnregisterHotKey(other.Handle, 1);
+					Win32.UnregisterHotKey(other.Handle, 2);
 					manager.DeleteAllHotkeys();
 					manager.Stop();
 				}

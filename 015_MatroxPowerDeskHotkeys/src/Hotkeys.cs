@@ -75,9 +75,8 @@ namespace Matrox.PowerDesk.Hotkeys
 
 			foreach( IHotkeysPlugIn oPlugIn in m_oPlugIns )
 			{
-				// Once a plug-in fails, the short-circuit skips Start on later plug-ins, but their
-				// items are still mapped and their hotkeys restored.
-				rv = rv && oPlugIn.Start( this );
+				// Every plug-in is started, even after an earlier one fails.
+				rv = oPlugIn.Start( this ) && rv;
 				m_oPlugInToItemsMap[oPlugIn] = oPlugIn.Items;
 
 				foreach( IHotkeysItem oItem in oPlugIn.Items )
@@ -235,9 +234,14 @@ namespace Matrox.PowerDesk.Hotkeys
 			// Any earlier binding is released first; an all-zero HotkeyInfo leaves the item with
 			// no hotkey.
 			dispatcher.UnregisterHotkey( item.GetHashCode() );
+			if( m_oItemToHotkey.ContainsKey(item) )
+			{
+				UserSettings.GetSettingsEditor().DeleteSetting( "HotkeyItem." + plugIn.GetType().Assembly.GetName().Name + "." + plugIn.PluginDescriptor + "." + item.ItemDescriptor );
+				m_oItemToHotkey.Remove(item);
+			}
 
-			// This branch is skipped when both modifiers and key are zero, so the saved setting
-			// and map entry stay as they were.
+			// This branch is skipped when both modifiers and key are zero, so the item is left
+			// with no hotkey.
 			if( (hotkey.modifiers != 0) || (hotkey.virtualKey != 0) )
 			{
 				if( dispatcher.RegisterHotkey( item.GetHashCode(), hotkey.modifiers, hotkey.virtualKey ) )
@@ -295,8 +299,8 @@ namespace Matrox.PowerDesk.Hotkeys
 			while( itor.MoveNext() )
 			{
 				IHotkeysItem item = (IHotkeysItem)itor.Key;
-				// After the first failure, the short-circuit skips the remaining unregister calls.
-				rv = rv && dispatcher.UnregisterHotkey( item.GetHashCode() );
+				// Every hotkey is unregistered, even after an earlier one fails.
+				rv = dispatcher.UnregisterHotkey( item.GetHashCode() ) && rv;
 			}
 
 			return rv;
@@ -311,8 +315,8 @@ namespace Matrox.PowerDesk.Hotkeys
 			{
 				IHotkeysItem item = (IHotkeysItem)itor.Key;
 				HotkeyInfo hotkey = (HotkeyInfo)itor.Value;
-				// After the first failure, the remaining hotkeys are not registered.
-				rv = rv && dispatcher.RegisterHotkey( item.GetHashCode(), hotkey.modifiers, hotkey.virtualKey );
+				// Every hotkey is registered, even after an earlier one fails.
+				rv = dispatcher.RegisterHotkey( item.GetHashCode(), hotkey.modifiers, hotkey.virtualKey ) && rv;
 			}
 
 			return rv;
