@@ -323,7 +323,8 @@ namespace Matrox.PowerDesk.Features
 		{
 			ArrayList tmp = new ArrayList();
 			foreach (Zoom cf in Zoom.GetAllInstances()) 
-				tmp.Add(ZoomDualHead.FromHandle(cf.Adapter, cf.Handle));
+				if (IsHandleValid(cf.Adapter, cf.Handle))
+					tmp.Add(ZoomDualHead.FromHandle(cf.Adapter, cf.Handle));
 			return (ZoomDualHead[])tmp.ToArray(typeof(ZoomDualHead));
 		}
 
@@ -331,7 +332,8 @@ namespace Matrox.PowerDesk.Features
 		{
 			ArrayList tmp = new ArrayList();
 			foreach (Zoom cf in Zoom.GetAllInstances(adapter)) 
-				tmp.Add(ZoomDualHead.FromHandle(cf.Adapter, cf.Handle));
+				if (IsHandleValid(cf.Adapter, cf.Handle))
+					tmp.Add(ZoomDualHead.FromHandle(cf.Adapter, cf.Handle));
 			return (ZoomDualHead[])tmp.ToArray(typeof(ZoomDualHead));
 		}
 
@@ -339,7 +341,8 @@ namespace Matrox.PowerDesk.Features
 		{
 			ArrayList tmp = new ArrayList();
 			foreach (Zoom cf in Zoom.GetAllRunningInstances()) 
-				tmp.Add(ZoomDualHead.FromHandle(cf.Adapter, cf.Handle));
+				if (IsHandleValid(cf.Adapter, cf.Handle))
+					tmp.Add(ZoomDualHead.FromHandle(cf.Adapter, cf.Handle));
 			return (ZoomDualHead[])tmp.ToArray(typeof(ZoomDualHead));
 		}
 
@@ -347,7 +350,8 @@ namespace Matrox.PowerDesk.Features
 		{
 			ArrayList tmp = new ArrayList();
 			foreach (Zoom cf in Zoom.GetAllRunningInstances(adapter)) 
-				tmp.Add(ZoomDualHead.FromHandle(cf.Adapter, cf.Handle));
+				if (IsHandleValid(cf.Adapter, cf.Handle))
+					tmp.Add(ZoomDualHead.FromHandle(cf.Adapter, cf.Handle));
 			return (ZoomDualHead[])tmp.ToArray(typeof(ZoomDualHead));
 		}
 
