@@ -1508,6 +1508,11 @@ namespace Matrox.PowerDesk.UI.DeviceView
 				return;
 			}
 
+			if ((mPanel.ClientSize.Width <= 0) || (mPanel.ClientSize.Height <= 0))
+			{
+				return;
+			}
+
 			Graphics graphics = null;
 			try
 			{
