@@ -174,9 +174,14 @@ namespace Matrox.PowerDesk.UI
             {
                 if (this.mDisplayID < 0)
                 {
-                    // Only the last character of the name is parsed, so \\.\DISPLAY12 gives 2. A
-                    // non-digit last character throws.
-                    this.mDisplayID = Convert.ToInt32(this.mDisplayName[this.mDisplayName.Length - 1].ToString());
+                    // The trailing digits of the name are parsed, so \\.\DISPLAY12 gives 12. A name
+                    // not ending in a digit throws.
+                    int start = this.mDisplayName.Length;
+                    while (start > 0 && char.IsDigit(this.mDisplayName[start - 1]))
+                    {
+                        start--;
+                    }
+                    this.mDisplayID = Convert.ToInt32(this.mDisplayName.Substring(start));
                 }
                 return this.mDisplayID;
             }
