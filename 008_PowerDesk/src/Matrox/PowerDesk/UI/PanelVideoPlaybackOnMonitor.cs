@@ -1411,6 +1411,9 @@ namespace Matrox.PowerDesk.UI
 				// Return up value
 				lValue = trackbar.Value - lRest + lProcAmp.Increment;
 			}
+
+			if (lValue > lProcAmp.Maximum)
+				lValue -= lProcAmp.Increment;
 			return lValue;
 		}
 
