@@ -1591,6 +1591,7 @@ namespace Matrox.PowerDesk.UI
 			if(mAdapter.Valid == true)
 			{
 				// We have to get a new monitor settings, old created are invalide at this point
+				mAdapterSettings.AdapterSettingsChanged -= new AdapterSettingsChangeHandler(AdapterSettingsChanged);
 				mAdapterSettings = PowerDeskCompatibleAdapterSettings.FromAdapter(mAdapter);
 				mAdapterSettings.AdapterSettingsChanged += new AdapterSettingsChangeHandler(AdapterSettingsChanged);
 				

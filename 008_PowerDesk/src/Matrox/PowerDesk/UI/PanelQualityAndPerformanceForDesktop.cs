@@ -944,10 +944,13 @@ namespace Matrox.PowerDesk.UI
             else
             {
                 // We need to update controls.
+                mAdapterSettings.AdapterSettingsChanged -= new Matrox.PowerDesk.Devices.AdapterSettingsChangeHandler(AdapterSettingsChanged);
                 mAdapterSettings = Matrox.PowerDesk.Devices.PowerDeskCompatibleAdapterSettings.FromAdapter(mAdapter);
                 // New settings objects are fetched because the display configuration changed.
-                // Their events are hooked up so later changes still refresh this panel.
+                // The old ones' events are unhooked and the new ones' hooked up so later changes
+                // still refresh this panel.
                 mAdapterSettings.AdapterSettingsChanged += new Matrox.PowerDesk.Devices.AdapterSettingsChangeHandler(AdapterSettingsChanged);
+                mDisplaySettings.DisplaySettingsChanged -= new Matrox.PowerDesk.Devices.DisplaySettingsChangeHandler(DisplaySettingsChanged);
                 mDisplaySettings = Matrox.PowerDesk.Devices.PowerDeskCompatibleDisplaySettings.FromDisplay(mDisplay);
                 mDisplaySettings.DisplaySettingsChanged += new Matrox.PowerDesk.Devices.DisplaySettingsChangeHandler(DisplaySettingsChanged);
                 InitAllControls();

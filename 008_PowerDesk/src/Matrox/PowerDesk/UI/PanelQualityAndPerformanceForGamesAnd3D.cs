@@ -1087,7 +1087,8 @@ namespace Matrox.PowerDesk.UI
 			if ( mAdapter.Valid )
 			{
 				// Settings are fetched again because the display change may have changed what the
-				// adapter supports.
+				// adapter supports. The old settings object's handler is removed first.
+				mAdapterSettings.AdapterSettingsChanged -= new AdapterSettingsChangeHandler( AdapterSettingsChanged );
 				mAdapterSettings = PowerDeskCompatibleAdapterSettings.FromAdapter( mAdapter );
 				mAdapterSettings.AdapterSettingsChanged += new AdapterSettingsChangeHandler( AdapterSettingsChanged );
 				

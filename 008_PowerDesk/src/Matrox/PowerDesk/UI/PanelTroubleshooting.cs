@@ -659,10 +659,12 @@ namespace Matrox.PowerDesk.UI
 			if (mDisplay.Valid && mAdapter.Valid) 
 			{
 				// Fresh settings objects are created after a display change so that they reflect
-				// the new device state.
+				// the new device state. The old objects' handlers are removed first.
+				mAdapterSettings.AdapterSettingsChanged -= new AdapterSettingsChangeHandler(AdapterSettingsChanged);
 				mAdapterSettings = PowerDeskCompatibleAdapterSettings.FromAdapter(mAdapter);
 				mAdapterSettings.AdapterSettingsChanged += new AdapterSettingsChangeHandler(AdapterSettingsChanged);
 
+				mDisplaySettings.DisplaySettingsChanged -= new DisplaySettingsChangeHandler(DisplaySettingsChanged);
 				mDisplaySettings = PowerDeskCompatibleDisplaySettings.FromDisplay(mDisplay);
 				mDisplaySettings.DisplaySettingsChanged += new DisplaySettingsChangeHandler(DisplaySettingsChanged);
 
