@@ -46,7 +46,7 @@ internal class DetailsForm : Form
 			}
 			// Unhooks the display-change handler so the disposed form no longer receives display
 			// events.
-			DisplayEvents.f(OnDisplayChanged);
+			DisplayEvents.RemoveDisplayChanged(OnDisplayChanged);
 			// SystemEvents is static and holds the handler, so it must be removed or the form
 			// stays reachable after disposal.
 			SystemEvents.UserPreferenceChanged -= OnUserPreferenceChanged;
@@ -63,7 +63,7 @@ internal class DetailsForm : Form
 		}
 		catch (ComponentException ex)
 		{
-			ErrorLogger.a(ex);
+			ErrorLogger.LogException(ex);
 		}
 	}
 
@@ -80,7 +80,7 @@ internal class DetailsForm : Form
 
 	private void DetailsForm_Load(object sender, EventArgs e)
 	{
-		base.MinimumSize = FontMetrics.a(Font, designSize, base.MinimumSize);
+		base.MinimumSize = FontMetrics.Resize(Font, designSize, base.MinimumSize);
 		// Makes the single column span the list's client width so it fills the list.
 		itemsListView.Columns[0].Width = itemsListView.ClientSize.Width;
 	}

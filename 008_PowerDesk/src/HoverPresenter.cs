@@ -243,7 +243,7 @@ public class HoverPresenter : IDisposable
 			}
 			catch (Exception ex)
 			{
-				ErrorLogger.a(ex);
+				ErrorLogger.LogException(ex);
 			}
 		}
 		return result;

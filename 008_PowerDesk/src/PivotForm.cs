@@ -18,8 +18,8 @@ public partial class PivotForm : Form
 	private void PivotForm_Load(object sender, EventArgs e)
 	{
 		// Centres the dialog on the page's work area; integer division rounds the offset down.
-		int x = ((DesktopManagementPage)gr).WorkArea.X + (((DesktopManagementPage)gr).WorkArea.Width - base.Size.Width) / 2;
-		int y = ((DesktopManagementPage)gr).WorkArea.Y + (((DesktopManagementPage)gr).WorkArea.Height - base.Size.Height) / 2;
+		int x = ((DesktopManagementPage)ownerPage).WorkArea.X + (((DesktopManagementPage)ownerPage).WorkArea.Width - base.Size.Width) / 2;
+		int y = ((DesktopManagementPage)ownerPage).WorkArea.Y + (((DesktopManagementPage)ownerPage).WorkArea.Height - base.Size.Height) / 2;
 		base.Location = new Point(x, y);
 		// Centring is repeated on the first idle pass because the size can still change after
 		// Load.
@@ -30,8 +30,8 @@ public partial class PivotForm : Form
 	{
 		// Unsubscribes first so the recentre runs only once.
 		Application.Idle -= OnIdleRecenter;
-		int x = ((DesktopManagementPage)gr).WorkArea.X + (((DesktopManagementPage)gr).WorkArea.Width - base.Size.Width) / 2;
-		int y = ((DesktopManagementPage)gr).WorkArea.Y + (((DesktopManagementPage)gr).WorkArea.Height - base.Size.Height) / 2;
+		int x = ((DesktopManagementPage)ownerPage).WorkArea.X + (((DesktopManagementPage)ownerPage).WorkArea.Width - base.Size.Width) / 2;
+		int y = ((DesktopManagementPage)ownerPage).WorkArea.Y + (((DesktopManagementPage)ownerPage).WorkArea.Height - base.Size.Height) / 2;
 		if (base.Location.X != x || base.Location.Y != y)
 		{
 			base.Location = new Point(x, y);
@@ -42,22 +42,22 @@ public partial class PivotForm : Form
 	{
 		try
 		{
-			gv.Visible = true;
-			gw.Visible = true;
-			gu.Visible = true;
+			rotate90Button.Visible = true;
+			rotate270Button.Visible = true;
+			rotate180Button.Visible = true;
 			// Orientation values run 1 to 4; "% 4 + 1" steps one position with wraparound, e.g. 4
 			// becomes 1 and 2 becomes 3.
-			gv.Enabled = IsOrientationSupported((PivotOrientation)((int)gs.PivotOrientation % 4 + 1));
+			rotate90Button.Enabled = IsOrientationSupported((PivotOrientation)((int)displaySettings.PivotOrientation % 4 + 1));
 			// Three steps ahead, e.g. 2 gives (4 % 4) + 1 = 1; this matches the target set by the
 			// 270 button.
-			gw.Enabled = IsOrientationSupported((PivotOrientation)((int)(gs.PivotOrientation + 2) % 4 + 1));
+			rotate270Button.Enabled = IsOrientationSupported((PivotOrientation)((int)(displaySettings.PivotOrientation + 2) % 4 + 1));
 			// Two steps ahead, e.g. 3 gives (4 % 4) + 1 = 1; this matches the target set by the
 			// 180 button.
-			gu.Enabled = IsOrientationSupported((PivotOrientation)((int)(gs.PivotOrientation + 1) % 4 + 1));
+			rotate180Button.Enabled = IsOrientationSupported((PivotOrientation)((int)(displaySettings.PivotOrientation + 1) % 4 + 1));
 		}
 		catch (Exception ex)
 		{
-			ErrorLogger.a(ex);
+			ErrorLogger.LogException(ex);
 			MessageBox.Show(this, StringResources.Resources.GetString("Message.Text.Error"), StringResources.Resources.GetString("Message.Caption.Error"));
 		}
 	}
@@ -67,7 +67,7 @@ public partial class PivotForm : Form
 	/// </summary>
 	private bool IsOrientationSupported(PivotOrientation orientation)
 	{
-		PivotOrientation[] supportedPivotOrientations = gs.SupportedPivotOrientations;
+		PivotOrientation[] supportedPivotOrientations = displaySettings.SupportedPivotOrientations;
 		foreach (PivotOrientation pivotOrientation in supportedPivotOrientations)
 		{
 			if (pivotOrientation == orientation)
@@ -101,22 +101,22 @@ public partial class PivotForm : Form
 	{
 		// The value is set before it is queued, and the buttons refresh afterwards to reflect the
 		// new orientation.
-		gs.PivotOrientation = (PivotOrientation)((int)gs.PivotOrientation % 4 + 1);
-		DeferredActions.b(this, gs);
+		displaySettings.PivotOrientation = (PivotOrientation)((int)displaySettings.PivotOrientation % 4 + 1);
+		DeferredActions.PromptAndApply(this, displaySettings);
 		UpdateButtons();
 	}
 
 	private void OnRotate180Click(object sender, EventArgs e)
 	{
-		gs.PivotOrientation = (PivotOrientation)((int)(gs.PivotOrientation + 1) % 4 + 1);
-		DeferredActions.b(this, gs);
+		displaySettings.PivotOrientation = (PivotOrientation)((int)(displaySettings.PivotOrientation + 1) % 4 + 1);
+		DeferredActions.PromptAndApply(this, displaySettings);
 		UpdateButtons();
 	}
 
 	private void OnRotate270Click(object sender, EventArgs e)
 	{
-		gs.PivotOrientation = (PivotOrientation)((int)(gs.PivotOrientation + 2) % 4 + 1);
-		DeferredActions.b(this, gs);
+		displaySettings.PivotOrientation = (PivotOrientation)((int)(displaySettings.PivotOrientation + 2) % 4 + 1);
+		DeferredActions.PromptAndApply(this, displaySettings);
 		UpdateButtons();
 	}
 
@@ -128,13 +128,13 @@ public partial class PivotForm : Form
 		{
 			if (oneMonitorCheckBox.Checked)
 			{
-				gs.PivotStyle = PivotStyle.OnOneMonitor;
+				displaySettings.PivotStyle = PivotStyle.OnOneMonitor;
 			}
 			else
 			{
-				gs.PivotStyle = PivotStyle.OnAllMonitors;
+				displaySettings.PivotStyle = PivotStyle.OnAllMonitors;
 			}
-			DeferredActions.b(this, gs);
+			DeferredActions.PromptAndApply(this, displaySettings);
 		}
 	}
 

@@ -37,7 +37,7 @@ public partial class ScaleDialog : Form
 			{
 				components.Dispose();
 			}
-			DisplayEvents.f(a);
+			DisplayEvents.RemoveDisplayChanged(OnDisplayChanged);
 			SystemEvents.UserPreferenceChanged -= OnUserPreferenceChanged;
 		}
 		base.Dispose(disposing);
@@ -54,7 +54,7 @@ public partial class ScaleDialog : Form
 
 	private void ScaleDialog_Load(object sender, EventArgs e)
 	{
-		base.MinimumSize = FontMetrics.a(Font, designSize, base.MinimumSize);
+		base.MinimumSize = FontMetrics.Resize(Font, designSize, base.MinimumSize);
 		scaleTrackBar.Value = scaleValue;
 		// The stored value is in tenths, e.g. 15 shows as "1.5".
 		scaleValueLabel.Text = ((float)scaleValue / 10f).ToString("F1");
@@ -62,20 +62,20 @@ public partial class ScaleDialog : Form
 
 	private void previewPanel_Paint(object sender, PaintEventArgs e)
 	{
-		RectangleData.a rect;
-		rect.a = previewPanel.ClientRectangle.Left;
-		rect.b = previewPanel.ClientRectangle.Top;
-		rect.c = previewPanel.ClientRectangle.Right;
-		rect.d = previewPanel.ClientRectangle.Bottom;
+		RectangleData.RECT rect;
+		rect.left = previewPanel.ClientRectangle.Left;
+		rect.top = previewPanel.ClientRectangle.Top;
+		rect.right = previewPanel.ClientRectangle.Right;
+		rect.bottom = previewPanel.ClientRectangle.Bottom;
 		Graphics graphics = e.Graphics;
 		// While the HDC is held, the Graphics object must not be used; it is released at the end.
 		IntPtr hdc = graphics.GetHdc();
 		// ToHfont creates a new GDI font handle each time this paints.
 		IntPtr hfont = previewPanel.Font.ToHfont();
-		GdiDrawing.a(hdc);
-		GdiDrawing.a(hdc, hfont);
-		GdiDrawing.a(hdc, "PowerDesk-HF", -1, ref rect, 1 | 4 | 0x20);
-		GdiDrawing.a(hdc, -1);
+		GdiDrawing.SaveDC(hdc);
+		GdiDrawing.SelectObject(hdc, hfont);
+		GdiDrawing.DrawText(hdc, "PowerDesk-HF", -1, ref rect, 1 | 4 | 0x20);
+		GdiDrawing.RestoreDC(hdc, -1);
 		graphics.ReleaseHdc(hdc);
 		DeleteObject(hfont);
 	}

@@ -92,10 +92,10 @@ public partial class SettingsForm : Form
 			valuesPanel4.Enabled = enableCheckBox.Checked;
 		}
 		catch (ComponentException exception) {
-			ErrorLogger.a(exception);
+			ErrorLogger.LogException(exception);
 		}
 		catch (Exception exception) {
-			ErrorLogger.a(exception);
+			ErrorLogger.LogException(exception);
 			MessageBox.Show(this, StringResources.Resources.GetString("Message.Text.Error"), StringResources.Resources.GetString("Message.Caption.Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 		updating = false;
