@@ -16,10 +16,6 @@ public class ShellIconProvider
 		{
 			shellFileInfoFlags |= NativeShell.ShellGetFileInfoOptions.SmallIcon;
 		}
-		else
-		{
-			shellFileInfoFlags = shellFileInfoFlags;
-		}
 		NativeShell.SHGetFileInfo(extension, 0x100, out shellFileInfo, (uint) System.Runtime.InteropServices.Marshal.SizeOf(shellFileInfo), shellFileInfoFlags);
 		// The returned Icon owns a copy of the shell's icon, and the shell's handle is destroyed
 		// here.

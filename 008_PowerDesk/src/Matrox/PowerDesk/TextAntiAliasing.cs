@@ -21,10 +21,10 @@ namespace Matrox.PowerDesk
                     Version version = new Version(5, 1);
                     if (Environment.OSVersion.Version >= version)
                     {
-                        int num = 0;
-                        Win32System.SystemParametersInfo(0x200a, 0, ref num, 0);
+                        int smoothingType = 0;
+                        Win32System.SystemParametersInfo(0x200a, 0, ref smoothingType, 0);
                         // A type value of 1 or less counts as enabled.
-                        pvParam = num <= 1;
+                        pvParam = smoothingType <= 1;
                     }
                 }
                 return pvParam;

@@ -108,12 +108,12 @@ namespace Matrox.PowerDesk.UI
         private int FindOutputIndexFromOutputSymbol(char outputSymbol)
         {
             int key = Conversions.CharIndexToInt(outputSymbol);
-            object obj2 = this.IndexTranslator[key];
-            if (obj2 == null)
+            object outputIndex = this.IndexTranslator[key];
+            if (outputIndex == null)
             {
                 return -1;
             }
-            return (int) obj2;
+            return (int) outputIndex;
         }
 
         /// <summary>
@@ -200,17 +200,18 @@ namespace Matrox.PowerDesk.UI
                     Win32Display.DISPLAY_DEVICE lpDisplayDevice = new Win32Display.DISPLAY_DEVICE();
                     lpDisplayDevice.cb = Marshal.SizeOf(lpDisplayDevice);
                     int iDevNum = 0;
-                    // num2 advances only for counted devices, while iDevNum walks every device.
-                    for (int num2 = 0; Win32Display.EnumDisplayDevices(null, iDevNum, ref lpDisplayDevice, 0); iDevNum++)
+                    // countedIndex advances only for counted devices, while iDevNum walks every
+                    // device.
+                    for (int countedIndex = 0; Win32Display.EnumDisplayDevices(null, iDevNum, ref lpDisplayDevice, 0); iDevNum++)
                     {
                         if ((lpDisplayDevice.StateFlags & 8) == 0)
                         {
                             if (lpDisplayDevice.DeviceName == this.mDisplayName)
                             {
-                                this.mDisplayIndex = num2;
+                                this.mDisplayIndex = countedIndex;
                                 break;
                             }
-                            num2++;
+                            countedIndex++;
                         }
                     }
                 }
@@ -229,15 +230,15 @@ namespace Matrox.PowerDesk.UI
                 if (this.mIndexTranslator == null)
                 {
                     Hashtable translator = new Hashtable();
-                    int num = 0;
+                    int position = 0;
                     // This call can reset the selection to the primary display as a side effect.
                     IAttachedDisplay attachedDisplay = this.GetValidAttachedDisplay(this.mDisplayName);
                     if (PowerDeskCompatibleDisplay.IsCompatible(attachedDisplay))
                     {
                         foreach (IAttachedOutput output in PowerDeskCompatibleDisplay.FromDisplay(attachedDisplay).AttachedOutputs)
                         {
-                            translator.Add(num, output.Index);
-                            num++;
+                            translator.Add(position, output.Index);
+                            position++;
                         }
                     }
                     this.mIndexTranslator = translator;
@@ -252,8 +253,8 @@ namespace Matrox.PowerDesk.UI
             {
                 if (this.mCurrentDisplayMode == SelectedDisplayData.DisplayMode.DisplayModeUnknown)
                 {
-                    bool flag = PowerDeskCompatibleDisplay.IsCompatible(this.GetValidAttachedDisplay(this.mDisplayName));
-                    if (!flag)
+                    bool isCompatible = PowerDeskCompatibleDisplay.IsCompatible(this.GetValidAttachedDisplay(this.mDisplayName));
+                    if (!isCompatible)
                     {
                         this.mCurrentDisplayMode = SelectedDisplayData.DisplayMode.DisplayModeOther;
                     }
