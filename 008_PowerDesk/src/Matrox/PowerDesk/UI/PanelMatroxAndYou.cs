@@ -203,14 +203,14 @@ namespace Matrox.PowerDesk.UI
 			FormControlPanel panel = (FormControlPanel)this.Parent;
 			mDescManager = panel.ControlDescriptionManager;
 
-			string stringMyAccount = StaticManagers.StringManager.GetString("MatroxAndYouPanel.Description.GoToWebSite");
-			string stringUseMcaT = StaticManagers.StringManager.GetString("MatroxAndYouPanel.Description.GetLatestDriver");
-			string stringDownloadMcaT = StaticManagers.StringManager.GetString("MatroxAndYouPanel.Description.Register");
+			string stringGoToWebSite = StaticManagers.StringManager.GetString("MatroxAndYouPanel.Description.GoToWebSite");
+			string stringGetLatestDriver = StaticManagers.StringManager.GetString("MatroxAndYouPanel.Description.GetLatestDriver");
+			string stringRegister = StaticManagers.StringManager.GetString("MatroxAndYouPanel.Description.Register");
 			string stringBack = StaticManagers.StringManager.GetString("ControlPanel.Description.Back");
 
-			mDescManager.AddControl(this.ImageLinkGoToWebSite, stringMyAccount);
-			mDescManager.AddControl(this.ImageLinkGetLatestDriver, stringUseMcaT);
-			mDescManager.AddControl(this.ImageLinkRegister, stringDownloadMcaT);
+			mDescManager.AddControl(this.ImageLinkGoToWebSite, stringGoToWebSite);
+			mDescManager.AddControl(this.ImageLinkGetLatestDriver, stringGetLatestDriver);
+			mDescManager.AddControl(this.ImageLinkRegister, stringRegister);
 			mDescManager.AddControl(this.ImageLinkBack, stringBack);
 
 			this.GetImageLinksPaths();

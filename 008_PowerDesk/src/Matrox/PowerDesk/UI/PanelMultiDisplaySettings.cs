@@ -1279,8 +1279,8 @@ namespace Matrox.PowerDesk.UI
 			{
 				DesktopMode[] supportedModes = mAdapterSettings.SupportedDesktopModes;
     			
-				// build UmonitorsSelectededUsage modes array from desktop mode array
-				ArrayList UmonitorsSelectededUsage = new ArrayList();
+				// build the supportedUsageModes array from the desktop mode array
+				ArrayList supportedUsageModes = new ArrayList();
 
 				// supported modes share the same usage mode, only add mode once, same if with flag
 				// so stop if we are adding a feature multiple time like fullscreen ogl or fullscreen dvd
@@ -1303,49 +1303,49 @@ namespace Matrox.PowerDesk.UI
 							// explicitly only one desktop no features mode
 							if( singleNoFeature == false)
 							{
-								UmonitorsSelectededUsage.Add(DesktopUsageMode.SingleNoFeature);
+								supportedUsageModes.Add(DesktopUsageMode.SingleNoFeature);
 								singleNoFeature = true;
 							}
 							break;
 						case DesktopMode.SingleFeaturesOnSecond:
 							if( singleFeaturesOnSecond == false)
 							{
-								UmonitorsSelectededUsage.Add(DesktopUsageMode.SingleFeatureOnSecond);
+								supportedUsageModes.Add(DesktopUsageMode.SingleFeatureOnSecond);
 								singleFeaturesOnSecond = true;
 							}
 							break;
 						case DesktopMode.MultiDisplay:
 							if(multiDisplay == false)
 							{
-								UmonitorsSelectededUsage.Add(DesktopUsageMode.MultiDisplay);
+								supportedUsageModes.Add(DesktopUsageMode.MultiDisplay);
 								multiDisplay = true;
 							}	
 							break;
 						case DesktopMode.MultiDisplayFeaturesOnThird:
 							if(multiDisplayFeaturesOnThird == false)
 							{
-								UmonitorsSelectededUsage.Add(DesktopUsageMode.MultiDisplayFeatureOnThird);
+								supportedUsageModes.Add(DesktopUsageMode.MultiDisplayFeatureOnThird);
 								multiDisplayFeaturesOnThird = true;
 							}	
 							break;
 						case DesktopMode.Merge2:
 							if(merge2 == false)
 							{
-								UmonitorsSelectededUsage.Add(DesktopUsageMode.Merge2);
+								supportedUsageModes.Add(DesktopUsageMode.Merge2);
 								merge2 = true;
 							}	
 							break;
 						case DesktopMode.Merge2FeaturesOnThird:
 							if(merge2FeaturesOnThird == false)
 							{
-								UmonitorsSelectededUsage.Add(DesktopUsageMode.Merge2FeatureOnThird);
+								supportedUsageModes.Add(DesktopUsageMode.Merge2FeatureOnThird);
 								merge2FeaturesOnThird = true;
 							}	
 							break;
 						case DesktopMode.Merge3:
 							if(merge3 == false)
 							{
-								UmonitorsSelectededUsage.Add(DesktopUsageMode.Merge3);
+								supportedUsageModes.Add(DesktopUsageMode.Merge3);
 								merge3 = true;
 							}	
 							break;
@@ -1354,11 +1354,11 @@ namespace Matrox.PowerDesk.UI
 
 				// we support since XP TL clone even if no flat panel attached because of IDH copy program.
 				if (Matrox.PowerDesk.Features.Clone.IsSupported(mAdapter))
-					UmonitorsSelectededUsage.Add(DesktopUsageMode.Clone);
+					supportedUsageModes.Add(DesktopUsageMode.Clone);
 
 				// Returns an empty array when the adapter reports nothing and clone is
 				// unsupported; then no choice is shown.
-				return (DesktopUsageMode[])UmonitorsSelectededUsage.ToArray(typeof(DesktopUsageMode));
+				return (DesktopUsageMode[])supportedUsageModes.ToArray(typeof(DesktopUsageMode));
 			}
 		}
 

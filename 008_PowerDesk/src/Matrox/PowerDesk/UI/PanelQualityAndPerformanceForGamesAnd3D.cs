@@ -641,38 +641,38 @@ namespace Matrox.PowerDesk.UI
 			FormControlPanel lFormControlPanel = (FormControlPanel)this.Parent;
 			mDescManager = lFormControlPanel.ControlDescriptionManager;
 			
-			string s1 = StringManager.GetString("PanelQualityAndPerformanceForGamesAnd3D.Description.TenBitsColor");
-			string s2 = StringManager.GetString("PanelQualityAndPerformanceForGamesAnd3D.Description.AntiAliasing");
-			string s3 = StringManager.GetString("PanelQualityAndPerformanceForGamesAnd3D.Description.TextureFiltering");
-			string s4 = StringManager.GetString("PanelQualityAndPerformanceForGamesAnd3D.Description.PageFlipping");
+			string descTenBitsColor = StringManager.GetString("PanelQualityAndPerformanceForGamesAnd3D.Description.TenBitsColor");
+			string descAntiAliasing = StringManager.GetString("PanelQualityAndPerformanceForGamesAnd3D.Description.AntiAliasing");
+			string descTextureFiltering = StringManager.GetString("PanelQualityAndPerformanceForGamesAnd3D.Description.TextureFiltering");
+			string descPageFlipping = StringManager.GetString("PanelQualityAndPerformanceForGamesAnd3D.Description.PageFlipping");
 			
-			string s5 = StringManager.GetString("ControlPanel.Description.OK");
-			string s6 = StringManager.GetString("ControlPanel.Description.Cancel");
-			string s7 = StringManager.GetString("ControlPanel.Description.Apply");
-			string s8 = StringManager.GetString("ControlPanel.Description.Reset");
+			string descOK = StringManager.GetString("ControlPanel.Description.OK");
+			string descCancel = StringManager.GetString("ControlPanel.Description.Cancel");
+			string descApply = StringManager.GetString("ControlPanel.Description.Apply");
+			string descReset = StringManager.GetString("ControlPanel.Description.Reset");
 			
 			// Each option shares one description across its panel, label and combo, so hovering
 			// any of the three shows the same text.
-			mDescManager.AddControl( PanelFullScreen10BitsColor, s1 );
-			mDescManager.AddControl( LabelFullScreen10BitsColor, s1 );
-			mDescManager.AddControl( ComboBoxFullScreen10BitsColor, s1 );
+			mDescManager.AddControl( PanelFullScreen10BitsColor, descTenBitsColor );
+			mDescManager.AddControl( LabelFullScreen10BitsColor, descTenBitsColor );
+			mDescManager.AddControl( ComboBoxFullScreen10BitsColor, descTenBitsColor );
 			
-			mDescManager.AddControl( PanelAntiAliasing, s2 );
-			mDescManager.AddControl( LabelAntiAliasing, s2 );
-			mDescManager.AddControl( ComboBoxAntiAliasing, s2 );
+			mDescManager.AddControl( PanelAntiAliasing, descAntiAliasing );
+			mDescManager.AddControl( LabelAntiAliasing, descAntiAliasing );
+			mDescManager.AddControl( ComboBoxAntiAliasing, descAntiAliasing );
 			
-			mDescManager.AddControl( PanelTextureFiltering, s3 );
-			mDescManager.AddControl( LabelTextureFiltering, s3 );
-			mDescManager.AddControl( ComboBoxTextureFiltering, s3 );
+			mDescManager.AddControl( PanelTextureFiltering, descTextureFiltering );
+			mDescManager.AddControl( LabelTextureFiltering, descTextureFiltering );
+			mDescManager.AddControl( ComboBoxTextureFiltering, descTextureFiltering );
 			
-			mDescManager.AddControl( PanelPageFlipping, s4 );
-			mDescManager.AddControl( LabelPageFlipping, s4 );
-			mDescManager.AddControl( ComboBoxPageFlipping, s4 );
+			mDescManager.AddControl( PanelPageFlipping, descPageFlipping );
+			mDescManager.AddControl( LabelPageFlipping, descPageFlipping );
+			mDescManager.AddControl( ComboBoxPageFlipping, descPageFlipping );
 			
-			mDescManager.AddControl( ImageLinkOK, s5 );
-			mDescManager.AddControl( ImageLinkCancel, s6 );
-			mDescManager.AddControl( ImageLinkApply, s7 );
-			mDescManager.AddControl( ImageLinkRestore, s8 );
+			mDescManager.AddControl( ImageLinkOK, descOK );
+			mDescManager.AddControl( ImageLinkCancel, descCancel );
+			mDescManager.AddControl( ImageLinkApply, descApply );
+			mDescManager.AddControl( ImageLinkRestore, descReset );
 		}
 
 		private void PanelQualityAndPerformanceForGamesAnd3D_VisibleChanged(object sender, System.EventArgs e)

@@ -1196,8 +1196,8 @@ namespace Matrox.PowerDesk.UI
 
 			try
 			{
-				bool procAmpDefault = false;
-				bool procAmpBackupped = false;
+				bool differsFromDefault = false;
+				bool differsFromBackup = false;
 				decimal decValue = 0;
 				int intValue = 0;
 				
@@ -1236,35 +1236,34 @@ namespace Matrox.PowerDesk.UI
 											break;
 									}
 
-									// The name reads backwards. The flag is set when any control
-									// differs from its factory default, and it enables the Restore
-									// Defaults link.
-									if (!procAmpDefault && tb.Value != pa.Default)
-										procAmpDefault = true;
+									// The flag is set when any control differs from its factory
+									// default, and it enables the Restore Defaults link.
+									if (!differsFromDefault && tb.Value != pa.Default)
+										differsFromDefault = true;
 
 									// The flag is set when any control differs from the value
 									// saved on entry, and it enables Reset. While no backup
 									// exists, it stays false.
-									if (!procAmpBackupped && mProcAmpOriginalValue != null
+									if (!differsFromBackup && mProcAmpOriginalValue != null
 										&& tb.Value != (int)mProcAmpOriginalValue[pa.Type])
-										procAmpBackupped = true;
+										differsFromBackup = true;
 								}
 								else if (c is CheckBox)
 								{
 									CheckBox cb = (CheckBox)c;
 
-									if (!procAmpDefault && cb.Checked != (pa.Default == 0))
-										procAmpDefault = true;
+									if (!differsFromDefault && cb.Checked != (pa.Default == 0))
+										differsFromDefault = true;
 
-									if (!procAmpBackupped && mProcAmpOriginalValue != null
+									if (!differsFromBackup && mProcAmpOriginalValue != null
 										&& cb.Checked != ((int)mProcAmpOriginalValue[pa.Type] == 0))
-										procAmpBackupped = true;
+										differsFromBackup = true;
 								}
 							}
 					}
 					
-				ImageLinkReset.Enabled = procAmpBackupped;
-				ImageLinkRestoreFactoryDefaults.Enabled = procAmpDefault;
+				ImageLinkReset.Enabled = differsFromBackup;
+				ImageLinkRestoreFactoryDefaults.Enabled = differsFromDefault;
 			}
 			catch (Exception ex)
 			{
@@ -1281,7 +1280,7 @@ namespace Matrox.PowerDesk.UI
 		/// </summary>
 		private Label FindCorrespondingLabelValue(TrackBar trackbar)
 		{
-			Label fond = null;
+			Label valueLabel = null;
 			try
 			{
 				Control parent = trackbar.Parent;
@@ -1289,7 +1288,7 @@ namespace Matrox.PowerDesk.UI
 					if (ctl is Label)
 						if (ctl.Location.X >= trackbar.Location.X)
 						{
-							fond = (Label)ctl;
+							valueLabel = (Label)ctl;
 							break;
 						}
 			}
@@ -1298,7 +1297,7 @@ namespace Matrox.PowerDesk.UI
 				Log.WriteException(ex);
 				MessageBox.Show(this, StaticManagers.StringManager.GetString("Message.Text.Error"), StaticManagers.StringManager.GetString("Message.Caption.Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
-			return fond;
+			return valueLabel;
 		}
 
 		private void BackupOriginalSettings()
@@ -1416,11 +1415,11 @@ namespace Matrox.PowerDesk.UI
 
 			// Half a step, as a float so odd increments round correctly. With Increment 5 this is
 			// 2.5, so a remainder of 2 rounds down and 3 rounds up.
-			float decimalsMax = ((float)procAmp.Increment)/2;
+			float halfIncrement = ((float)procAmp.Increment)/2;
 			int rest = (trackbar.Value - procAmp.Minimum) % procAmp.Increment;
 			int validValue = 0;
 
-			if (rest < decimalsMax)
+			if (rest < halfIncrement)
 				validValue = trackbar.Value - rest;
 			else
 				validValue = trackbar.Value - rest + procAmp.Increment;

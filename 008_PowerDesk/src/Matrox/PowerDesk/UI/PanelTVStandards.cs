@@ -266,34 +266,34 @@ namespace Matrox.PowerDesk.UI
             mDescManager = formPanel.ControlDescriptionManager;
 			if( mDescManager != null )
 			{
-				string	LabelLabelTVStandardsDescription = 
+				string	tvStandardsDescription = 
 					StaticManagers.StringManager.GetString( 
 					"TVStandardsPanel.Description.TVStandard" );
-				string	LabelApplyDescription = 
+				string	applyDescription = 
 					StaticManagers.StringManager.GetString( 
 					"ControlPanel.Description.Apply" );
-				string	LabelOKDescription = 
+				string	okDescription = 
 					StaticManagers.StringManager.GetString( 
 					"ControlPanel.Description.OK" );
-				string	LabelCancelDescription = 
+				string	cancelDescription = 
 					StaticManagers.StringManager.GetString( 
 					"ControlPanel.Description.Cancel" );
 
 				mDescManager.AddControl( 
 					LabelTVStandards,
-					LabelLabelTVStandardsDescription );
+					tvStandardsDescription );
 				mDescManager.AddControl(
 					ComboBoxTVStandards,
-					LabelLabelTVStandardsDescription );
+					tvStandardsDescription );
 				mDescManager.AddControl(
 					ImageLinkApply,
-					LabelApplyDescription );
+					applyDescription );
 				mDescManager.AddControl(
 					ImageLinkOK,
-					LabelOKDescription );
+					okDescription );
 				mDescManager.AddControl(
 					ImageLinkCancel,
-					LabelCancelDescription );
+					cancelDescription );
 			}
         }
 

@@ -1038,7 +1038,7 @@ namespace Matrox.PowerDesk.UI
 			FormControlPanel lControl = (FormControlPanel)Parent;
 			mDescManager = lControl.ControlDescriptionManager;
 
-			string lNormalDesc = StaticManagers.StringManager.GetString("ProcAmp.Description.Brightness");
+			string lBrightnessDesc = StaticManagers.StringManager.GetString("ProcAmp.Description.Brightness");
 			string lContrastDesc = StaticManagers.StringManager.GetString("ProcAmp.Description.Contrast");
 			string lHueDesc = StaticManagers.StringManager.GetString("ProcAmp.Description.Hue");
 			string lSaturationDesc = StaticManagers.StringManager.GetString("ProcAmp.Description.Saturation");
@@ -1050,10 +1050,10 @@ namespace Matrox.PowerDesk.UI
 			string lOkDesc = StaticManagers.StringManager.GetString("ControlPanel.Description.OK");
 			string lCancelDesc = StaticManagers.StringManager.GetString("ControlPanel.Description.Cancel");
 
-			mDescManager.AddControl(LabelBrightness, lNormalDesc);
-			mDescManager.AddControl(TrackBarBrightness, lNormalDesc);
-			mDescManager.AddControl(LabelBrightnessValue, lNormalDesc);
-			mDescManager.AddControl(PanelBrightness, lNormalDesc);
+			mDescManager.AddControl(LabelBrightness, lBrightnessDesc);
+			mDescManager.AddControl(TrackBarBrightness, lBrightnessDesc);
+			mDescManager.AddControl(LabelBrightnessValue, lBrightnessDesc);
+			mDescManager.AddControl(PanelBrightness, lBrightnessDesc);
 
 			mDescManager.AddControl(LabelContrast, lContrastDesc);
 			mDescManager.AddControl(TrackBarContrast, lContrastDesc);
@@ -1271,8 +1271,8 @@ namespace Matrox.PowerDesk.UI
 			mInternalUpdate = true;
 			try
 			{
-				bool lHasDefaultValue = false;
-				bool lHasOriginalValue = false;
+				bool lDiffersFromDefault = false;
+				bool lDiffersFromOriginal = false;
 				// Manage adjustment and restore image links
 				foreach (Control lControl in PanelProcAmps.Controls)
 				{
@@ -1309,45 +1309,45 @@ namespace Matrox.PowerDesk.UI
 											break;
 									}
 
-									// lHasDefaultValue actually means "some control differs from
-									// the factory default". It enables the Restore Factory
+									// lDiffersFromDefault: "some control differs from the factory
+									// default". It enables the Restore Factory
 									// Defaults link.
-									if (!lHasDefaultValue)
+									if (!lDiffersFromDefault)
 									{
 										if (lTrackBar.Value != lProcAmp.Default)
-											lHasDefaultValue = true;
+											lDiffersFromDefault = true;
 									}
-									// lHasOriginalValue means "some control differs from the value
+									// lDiffersFromOriginal: "some control differs from the value
 									// captured on entry". It enables Reset. The unboxing cast
 									// throws if a proc amp type was not captured by
 									// BackupOriginalSettings.
-									if (!lHasOriginalValue && mProcAmpOriginalValue != null)
+									if (!lDiffersFromOriginal && mProcAmpOriginalValue != null)
 									{
 										if (lTrackBar.Value != (int)mProcAmpOriginalValue[lProcAmp.Type])
-											lHasOriginalValue = true;
+											lDiffersFromOriginal = true;
 									}
 								}
 								else if (lChild is CheckBox)
 								{
 									CheckBox lCheckBox = (CheckBox)lChild;
 
-									if (!lHasDefaultValue)
+									if (!lDiffersFromDefault)
 									{
 										if (lCheckBox.Checked != (lProcAmp.Default == 0))
-											lHasDefaultValue = true;
+											lDiffersFromDefault = true;
 									}
-									if (!lHasOriginalValue && mProcAmpOriginalValue != null)
+									if (!lDiffersFromOriginal && mProcAmpOriginalValue != null)
 									{
 										if (lCheckBox.Checked != ((int)mProcAmpOriginalValue[lProcAmp.Type] == 0))
-											lHasOriginalValue = true;
+											lDiffersFromOriginal = true;
 									}
 								}
 							}
 						}
 					}
 				}
-				ImageLinkReset.Enabled = lHasOriginalValue;
-				ImageLinkRestoreFactoryDefaults.Enabled = lHasDefaultValue;
+				ImageLinkReset.Enabled = lDiffersFromOriginal;
+				ImageLinkRestoreFactoryDefaults.Enabled = lDiffersFromDefault;
 			}
 			catch (Exception exc)
 			{

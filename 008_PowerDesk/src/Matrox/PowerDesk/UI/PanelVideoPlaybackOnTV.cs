@@ -1278,7 +1278,7 @@ namespace Matrox.PowerDesk.UI
 			try
 			{
 				//Flags
-				bool bIsFactoryDefault = false;
+				bool bDiffersFromDefault = false;
 				bool bNeedReset = false;
 
 				foreach(Control control in this.PanelProcAmps.Controls)
@@ -1321,11 +1321,11 @@ namespace Matrox.PowerDesk.UI
 									}							
 
 									//One value is not equal at Factory Default 
-									if( !bIsFactoryDefault && trackbar.Value != procamp.Default )
+									if( !bDiffersFromDefault && trackbar.Value != procamp.Default )
 									{
 										// Becomes true when any value differs from its default,
 										// and that enables Restore Factory Defaults.
-										bIsFactoryDefault = true;		                            
+										bDiffersFromDefault = true;		                            
 									}
 
 									//One value is not equal at original value
@@ -1343,9 +1343,9 @@ namespace Matrox.PowerDesk.UI
 									CheckBox checkbox = (CheckBox)subcontrol;
 
 									//One value is not equal at Factory Default 
-									if( !bIsFactoryDefault && checkbox.Checked  != (procamp.Default == 0) )
+									if( !bDiffersFromDefault && checkbox.Checked  != (procamp.Default == 0) )
 									{
-										bIsFactoryDefault = true;		                            
+										bDiffersFromDefault = true;		                            
 									}
 
 									//One value is not equal at original value
@@ -1365,7 +1365,7 @@ namespace Matrox.PowerDesk.UI
 				//Enable or disable the image link.
 				ImageLinkReset.Enabled					= bNeedReset;
 				// Enabled only when at least one setting is not at its factory default.
-				ImageLinkRestoreFactoryDefaults.Enabled	= bIsFactoryDefault;
+				ImageLinkRestoreFactoryDefaults.Enabled	= bDiffersFromDefault;
 
 			}
 			catch(Exception ex)
