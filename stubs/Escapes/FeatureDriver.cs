@@ -96,12 +96,11 @@ namespace Matrox.PowerDesk.Escapes
 					// the adapter has no more outputs
 					break;
 				}
-				Devices.IOutput device = (Devices.IOutput)output;
 				if (output.AttachedToDesktop)
 					attached |= 1 << output.Index;
-				else if (device.UsableForFeatures)
+				else if (output.UsableForFeatures)
 					spare |= 1 << output.Index;
-				if (device.PowerDeskCompatibleMonitor.Type == Devices.MonitorType.Television)
+				if (output.PowerDeskCompatibleMonitor.Type == Devices.MonitorType.Television)
 					television |= 1 << output.Index;
 			}
 		}

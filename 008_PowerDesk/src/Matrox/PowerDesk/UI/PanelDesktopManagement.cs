@@ -1620,8 +1620,7 @@ namespace Matrox.PowerDesk.UI
         private void ImageLinkMultiDesk_Click(object sender, EventArgs e)
         {
             Process process = new Process();
-            string multiDeskPath = GetMultiDeskPath();
-            process.StartInfo.FileName = multiDeskPath;
+            process.StartInfo.FileName = GetMultiDeskPath();
             process.StartInfo.UseShellExecute = true;
             process.Start();
         }

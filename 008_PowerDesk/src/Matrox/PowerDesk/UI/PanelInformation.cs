@@ -284,7 +284,7 @@ namespace Matrox.PowerDesk.UI
 
 			foreach (Matrox.PowerDesk.Devices.IAttachedDisplay attachedDisplay  in mView.Displays)
 			{
-				if (!PowerDeskCompatibleDisplay.IsCompatible((Matrox.PowerDesk.Devices.IDisplay)attachedDisplay))
+				if (!PowerDeskCompatibleDisplay.IsCompatible(attachedDisplay))
 				{
 					mView.MakeDeviceSelectable(attachedDisplay, false);
 				}
@@ -429,8 +429,7 @@ namespace Matrox.PowerDesk.UI
 		{
 			string[] items = new string[4];
 
-			string capabilitiesTitle = StaticManagers.StringManager.GetString("InformationPanel.Title.Capabilities");
-			listView.Items.Add(new ListViewItem(capabilitiesTitle));
+			listView.Items.Add(new ListViewItem(StaticManagers.StringManager.GetString("InformationPanel.Title.Capabilities")));
 
 			// A frequency of 0 leaves its row out, so an output may show the capabilities title
 			// with no rows under it.
@@ -467,7 +466,7 @@ namespace Matrox.PowerDesk.UI
 
 			title = StaticManagers.StringManager.GetString("InformationPanel.Item.AdapterType");
 			items[0] = title;
-			items[1] = ((Matrox.PowerDesk.Devices.IAdapter)adapter).Description;
+			items[1] = adapter.Description;
 			// Each ListViewItem builds its own subitems from the array when it is constructed, so
 			// refilling the same array for the next row leaves earlier rows unchanged.
 			ListViewInformation.Items.Add(new ListViewItem(items));
@@ -541,9 +540,7 @@ namespace Matrox.PowerDesk.UI
 			ListViewInformation.Items.Add(new ListViewItem(items));
 			ListViewInformation.Items.Add(new ListViewItem(""));
 			
-			// The attached output is cast to IOutput to reach its monitor and is passed on as an
-			// output for the frequency rows.
-			AddMonitorInfo(ListViewInformation, ((Matrox.PowerDesk.Devices.IOutput)e.AttachedOutput).PowerDeskCompatibleMonitor);
+			AddMonitorInfo(ListViewInformation, e.AttachedOutput.PowerDeskCompatibleMonitor);
 
 			ListViewInformation.Items.Add(new ListViewItem(""));
 			

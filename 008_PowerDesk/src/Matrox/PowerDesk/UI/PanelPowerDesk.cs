@@ -41,7 +41,7 @@ namespace Matrox.PowerDesk.UI
 		{
 			InitializeComponent();
 
-			mDefaultImage = (Image)SolvitraResourceReader.ReadImage(Assembly.GetExecutingAssembly(), "PDesk Settings.png");
+			mDefaultImage = SolvitraResourceReader.ReadImage(Assembly.GetExecutingAssembly(), "PDesk Settings.png");
 		}
 
 		#endregion
@@ -266,7 +266,7 @@ namespace Matrox.PowerDesk.UI
 			}
 
 			// A missing setting counts as shown (default true).
-			CheckBoxPanicButton.Checked = (bool)((ISettingsReader)UserSettings.GetSettingsEditor()).GetSetting("Matrox.QuickBar.Show", true);
+			CheckBoxPanicButton.Checked = (bool)UserSettings.GetSettingsEditor().GetSetting("Matrox.QuickBar.Show", true);
 
 			mInternalUpdate = false;
 		}

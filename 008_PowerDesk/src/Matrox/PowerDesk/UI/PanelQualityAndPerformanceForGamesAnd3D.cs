@@ -889,13 +889,9 @@ namespace Matrox.PowerDesk.UI
 					lSomethingToBeRestored = true;
 				}
 				
-				bool lEnableRestore = false;
-				
 				// Restore is also enabled while unapplied edits are pending. Clicking it then
 				// discards them along with any non-default values.
-				lEnableRestore = lSomethingToBeRestored ? true : lSomethingCanBeApplied;
-
-				ImageLinkRestore.Enabled = lEnableRestore;
+				ImageLinkRestore.Enabled = lSomethingToBeRestored || lSomethingCanBeApplied;
 			}
 			catch ( Exception ex ) 
 			{

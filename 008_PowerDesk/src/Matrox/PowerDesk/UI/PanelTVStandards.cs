@@ -620,7 +620,7 @@ namespace Matrox.PowerDesk.UI
                                      Matrox.PowerDesk.Features.FeatureChanges changes )
         {
             // Skip the changes of myself
-            if( sender != (object)this )
+            if( sender != this )
             {
                 // A change to the TV adjust or TV capability state makes this page's assumptions
                 // invalid, so the panel closes instead of rebuilding.
@@ -647,7 +647,7 @@ namespace Matrox.PowerDesk.UI
         private void OutputSettingsChanged( object sender )
         {
             // Skip the changes of myself
-            if( sender != (object)this )
+            if( sender != this )
             {
                 // Update the controls
                 InitAllControls();

@@ -1293,8 +1293,7 @@ namespace Matrox.PowerDesk.UI
 										case ProcAmpType.Gamma:
 											// Gamma is shown as Current / 100 with two decimals,
 											// so 220 displays as "2.20".
-											decimal x = Decimal.Round((decimal)lProcAmp.Current / 100, 2);
-											lLabelValue.Text = x.ToString("N");
+											lLabelValue.Text = Decimal.Round((decimal)lProcAmp.Current / 100, 2).ToString("N");
 											break;
 										case ProcAmpType.Hue:
 											lLabelValue.Text = lProcAmp.Current.ToString();
@@ -1401,7 +1400,7 @@ namespace Matrox.PowerDesk.UI
 			int lRest = (trackbar.Value - lProcAmp.Minimum) % lProcAmp.Increment;
 			int lValue = 0;
 
-			if ((float)lRest < lHalfIncrement)
+			if (lRest < lHalfIncrement)
 			{
 				// Return down value
 				lValue = trackbar.Value - lRest;

@@ -1308,8 +1308,7 @@ namespace Matrox.PowerDesk.UI
 									else if(procamp.Type == ProcAmpType.Hue)
 									{
 										// Hue is shown as its raw value, with no step scaling.
-										int intValue = procamp.Current;
-										LabelValue.Text = intValue.ToString();
+										LabelValue.Text = procamp.Current.ToString();
 									}
 									else
 									{

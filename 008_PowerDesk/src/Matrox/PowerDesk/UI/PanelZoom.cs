@@ -658,8 +658,7 @@ namespace Matrox.PowerDesk.UI
 						int horizontalScreenPosition = selectedArea.Left + (selectedArea.Width / 2) + mSourceOutput.Area.Left;
 						int verticalScreenPosition = selectedArea.Top + (selectedArea.Height / 2) + mSourceOutput.Area.Top;
 
-						Point screenPosition = new Point(horizontalScreenPosition,verticalScreenPosition);
-						Cursor.Position = screenPosition;
+						Cursor.Position = new Point(horizontalScreenPosition,verticalScreenPosition);
 					}
 
 					// Update, propagate and apply changes.

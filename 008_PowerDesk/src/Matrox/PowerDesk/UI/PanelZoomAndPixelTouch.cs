@@ -317,7 +317,6 @@ namespace Matrox.PowerDesk.UI
 			mView.AdaptersSelectable = false;
 			mView.OutputsSelectable = false;
 			mView.DesktopComponentsSelectable = true;
-			mView.DesktopComponentsSelectable = true;
 
 			foreach( IAttachedDisplay display in mView.Displays )
 			{
@@ -352,8 +351,7 @@ namespace Matrox.PowerDesk.UI
 
 			// Non-short-circuit &, so the source-combination check runs even when zoom is
 			// unsupported; the result is the same.
-			bool isZoomEnabled=Zoom.IsSupported( powerDeskAdapter )&Zoom.IsSourceCombinationValid( powerDeskAdapter, new IAttachedOutput[] { output } );
-			ImageLinkZoom.Enabled=isZoomEnabled;
+			ImageLinkZoom.Enabled=Zoom.IsSupported( powerDeskAdapter )&Zoom.IsSourceCombinationValid( powerDeskAdapter, new IAttachedOutput[] { output } );
 			
 			IPixelTouch pixelTouch=null;
 			// A pixel-touch instance is fetched only for a valid output; otherwise the link stays
