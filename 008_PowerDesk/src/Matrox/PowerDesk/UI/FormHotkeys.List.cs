@@ -29,7 +29,7 @@ public partial class FormHotkeys
 		appHotkeyManager = assigner;
 		this.caption = caption;
 		visualRefreshHelper = new FormPalettizedWorkAround();
-		four4japanese = items_.BackColor;
+		normalRowBackColor = items_.BackColor;
 		defaultText = infoText.Text;
 		initialSize = AutoScaleBaseSize;
 		if (caption != null)
@@ -77,9 +77,9 @@ public partial class FormHotkeys
 			items_.Items.Add(plugIn.Caption);
 			foreach (IHotkeysItem item in plugIn.Items) {
 				HotkeyEntry entry = new HotkeyEntry();
-				entry.Hotkey = item;
-				hotkeyManager.GetItemHotkey(item, out entry.Id);
-				ListViewItem row = new ListViewItem(new string[] { "    " + item.Name, KeyText(entry.Id) });
+				entry.Item = item;
+				hotkeyManager.GetItemHotkey(item, out entry.Hotkey);
+				ListViewItem row = new ListViewItem(new string[] { "    " + item.Name, KeyText(entry.Hotkey) });
 				row.UseItemStyleForSubItems = false;
 				row.Tag = entry;
 				items_.Items.Add(row);
@@ -99,7 +99,7 @@ public partial class FormHotkeys
 			entry.HasConflict = false;
 			foreach (ListViewItem other in items_.Items) {
 				HotkeyEntry otherEntry = other.Tag as HotkeyEntry;
-				if (otherEntry != null && otherEntry != entry && entry.Id.virtualKey != 0 && otherEntry.Id.Equals(entry.Id))
+				if (otherEntry != null && otherEntry != entry && entry.Hotkey.virtualKey != 0 && otherEntry.Hotkey.Equals(entry.Hotkey))
 					entry.HasConflict = true;
 			}
 		}
@@ -110,8 +110,8 @@ public partial class FormHotkeys
 			HotkeyEntry entry = row.Tag as HotkeyEntry;
 			HotkeyInfo saved;
 			if (entry != null) {
-				hotkeyManager.GetItemHotkey(entry.Hotkey, out saved);
-				if (!saved.Equals(entry.Id))
+				hotkeyManager.GetItemHotkey(entry.Item, out saved);
+				if (!saved.Equals(entry.Hotkey))
 					return true;
 			}
 		}
@@ -148,13 +148,13 @@ public partial class FormHotkeys
 		if (e.KeyCode == Keys.ControlKey || e.KeyCode == Keys.ShiftKey || e.KeyCode == Keys.Menu)
 			return;
 		HotkeyEntry entry = (HotkeyEntry)selectedItem.Tag;
-		entry.Id = new HotkeyInfo();
+		entry.Hotkey = new HotkeyInfo();
 		if (e.Modifiers != Keys.None || (e.KeyCode != Keys.Delete && e.KeyCode != Keys.Back)) {
-			entry.Id.virtualKey = (uint)e.KeyCode;
+			entry.Hotkey.virtualKey = (uint)e.KeyCode;
 			// The framework's modifier flags, which the hotkey registration translates.
-			entry.Id.modifiers = (uint)e.Modifiers;
+			entry.Hotkey.modifiers = (uint)e.Modifiers;
 		}
-		hotkeyConflictsText.Text = selectedItem.SubItems[1].Text = KeyText(entry.Id);
+		hotkeyConflictsText.Text = selectedItem.SubItems[1].Text = KeyText(entry.Hotkey);
 		this.UpdateConflicts();
 		this.EnableHotkeys();
 	}

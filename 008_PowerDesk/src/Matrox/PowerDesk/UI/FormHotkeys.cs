@@ -13,7 +13,7 @@ public partial class FormHotkeys : Form {
 	/// <summary>
 	/// Normal background for rows without a conflict. It is restored when a conflict clears.
 	/// </summary>
-	private Color four4japanese;
+	private Color normalRowBackColor;
 	private string defaultText, defaultPromptText;
 	private Size initialSize;
 	private FormPalettizedWorkAround visualRefreshHelper;
@@ -60,10 +60,10 @@ public partial class FormHotkeys : Form {
 
 		for (int i = 0; i < items_.Items.Count; i++)
 		{
-			HotkeyEntry hkw = (HotkeyEntry)items_.Items[i].Tag;
+			HotkeyEntry entry = (HotkeyEntry)items_.Items[i].Tag;
 
-			if (hkw != null)
-				appHotkeyManager.SetItemHotkey(hkw.Id, hkw.Hotkey);
+			if (entry != null)
+				appHotkeyManager.SetItemHotkey(entry.Hotkey, entry.Item);
 		}
 	}
 
@@ -81,7 +81,7 @@ public partial class FormHotkeys : Form {
 					if (turnRed == true)
 						items_.Items[i].SubItems[j].BackColor = Color.Red;
 					else
-						items_.Items[i].SubItems[j].BackColor = four4japanese;
+						items_.Items[i].SubItems[j].BackColor = normalRowBackColor;
 				}
 			}
 		}
@@ -156,11 +156,11 @@ public partial class FormHotkeys : Form {
 		if (hotkeysList.SelectedItems.Count > 0)
 		{
 			System.Windows.Forms.ListViewItem selectedItem;
-			selectedItem = ((System.Windows.Forms.ListView)sender).SelectedItems[0];
+			selectedItem = hotkeysList.SelectedItems[0];
 			// Rows without a HotkeyEntry show the default description. If nothing is selected, the
 			// text is left as it was.
 			if (selectedItem.Tag != null && selectedItem.Tag is HotkeyEntry)
-				infoText.Text = ((HotkeyEntry)selectedItem.Tag).Hotkey.Description;
+				infoText.Text = ((HotkeyEntry)selectedItem.Tag).Item.Description;
 			else 
 				infoText.Text = defaultText;
 		}
@@ -243,8 +243,8 @@ public partial class FormHotkeys : Form {
 	{
 		public bool HasConflict;
 		// The hotkey typed for the item, and the item.
-		public HotkeyInfo Id;
-		public IHotkeysItem Hotkey;
+		public HotkeyInfo Hotkey;
+		public IHotkeysItem Item;
 
 		public HotkeyEntry()
 		{
