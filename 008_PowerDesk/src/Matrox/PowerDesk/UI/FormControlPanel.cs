@@ -290,17 +290,17 @@ public partial class FormControlPanel : Form
 	/// Visually refresh all controls.
 	/// </summary>
 	private void AllControlsVisualRefresh() {
-		bool highContrastMode = FormPalettizedWorkAround.RunningIn8Bpp;
-		visualRefreshHelper.UpdateControlColor( this, highContrastMode, false );
+		bool runningIn8Bpp = FormPalettizedWorkAround.RunningIn8Bpp;
+		visualRefreshHelper.UpdateControlColor( this, runningIn8Bpp, false );
 		foreach( Control control in this.Controls ) {
 			// Page panels and the two hosts are tinted with their children. The drag, display and
 			// image panels are tinted with the window text color only. Other controls keep just
 			// the form-level tint.
 			if( control is ControlSubPanel || control == this.HomePanel || control == this.SubPanelHost ) {
-				visualRefreshHelper.UpdateControlColor( control, highContrastMode, true );
+				visualRefreshHelper.UpdateControlColor( control, runningIn8Bpp, true );
 			}
 			else if( control == this.dragPanel || control == this.dragPanelMask || control == this.displayPanel || control == this.imagePanel ) {
-				visualRefreshHelper.UpdateControlColor( control, highContrastMode, System.Drawing.SystemColors.WindowText, false );
+				visualRefreshHelper.UpdateControlColor( control, runningIn8Bpp, System.Drawing.SystemColors.WindowText, false );
 			}
 		}
 	}

@@ -9,7 +9,7 @@ namespace Matrox.PowerDesk.UI {
 public partial class FormMonitorSelection : Form {
 	private string panelTitleFormatSingle;
 	private string panelTitleFormatMerge;
-	private SelectedDisplayData myTag;
+	private SelectedDisplayData selection;
 	private Size initialSize;
 	private DeviceViewManager deviceView;
 	private FormPalettizedWorkAround visualRefreshHelper;
@@ -24,7 +24,7 @@ public partial class FormMonitorSelection : Form {
 
 		panelTitleFormatSingle = null;
 		panelTitleFormatMerge = null;
-		myTag = null;
+		selection = null;
 		deviceView = null;
 		visualRefreshHelper = new FormPalettizedWorkAround();
 
@@ -90,17 +90,17 @@ public partial class FormMonitorSelection : Form {
 
 	public void SetSelection(int displayId, int outputIndex)
 	{
-		myTag = new SelectedDisplayData(displayId, outputIndex);
+		selection = new SelectedDisplayData(displayId, outputIndex);
 	}
 
 	public void SelectMonitor(int displayId, int outputIndex, bool merged)
 	{
-		myTag = new SelectedDisplayData(displayId, outputIndex, merged);
+		selection = new SelectedDisplayData(displayId, outputIndex, merged);
 	}
 
 	internal SelectedDisplayData SelectedDisplay { get {
 		//return references to proper instance.
-		return new SelectedDisplayData( myTag );
+		return new SelectedDisplayData( selection );
 	} }
 
 	private void OnThemeChanged(object sender, System.EventArgs e) {
@@ -131,10 +131,10 @@ public partial class FormMonitorSelection : Form {
 		if( System.Math.Round( (double)Form.GetAutoScaleSize( this.Font ).Width ) / initialSize.Width != 1 ) {
 			// Only a font that differs from the design size changes the minimum size.
 			// AdjustComponents adds margin to the ratio.
-			horizontalRatio = AdjustComponents((float)(int)System.Math.Round((double)Form.GetAutoScaleSize( this.Font ).Width) / (float)initialSize.Width );
+			horizontalRatio = AdjustComponents((float)System.Math.Round((double)Form.GetAutoScaleSize( this.Font ).Width) / (float)initialSize.Width );
 		}
 		if( System.Math.Round( (double)Form.GetAutoScaleSize( this.Font ).Height ) / initialSize.Height != 1 ) {
-			verticalRatio   = AdjustComponents((float)(int)System.Math.Round((double)Form.GetAutoScaleSize( this.Font ).Height) / (float)initialSize.Height );
+			verticalRatio   = AdjustComponents((float)System.Math.Round((double)Form.GetAutoScaleSize( this.Font ).Height) / (float)initialSize.Height );
 		}	
 		this.MinimumSize = new Size( (int)(Math.Ceiling(this.MinimumSize.Width * horizontalRatio)), (int)(Math.Ceiling(this.MinimumSize.Height * verticalRatio)) );
 	}
@@ -183,10 +183,10 @@ public partial class FormMonitorSelection : Form {
 	/// </summary>
 	/// <returns>True if a selection occurred. False otherwise.</returns>
 	bool SelectCurrentSelection( ) {
-		if( myTag != null ) {
+		if( selection != null ) {
 			foreach( IAttachedOutput output in deviceView.AttachedOutputs ) {
 				IAttachedDisplay display = DisplayOf( output );
-				if( display != null && display.Name == myTag.DisplayName && output.Index == myTag.OutputIndex ) {
+				if( display != null && display.Name == selection.DisplayName && output.Index == selection.OutputIndex ) {
 					return deviceView.SelectDevice( output );
 				}
 			}
@@ -199,15 +199,15 @@ public partial class FormMonitorSelection : Form {
 	/// </summary>
 	/// <returns>True if a selection occurred. False otherwise.</returns>
 	bool SelectDisplayFromDisplayList( ) {
-		if( myTag != null ) {
+		if( selection != null ) {
 			foreach( IAttachedOutput output in deviceView.AttachedOutputs ) {
 				IAttachedDisplay display = DisplayOf( output );
-				if( display != null && display.Name == myTag.DisplayName ) {
+				if( display != null && display.Name == selection.DisplayName ) {
 					return deviceView.SelectDevice( output );
 				}
 			}
 			foreach( IAttachedDisplay display in deviceView.Displays ) {
-				if( display.Name == myTag.DisplayName ) {
+				if( display.Name == selection.DisplayName ) {
 					return deviceView.SelectDevice( display );
 				}
 			}
@@ -229,12 +229,12 @@ public partial class FormMonitorSelection : Form {
 
 	private void OnAttachedOutputSelected(object sender, DeviceViewManager.AttachedOutputClickEventArgs e) {
 		IAttachedDisplay display = DisplayOf( e.AttachedOutput );
-		myTag = new SelectedDisplayData( display.Name, e.AttachedOutput.Index );
+		selection = new SelectedDisplayData( display.Name, e.AttachedOutput.Index );
 		UpdatePanelTitle( new Rectangle( display.Area.Width, display.Area.Height, 0, 0 ) );
 	}
 
 	private void OnDisplaySelected(object sender, DeviceViewManager.DisplayClickEventArgs e) {
-		myTag = new SelectedDisplayData( e.Display.Name, 0 );
+		selection = new SelectedDisplayData( e.Display.Name, 0 );
 		UpdatePanelTitle( new Rectangle( e.Display.Area.Width, e.Display.Area.Height, 0, 0 ) );
 	}
 
@@ -262,14 +262,14 @@ public partial class FormMonitorSelection : Form {
 	{
 		object[] args = null;
 		// Without a selection the title keeps its current text.
-		if(myTag == null) return;
+		if(selection == null) return;
 
 		// The single format takes index, X and Y. The merge format adds the output letter as the
 		// second argument, so the resource placeholders must match.
-		if (myTag.CurrentDisplayMode == SelectedDisplayData.DisplayMode.DisplayModeOther)
+		if (selection.CurrentDisplayMode == SelectedDisplayData.DisplayMode.DisplayModeOther)
 		{
 			args = new object[3];
-			args[0] = myTag.WindowsDisplayIndex;
+			args[0] = selection.WindowsDisplayIndex;
 		
 			args[1] = displayResolution.X;
 			args[2] = displayResolution.Y;
@@ -278,8 +278,8 @@ public partial class FormMonitorSelection : Form {
 		else
 		{
 			args = new object[4];
-			args[0] = myTag.WindowsDisplayIndex;
-			args[1] = myTag.OutputSymbol;	
+			args[0] = selection.WindowsDisplayIndex;
+			args[1] = selection.OutputSymbol;	
 			args[2] = displayResolution.X;
 			args[3] = displayResolution.Y;
 			panelTitleLabel.Text = String.Format(PanelTitleFormatMerge, args);
@@ -292,7 +292,7 @@ public partial class FormMonitorSelection : Form {
 	private void OnOkButtonClick(object sender, System.EventArgs e)
 	{
 		// Without a selection OK acts as Cancel, so the caller never reads an empty selection.
-		if( myTag != null ) {
+		if( selection != null ) {
 			DialogResult = DialogResult.OK;
 		}
 		else {

@@ -115,7 +115,7 @@ namespace Matrox.PowerDesk.UI
                 }
 
                 //test if should be displayed.
-                bool isDualTvOutput = false;
+                bool isMergeWithSeveralOutputs = false;
                 IPowerDeskCompatibleAdapter adapter = PowerDeskCompatibleDisplay.All[0].PowerDeskCompatibleAdapter;
                 IPowerDeskCompatibleAdapterSettings adapterSettings = PowerDeskCompatibleAdapterSettings.FromAdapter(adapter);
                 DesktopMode desktopMode = adapterSettings.DesktopMode;
@@ -123,12 +123,12 @@ namespace Matrox.PowerDesk.UI
                 {
                     if (adapter.AttachedOutputs.Length > 1)
                     {
-                        isDualTvOutput = true;
+                        isMergeWithSeveralOutputs = true;
                     }
                 }
                 // Returns true only in a merge mode with more than one attached output, when no
                 // layout is saved for that mode, and when the feature is enabled.
-                return (!isDualTvOutput ||(IsSettingsSaved()) ? false : isAutoIdentifyDisplayAreasEnabled);
+                return (!isMergeWithSeveralOutputs ||(IsSettingsSaved()) ? false : isAutoIdentifyDisplayAreasEnabled);
             }
             catch (Exception e)
             {

@@ -670,28 +670,28 @@ namespace Matrox.PowerDesk.UI.DeviceView
 		private void BuildView()
 		{
 			mAdapters = Adapter.All;
-			IAttachedDisplay[] displays2 = AttachedDisplay.All;
+			IAttachedDisplay[] allDisplays = AttachedDisplay.All;
 			// In the ShowOutputs style, compatible displays are left out here because the loop
 			// further down draws them as their separate attached outputs.
 			if (mViewStyle == DeviceViewStyle.ShowOutputs)
 			{
-				ArrayList temp = new ArrayList();
+				ArrayList incompatibleDisplays = new ArrayList();
 
 				// remove displays which support powerdesk
-				foreach (IAttachedDisplay display in displays2)
+				foreach (IAttachedDisplay display in allDisplays)
 				{
 					if (!PowerDeskCompatibleDisplay.IsCompatible(display))
 					{   // only add the display if it is not powerdesk compatible
-						temp.Add(display);
+						incompatibleDisplays.Add(display);
 					}
 				}
 
-				mAttachedDisplays = (IAttachedDisplay[])temp.ToArray(typeof(IAttachedDisplay));
+				mAttachedDisplays = (IAttachedDisplay[])incompatibleDisplays.ToArray(typeof(IAttachedDisplay));
 			}
 			else
 			{
 				// show displays & powerdesk compatible outputs
-				mAttachedDisplays = displays2;
+				mAttachedDisplays = allDisplays;
 			}
 
 			ArrayList viewAttachedOutputs = new ArrayList();
@@ -728,8 +728,8 @@ namespace Matrox.PowerDesk.UI.DeviceView
 			ArrayList viewObjects = new ArrayList();
 			ArrayList viewAdapters = new ArrayList();
 			ArrayList viewDisplays = new ArrayList();
-			ArrayList viewAttachedOutputs2 = new ArrayList();
-			ArrayList viewOutputs2 = new ArrayList();
+			ArrayList attachedOutputViews = new ArrayList();
+			ArrayList outputViews = new ArrayList();
 
 			// Building the hierarchical view
 
@@ -819,7 +819,7 @@ namespace Matrox.PowerDesk.UI.DeviceView
 									break;
 							}
 							DeviceView deviceView = new DeviceView(attachedOutput, images);
-							viewAttachedOutputs2.Add(deviceView);
+							attachedOutputViews.Add(deviceView);
 							viewObjects.Add(deviceView);
 						}
 					}
@@ -856,7 +856,7 @@ namespace Matrox.PowerDesk.UI.DeviceView
 						break;
 				}
 				DeviceView deviceView = new DeviceView(output, images);
-				viewOutputs2.Add(deviceView);
+				outputViews.Add(deviceView);
 				viewObjects.Add(deviceView);
 			}
 
@@ -864,13 +864,13 @@ namespace Matrox.PowerDesk.UI.DeviceView
 			// Building children
 			foreach (DeviceView viewDisplay in viewDisplays)
 			{
-				IAttachedDisplay render_displayDevice = (IAttachedDisplay)viewDisplay.Device;
+				IAttachedDisplay displayDevice = (IAttachedDisplay)viewDisplay.Device;
 				foreach (DeviceView viewAdapter in viewAdapters)
 				{
-					IAdapter render_adapterDevice = (IAdapter)viewAdapter.Device;
+					IAdapter adapterDevice = (IAdapter)viewAdapter.Device;
 					// A display is a child of every adapter that matches; the comparison relies on
 					// the device type's Equals.
-					if (render_displayDevice.Adapter.Equals(render_adapterDevice))
+					if (displayDevice.Adapter.Equals(adapterDevice))
 					{
 						viewDisplay.Parent = viewAdapter;
 						viewAdapter.Children.Add(viewDisplay);
@@ -878,18 +878,18 @@ namespace Matrox.PowerDesk.UI.DeviceView
 				}
 			}
 
-			foreach (DeviceView viewAttachedOutput in viewAttachedOutputs2)
+			foreach (DeviceView viewAttachedOutput in attachedOutputViews)
 			{
-				IAttachedOutput render_attachedOutputDevice = (IAttachedOutput)viewAttachedOutput.Device;
+				IAttachedOutput attachedOutputDevice = (IAttachedOutput)viewAttachedOutput.Device;
 				foreach (DeviceView viewAdapter in viewAdapters)
 				{
-					IAdapter render_adapterDevice = (IAdapter)viewAdapter.Device;
+					IAdapter adapterDevice = (IAdapter)viewAdapter.Device;
 					// Only compatible adapters can own outputs, so the rest are skipped before
 					// FromAdapter is called.
-					if (PowerDeskCompatibleAdapter.IsCompatible(render_adapterDevice))
+					if (PowerDeskCompatibleAdapter.IsCompatible(adapterDevice))
 					{
-						IPowerDeskCompatibleAdapter pdskAdapter = PowerDeskCompatibleAdapter.FromAdapter(render_adapterDevice);
-						if (render_attachedOutputDevice.PowerDeskCompatibleAdapter.Equals(pdskAdapter))
+						IPowerDeskCompatibleAdapter pdskAdapter = PowerDeskCompatibleAdapter.FromAdapter(adapterDevice);
+						if (attachedOutputDevice.PowerDeskCompatibleAdapter.Equals(pdskAdapter))
 						{
 							viewAttachedOutput.Parent = viewAdapter;
 							viewAdapter.Children.Add(viewAttachedOutput);
@@ -898,19 +898,19 @@ namespace Matrox.PowerDesk.UI.DeviceView
 				}
 			}
 
-			foreach (DeviceView render_viewOutput in viewOutputs2)
+			foreach (DeviceView outputView in outputViews)
 			{
-				IOutput render_outputDevice = (IOutput)render_viewOutput.Device;
+				IOutput outputDevice = (IOutput)outputView.Device;
 				foreach (DeviceView viewAdapter in viewAdapters)
 				{
-					IAdapter render_adapterDevice = (IAdapter)viewAdapter.Device;
-					if (PowerDeskCompatibleAdapter.IsCompatible(render_adapterDevice))
+					IAdapter adapterDevice = (IAdapter)viewAdapter.Device;
+					if (PowerDeskCompatibleAdapter.IsCompatible(adapterDevice))
 					{
-						IPowerDeskCompatibleAdapter pdskAdapter = PowerDeskCompatibleAdapter.FromAdapter(render_adapterDevice);
-						if (render_outputDevice.PowerDeskCompatibleAdapter.Equals(pdskAdapter))
+						IPowerDeskCompatibleAdapter pdskAdapter = PowerDeskCompatibleAdapter.FromAdapter(adapterDevice);
+						if (outputDevice.PowerDeskCompatibleAdapter.Equals(pdskAdapter))
 						{
-							render_viewOutput.Parent = viewAdapter;
-							viewAdapter.Children.Add(render_viewOutput);
+							outputView.Parent = viewAdapter;
+							viewAdapter.Children.Add(outputView);
 						}
 					}
 				}
@@ -1105,7 +1105,7 @@ namespace Matrox.PowerDesk.UI.DeviceView
 			}
 
 			// Simple layout by side-by-side rows for now
-            DeviceView render_view;
+            DeviceView adapterView;
 
             float xScale;
             float yScale;
@@ -1114,28 +1114,28 @@ namespace Matrox.PowerDesk.UI.DeviceView
             int newWidth;
             int newHeight;
 
-            int render_adapterWidth = sectionAdapters.Width;
+            int cellWidth = sectionAdapters.Width;
             // Adapters share the section height equally; with no adapters numAdapters is 0 and
             // this division throws DivideByZeroException.
-            int render_adapterHeight = sectionAdapters.Height / numAdapters;
+            int cellHeight = sectionAdapters.Height / numAdapters;
 
             int viewIndex = 0;
             foreach (Object key in mViewObjects.Keys)
             {
                 if (key is IAdapter)
                 {
-                    render_view = (DeviceView)mViewObjects[key];
+                    adapterView = (DeviceView)mViewObjects[key];
 
-                    xScale = (float)render_adapterWidth / mAdapterImages.Device.Width;
-                    yScale = (float)render_adapterHeight / mAdapterImages.Device.Height;
+                    xScale = (float)cellWidth / mAdapterImages.Device.Width;
+                    yScale = (float)cellHeight / mAdapterImages.Device.Height;
                     scale = Math.Min(xScale, yScale);
                     newWidth = (int)(mAdapterImages.Device.Width * scale);
                     newHeight = (int)(mAdapterImages.Device.Height * scale);
 
-                    render_view.Area.Location = new Point(
-                        sectionAdapters.Left + Math.Abs(render_adapterWidth - newWidth) / 2,
-                        sectionAdapters.Top + (viewIndex * render_adapterHeight) + Math.Abs(render_adapterHeight - newHeight) / 2);
-                    render_view.Area.Size = new System.Drawing.Size(newWidth, newHeight);
+                    adapterView.Area.Location = new Point(
+                        sectionAdapters.Left + Math.Abs(cellWidth - newWidth) / 2,
+                        sectionAdapters.Top + (viewIndex * cellHeight) + Math.Abs(cellHeight - newHeight) / 2);
+                    adapterView.Area.Size = new System.Drawing.Size(newWidth, newHeight);
 
                     viewIndex++;
                 }
@@ -1202,13 +1202,13 @@ namespace Matrox.PowerDesk.UI.DeviceView
 				}
 				else if (view.Device is IAttachedOutput)
 				{
-					IAttachedOutput display = (IAttachedOutput)view.Device;
+					IAttachedOutput attachedOutput = (IAttachedOutput)view.Device;
 					view.Area.Location =
-						new Point((int)((display.Area.Left - virtualDesktopLeft) * desktopRatio) + virtualDesktop.Location.X,
-						(int)((display.Area.Top - virtualDesktopTop) * desktopRatio) + virtualDesktop.Location.Y);
+						new Point((int)((attachedOutput.Area.Left - virtualDesktopLeft) * desktopRatio) + virtualDesktop.Location.X,
+						(int)((attachedOutput.Area.Top - virtualDesktopTop) * desktopRatio) + virtualDesktop.Location.Y);
 					view.Area.Size =
-						new System.Drawing.Size((int)(display.Area.Width * desktopRatio),
-						(int)(display.Area.Height * desktopRatio));
+						new System.Drawing.Size((int)(attachedOutput.Area.Width * desktopRatio),
+						(int)(attachedOutput.Area.Height * desktopRatio));
 				}
 			}
 		}
@@ -1246,36 +1246,36 @@ namespace Matrox.PowerDesk.UI.DeviceView
 			int renderX, renderY;
 
 
-			DeviceView render_viewOutput;
+			DeviceView outputView;
 			float xScale, yScale, scale;
 			int newWidth, newHeight;
 
 
 			// Simple row wrapping for now
-			int render_indexOutput = 0;
+			int outputIndex = 0;
 			foreach (Object key in mViewObjects.Keys)
 			{
-				render_viewOutput = (DeviceView)mViewObjects[key];
+				outputView = (DeviceView)mViewObjects[key];
 
-				if ((render_viewOutput.Device is IOutput) && !(render_viewOutput.Device is IAttachedOutput))
+				if ((outputView.Device is IOutput) && !(outputView.Device is IAttachedOutput))
 				{
-					ComputeElementPosition(numCellsWide, numCellsHigh, render_indexOutput, out renderX, out renderY);
+					ComputeElementPosition(numCellsWide, numCellsHigh, outputIndex, out renderX, out renderY);
 
-					xScale = (float)cellW / render_viewOutput.Images.Device.Width;
-					yScale = (float)cellH / render_viewOutput.Images.Device.Height;
+					xScale = (float)cellW / outputView.Images.Device.Width;
+					yScale = (float)cellH / outputView.Images.Device.Height;
 					scale = Math.Min(xScale, yScale);
 
-					newWidth = (int)(render_viewOutput.Images.Device.Width * scale);
-					newHeight = (int)(render_viewOutput.Images.Device.Height * scale);
+					newWidth = (int)(outputView.Images.Device.Width * scale);
+					newHeight = (int)(outputView.Images.Device.Height * scale);
 
 					// Each image is centred in its cell; after scaling by the smaller factor one
 					// dimension fills the cell and the other has (cell - size) / 2 spare pixels on
 					// each side.
-					render_viewOutput.Area.Location = new Point(sectionOutputs.Left + (renderX * cellW) + Math.Abs(cellW - newWidth) / 2,
+					outputView.Area.Location = new Point(sectionOutputs.Left + (renderX * cellW) + Math.Abs(cellW - newWidth) / 2,
 						sectionOutputs.Top + (renderY * cellH) + Math.Abs(cellH - newHeight) / 2);
-					render_viewOutput.Area.Size = new System.Drawing.Size(newWidth, newHeight);
+					outputView.Area.Size = new System.Drawing.Size(newWidth, newHeight);
 
-					render_indexOutput++;
+					outputIndex++;
 				}
 			}
 		}
