@@ -251,7 +251,7 @@ namespace Matrox.PowerDesk.Features
 				DVDMaxAspectRatio aAspectRatio = mDestinationAttributes.AspectRatio;
 				// The driver value is only the fallback for when no user setting is stored. Once
 				// one is saved, it always wins.
-				aAspectRatio = (DVDMaxAspectRatio)((ISettingsReader)UserSettings.GetSettingsEditor()).GetSetting(@"Features.DVDMax.AspectRatio", aAspectRatio);
+				aAspectRatio = (DVDMaxAspectRatio)UserSettings.GetSettingsEditor().GetSetting(@"Features.DVDMax.AspectRatio", aAspectRatio);
 				return(aAspectRatio);
 			}
 			set
@@ -269,7 +269,7 @@ namespace Matrox.PowerDesk.Features
 			get
 			{
 				DVDMaxPreserveAspectRatioMethod aPreserveAspectRatioMethods = mSourceAttributes.PreserveAspectRatio;
-				aPreserveAspectRatioMethods = (DVDMaxPreserveAspectRatioMethod)((ISettingsReader)UserSettings.GetSettingsEditor()).GetSetting(@"Features.DVDMax.PreserveAspectRatioMethods", aPreserveAspectRatioMethods);
+				aPreserveAspectRatioMethods = (DVDMaxPreserveAspectRatioMethod)UserSettings.GetSettingsEditor().GetSetting(@"Features.DVDMax.PreserveAspectRatioMethods", aPreserveAspectRatioMethods);
 				return(aPreserveAspectRatioMethods);
 			}
 			set
@@ -285,7 +285,7 @@ namespace Matrox.PowerDesk.Features
 			get
 			{
 				DVDMaxSyncMethod aSyncMethod = mSourceAttributes.SyncMethod;
-				aSyncMethod = (DVDMaxSyncMethod)((ISettingsReader)UserSettings.GetSettingsEditor()).GetSetting(@"Features.DVDMax.SyncMethod", aSyncMethod);
+				aSyncMethod = (DVDMaxSyncMethod)UserSettings.GetSettingsEditor().GetSetting(@"Features.DVDMax.SyncMethod", aSyncMethod);
 				return(aSyncMethod);
 			}
 			set
@@ -303,7 +303,7 @@ namespace Matrox.PowerDesk.Features
 				bool aPreserveCropping = mSourceAttributes.PreserveCropping;
 				// The cast assumes the stored value is a bool. Any other stored type throws
 				// InvalidCastException.
-				aPreserveCropping = (bool)((ISettingsReader)UserSettings.GetSettingsEditor()).GetSetting(@"Features.DVDMax.PreserveCropping", aPreserveCropping);
+				aPreserveCropping = (bool)UserSettings.GetSettingsEditor().GetSetting(@"Features.DVDMax.PreserveCropping", aPreserveCropping);
 				return(aPreserveCropping);
 			}
 			set

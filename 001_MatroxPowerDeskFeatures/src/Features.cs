@@ -953,7 +953,7 @@ namespace Matrox.PowerDesk.Features {
 				// A repeated output sets the same bit again and changes nothing, and an empty
 				// array gives 0. Because the shift count on an int is masked to five bits, index
 				// 32 wraps to bit 0, so only indexes 0 to 31 map to distinct flags.
-				flags |= (0x01 << (int)output.Index);
+				flags |= (0x01 << output.Index);
 				}
 
 			return flags;
@@ -964,7 +964,7 @@ namespace Matrox.PowerDesk.Features {
 		/// </summary>
 		/// <param name="output">The equivalent output.</param>
 		public static int GetIndexFlagFromOutput(Output output) {
-			return (1 << (int)output.Index);
+			return (1 << output.Index);
 			}
 
 		/// <summary>

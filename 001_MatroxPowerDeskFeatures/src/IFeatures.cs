@@ -720,7 +720,7 @@ namespace Matrox.PowerDesk.Features
 				new Matrox.PowerDesk.Escapes.GetFeatureInstanceHandles(adapter.SafeDisplay.Name);
 			// The driver returns handles of every feature type on the adapter. Each one costs
 			// another driver query to filter it by type.
-			foreach (uint featureHandle in (uint[])getHandles.FeatureHandles) 
+			foreach (uint featureHandle in getHandles.FeatureHandles) 
 			{
 				Matrox.PowerDesk.Escapes.GetFeatureInfo getinfo = 
 					new Matrox.PowerDesk.Escapes.GetFeatureInfo(adapter.SafeDisplay.Name, featureHandle);

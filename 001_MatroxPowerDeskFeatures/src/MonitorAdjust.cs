@@ -732,7 +732,7 @@ namespace Matrox.PowerDesk.Features
 
 				tasks = CompletionTask.FromTaskData(
 					this.monitorAdjust.Adapter.SafeDisplay,
-					(gcDrvCompletionTask[])this.attributes.CompletionTasks);
+					this.attributes.CompletionTasks);
 
 				return succeeded;
 			}
@@ -752,7 +752,7 @@ namespace Matrox.PowerDesk.Features
 
 				tasks = CompletionTask.FromTaskData(
 					this.monitorAdjust.Adapter.SafeDisplay,
-					(gcDrvCompletionTask[])this.attributes.CompletionTasks);
+					this.attributes.CompletionTasks);
 
 				// The dirty flag is cleared even when Apply fails, so callers must check the
 				// return value rather than Dirty to learn whether staged values reached the

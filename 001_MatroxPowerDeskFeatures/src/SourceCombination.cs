@@ -31,7 +31,7 @@ namespace Matrox.PowerDesk.Features
 			{
 				// Bit n stands for the output whose Index is n, so output 2 gives 0x4 and outputs
 				// 0 and 2 together give 0x5.
-				iFlags |= (1 << ((Output)output).Index);
+				iFlags |= (1 << output.Index);
 			}
 
 			return iFlags;
@@ -39,7 +39,7 @@ namespace Matrox.PowerDesk.Features
 
 		public static int GetIndexFlagFromOutput(AttachedOutput output)
 		{
-			return (1 << ((Output)output).Index);
+			return (1 << output.Index);
 		}
 
 		public static AttachedOutput[] GetOutputsFromIndexFlags(AttachedAdapter adapter, int iOutputFlags)

@@ -449,7 +449,7 @@ namespace Matrox.PowerDesk.Features
 
                 // Completion tasks are collected even when Test returns false, so callers may
                 // receive tasks alongside a failure.
-                tasks = CompletionTask.FromTaskData(m_zoom.Adapter.SafeDisplay, (gcDrvCompletionTask[])m_setZoomSourcesAttributes.CompletionTasks);
+                tasks = CompletionTask.FromTaskData(m_zoom.Adapter.SafeDisplay, m_setZoomSourcesAttributes.CompletionTasks);
 
                 return returnValue;
             }
@@ -468,7 +468,7 @@ namespace Matrox.PowerDesk.Features
 
                 returnValue = m_setZoomSourcesAttributes.Apply();
 
-                tasks = CompletionTask.FromTaskData(m_zoom.Adapter.SafeDisplay, (gcDrvCompletionTask[])m_setZoomSourcesAttributes.CompletionTasks);
+                tasks = CompletionTask.FromTaskData(m_zoom.Adapter.SafeDisplay, m_setZoomSourcesAttributes.CompletionTasks);
 
                 // The dirty flag is cleared whatever Apply returned, so a failed apply still
                 // reports no pending changes afterwards.
@@ -590,7 +590,7 @@ namespace Matrox.PowerDesk.Features
 
                 returnValue = m_setZoomAttributes.Test();
 
-                tasks = CompletionTask.FromTaskData(m_zoom.Adapter.SafeDisplay, (gcDrvCompletionTask[])m_setZoomAttributes.CompletionTasks);
+                tasks = CompletionTask.FromTaskData(m_zoom.Adapter.SafeDisplay, m_setZoomAttributes.CompletionTasks);
 
                 return returnValue;
             }
@@ -606,7 +606,7 @@ namespace Matrox.PowerDesk.Features
 
                 returnValue = m_setZoomAttributes.Apply();
 
-                tasks = CompletionTask.FromTaskData(m_zoom.Adapter.SafeDisplay, (gcDrvCompletionTask[])m_setZoomAttributes.CompletionTasks);
+                tasks = CompletionTask.FromTaskData(m_zoom.Adapter.SafeDisplay, m_setZoomAttributes.CompletionTasks);
 
                 // Cleared regardless of the Apply result, as in the single-source applier.
                 m_dirty = false;
@@ -779,7 +779,7 @@ namespace Matrox.PowerDesk.Features
                 bool returnValue = false;
 
                 returnValue = m_setZoomDestinationsAttributes.Test();
-                tasks = CompletionTask.FromTaskData(m_zoom.Adapter.SafeDisplay, (gcDrvCompletionTask[])m_setZoomDestinationsAttributes.CompletionTasks);
+                tasks = CompletionTask.FromTaskData(m_zoom.Adapter.SafeDisplay, m_setZoomDestinationsAttributes.CompletionTasks);
 
                 return returnValue;
             }
@@ -794,7 +794,7 @@ namespace Matrox.PowerDesk.Features
                 bool returnValue = false;
 
                 returnValue = m_setZoomDestinationsAttributes.Apply();
-                tasks = CompletionTask.FromTaskData(m_zoom.Adapter.SafeDisplay, (gcDrvCompletionTask[])m_setZoomDestinationsAttributes.CompletionTasks);
+                tasks = CompletionTask.FromTaskData(m_zoom.Adapter.SafeDisplay, m_setZoomDestinationsAttributes.CompletionTasks);
 
                 // Cleared regardless of the Apply result; callers must check the returned value to
                 // learn of a failure.
@@ -932,7 +932,7 @@ namespace Matrox.PowerDesk.Features
 
                 returnValue = m_setZoomAttributes.Test();
 
-                tasks = CompletionTask.FromTaskData(m_zoom.Adapter.SafeDisplay, (gcDrvCompletionTask[])m_setZoomAttributes.CompletionTasks);
+                tasks = CompletionTask.FromTaskData(m_zoom.Adapter.SafeDisplay, m_setZoomAttributes.CompletionTasks);
 
                 return returnValue;
             }
@@ -948,7 +948,7 @@ namespace Matrox.PowerDesk.Features
 
                 returnValue = m_setZoomAttributes.Apply();
 
-                tasks = CompletionTask.FromTaskData(m_zoom.Adapter.SafeDisplay, (gcDrvCompletionTask[])m_setZoomAttributes.CompletionTasks);
+                tasks = CompletionTask.FromTaskData(m_zoom.Adapter.SafeDisplay, m_setZoomAttributes.CompletionTasks);
 
                 // Cleared regardless of the Apply result.
                 m_dirty = false;

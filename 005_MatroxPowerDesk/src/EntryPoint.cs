@@ -42,7 +42,7 @@ namespace Matrox.PowerDesk
 				sMutex = new Mutex(true, "PowerDesk.Exists", out doesntExist);
 
 				// Turn on debugging. Place a data listener on the output stream
-				string debugLogFile = ((FileSystemInfo)UserDirectories.CurrentPowerDesk).FullName + "\\PDeskNet.Log";
+				string debugLogFile = UserDirectories.CurrentPowerDesk.FullName + "\\PDeskNet.Log";
 
 				if (!File.Exists(debugLogFile))
 				{

@@ -32,7 +32,7 @@ internal class SetupTaskStartable : MarshalByRefObject, IStartable
                 if (request != null)
                 {
                     Object processedCount =
-                        ((ISettingsReader)UserSharedSettings.GetSettingsEditor()).GetSetting("SetupTasksProcessedCount");
+                        UserSharedSettings.GetSettingsEditor().GetSetting("SetupTasksProcessedCount");
                     // A missing processed count means nothing has run yet, so all queued tasks are
                     // carried out.
                     if ((processedCount == null) || ((int)request > (int)processedCount))

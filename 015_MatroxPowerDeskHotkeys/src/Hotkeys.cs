@@ -394,7 +394,7 @@ internal class HotkeysDispatchForm : Form
 		{
 			case WM_HOTKEY:
 				// WParam carries the ID passed to RegisterHotKey, which is the item's hashcode.
-				m_oMgr.ProcessHotkey( ((IntPtr)msg.WParam).ToInt32() );
+				m_oMgr.ProcessHotkey( msg.WParam.ToInt32() );
 				break;
 		}
 	}
