@@ -701,11 +701,9 @@ namespace Matrox.PowerDesk.Features
 		public static Feature[] GetAllInstances(int featureID) 
 		{
 			ArrayList tmp = new ArrayList();
-			Feature[] features;
 			foreach (AttachedAdapter aa in AttachedAdapter.AllPowerDeskCompatibleAttachedAdapters)
 			{
-				features = Feature.GetAllInstances(featureID, aa);
-				tmp.AddRange(features);
+				tmp.AddRange(Feature.GetAllInstances(featureID, aa));
 			}
 			return (Feature[])tmp.ToArray(typeof(Feature));
 		}

@@ -226,8 +226,7 @@ namespace Matrox.PowerDesk
 
                 if (overrideLanguage != null)
                 {
-                    CultureInfo cInfo = new CultureInfo(overrideLanguage);
-                    Thread.CurrentThread.CurrentUICulture = cInfo;
+                    Thread.CurrentThread.CurrentUICulture = new CultureInfo(overrideLanguage);
                 }
 
                 // Deal with Chinese first, due to their different two letter iso names

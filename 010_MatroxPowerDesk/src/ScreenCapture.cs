@@ -26,13 +26,13 @@ namespace Matrox.PowerDesk
 			// An empty rectangle yields null, so callers must check the result before using it.
 			if (!rect.IsEmpty)
 			{
-				Graphics hdc = Graphics.FromHwnd(Win32.GetDesktopWindow());
+				Graphics desktopGraphics = Graphics.FromHwnd(Win32.GetDesktopWindow());
 				// The bitmap is sized to the region, so the copy below always lands at 0,0 in the
 				// image.
-				image = new Bitmap(rect.Width, rect.Height, hdc);
+				image = new Bitmap(rect.Width, rect.Height, desktopGraphics);
 
 				Graphics imgGraphics = Graphics.FromImage(image);
-				IntPtr screenDC = hdc.GetHdc();
+				IntPtr screenDC = desktopGraphics.GetHdc();
 				IntPtr imgDC = imgGraphics.GetHdc();
 
 				// SRCCOPY
@@ -40,7 +40,7 @@ namespace Matrox.PowerDesk
 		
 				// Both device contexts must be released before the Graphics objects are used
 				// again.
-				hdc.ReleaseHdc(screenDC);
+				desktopGraphics.ReleaseHdc(screenDC);
 				imgGraphics.ReleaseHdc(imgDC);
 			}
 			return image;

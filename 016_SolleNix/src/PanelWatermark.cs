@@ -207,8 +207,8 @@ namespace SolleNix {
             Color nearestColor = args.Graphics.GetNearestColor(BackColor);
             if (nearestColor.A != 0 && nearestColor.ToArgb() != BackColor.ToArgb())
             {
-                //refixed QT952344: Workaround for problem with non-solid backcolors rendered on 8bpp screens that
-                //                  causes the controls to render with flickers and tearing. 
+                //Workaround for problem with non-solid backcolors rendered on 8bpp screens that
+                //causes the controls to render with flickers and tearing. 
                 args.Graphics.Clear(nearestColor);
                 return;
             }

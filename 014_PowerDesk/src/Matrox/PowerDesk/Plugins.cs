@@ -12,11 +12,8 @@ namespace Matrox.PowerDesk
 		{
 			get
 			{
-				DirectoryInfo[] retVal;
 				// The only search location is the folder holding the running executable.
-				FileInfo f = new FileInfo(Application.ExecutablePath);					
-				retVal = new DirectoryInfo[] {f.Directory};
-				return retVal;
+				return new DirectoryInfo[] {new FileInfo(Application.ExecutablePath).Directory};
 			}
 		}
 

@@ -274,8 +274,7 @@ namespace Matrox.PowerDesk.QuickDesk
 			{
 				if (at is Matrox.PowerDesk.QuickDesk.Family)
 				{
-					string s = ((Matrox.PowerDesk.QuickDesk.Family)at).GetFamily();
-					return (s);
+					return ((Matrox.PowerDesk.QuickDesk.Family)at).GetFamily();
 				}
 			}
 
