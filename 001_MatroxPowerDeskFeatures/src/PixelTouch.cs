@@ -204,17 +204,17 @@ namespace Matrox.PowerDesk.Features
 				if (source == null)
 					throw new System.ArgumentNullException("source");
 
-				SourceAttributes SourceAttributes = new SourceAttributes();
-				SourceAttributes._pixelTouch = pixelTouch;
-				SourceAttributes._source = source;
+				SourceAttributes sourceAttributes = new SourceAttributes();
+				sourceAttributes._pixelTouch = pixelTouch;
+				sourceAttributes._source = source;
 
 				AttachedOutput[] outputs = new AttachedOutput[] {source};
 				// The applier is built once, bound to this handle and source mask. Later setters
 				// write into it, and Test, Apply and Reset all act on that same staged state.
-				SourceAttributes._pixelTouchApplier = new SetPixelTouchSourcesAttributes(pixelTouch.Adapter.SafeDisplay.Name,
+				sourceAttributes._pixelTouchApplier = new SetPixelTouchSourcesAttributes(pixelTouch.Adapter.SafeDisplay.Name,
         												                                  (UInt32)pixelTouch.Handle,
         												                                  SourceCombination.GetIndexFlagsFromOutputs(outputs));
-				return SourceAttributes;
+				return sourceAttributes;
 			}
 
 			
@@ -229,15 +229,15 @@ namespace Matrox.PowerDesk.Features
 					ArrayList supportedArray = new ArrayList();
 					// Bit 1 is SupportedZooms, 2 is CurrentZoom and 4 is Origin. Adjustable and
 					// the multi-source class decode the same order, so keep all of them in step.
-					if ((result.SupportedAttributes & 1) == 1)
+					if ((result.SupportedAttributes & (int)PixelTouchSourceAttribute.SupportedZooms) == (int)PixelTouchSourceAttribute.SupportedZooms)
 					{
 						supportedArray.Add(PixelTouchSourceAttribute.SupportedZooms);
 					}
-					if ((result.SupportedAttributes & 2) == 2)
+					if ((result.SupportedAttributes & (int)PixelTouchSourceAttribute.CurrentZoom) == (int)PixelTouchSourceAttribute.CurrentZoom)
 					{
 						supportedArray.Add(PixelTouchSourceAttribute.CurrentZoom);
 					}
-					if ((result.SupportedAttributes & 4) == 4)
+					if ((result.SupportedAttributes & (int)PixelTouchSourceAttribute.Origin) == (int)PixelTouchSourceAttribute.Origin)
 					{
 						supportedArray.Add(PixelTouchSourceAttribute.Origin);
 					}
@@ -255,15 +255,15 @@ namespace Matrox.PowerDesk.Features
 													                                                      (UInt32)_pixelTouch.Handle,
 													                                                      SourceCombination.GetIndexFlagsFromOutputs   (outputs));
 					ArrayList adjustableArray = new ArrayList();
-					if ((result.AdjustableAttributes & 1) == 1)
+					if ((result.AdjustableAttributes & (int)PixelTouchSourceAttribute.SupportedZooms) == (int)PixelTouchSourceAttribute.SupportedZooms)
 					{
 						adjustableArray.Add(PixelTouchSourceAttribute.SupportedZooms);
 					}
-					if ((result.AdjustableAttributes & 2) == 2)
+					if ((result.AdjustableAttributes & (int)PixelTouchSourceAttribute.CurrentZoom) == (int)PixelTouchSourceAttribute.CurrentZoom)
 					{
 						adjustableArray.Add(PixelTouchSourceAttribute.CurrentZoom);
 					}
-					if ((result.AdjustableAttributes & 4) == 4)
+					if ((result.AdjustableAttributes & (int)PixelTouchSourceAttribute.Origin) == (int)PixelTouchSourceAttribute.Origin)
 					{
 						adjustableArray.Add(PixelTouchSourceAttribute.Origin);
 					}
@@ -285,11 +285,11 @@ namespace Matrox.PowerDesk.Features
 					ArrayList supportedZoomFactorsArray = new ArrayList();
 					// Only bits 2 and 4 are examined. Any other bit the driver sets is dropped,
 					// and if neither is set the result is an empty array, not an exception.
-					if ((getPixelTouchAttributes.SupportedZoomFactors & 2) == 2)
+					if ((getPixelTouchAttributes.SupportedZoomFactors & (int)PixelTouchZoomFactors.ZoomX2) == (int)PixelTouchZoomFactors.ZoomX2)
 					{
 						supportedZoomFactorsArray.Add(PixelTouchZoomFactors.ZoomX2);
 					}
-					if ((getPixelTouchAttributes.SupportedZoomFactors & 4) == 4)
+					if ((getPixelTouchAttributes.SupportedZoomFactors & (int)PixelTouchZoomFactors.ZoomX4) == (int)PixelTouchZoomFactors.ZoomX4)
 					{
 						supportedZoomFactorsArray.Add(PixelTouchZoomFactors.ZoomX4);
 					}
@@ -440,14 +440,14 @@ namespace Matrox.PowerDesk.Features
 				if (sources.Length == 0)
 					throw new System.ArgumentException("Empty sources array");
 
-				MultipleSourcesAttributes MultipleSourcesAttributes = new MultipleSourcesAttributes();
-				MultipleSourcesAttributes._pixelTouch = pixelTouch;
-				MultipleSourcesAttributes._sources = sources;
+				MultipleSourcesAttributes multipleSourcesAttributes = new MultipleSourcesAttributes();
+				multipleSourcesAttributes._pixelTouch = pixelTouch;
+				multipleSourcesAttributes._sources = sources;
 
-				MultipleSourcesAttributes._pixelTouchApplier = new SetPixelTouchSourcesAttributes(pixelTouch.Adapter.SafeDisplay.Name,
+				multipleSourcesAttributes._pixelTouchApplier = new SetPixelTouchSourcesAttributes(pixelTouch.Adapter.SafeDisplay.Name,
         												                                          (UInt32)pixelTouch.Handle,
         												                                          SourceCombination.GetIndexFlagsFromOutputs(sources));
-				return MultipleSourcesAttributes;
+				return multipleSourcesAttributes;
 			}
 
 
@@ -464,15 +464,15 @@ namespace Matrox.PowerDesk.Features
 													                                                      (UInt32)_pixelTouch.Handle,
 													                                                      SourceCombination.GetIndexFlagsFromOutputs(_sources));
 					ArrayList adjustableArray = new ArrayList();
-					if ((result.AdjustableAttributes & 1) == 1)
+					if ((result.AdjustableAttributes & (int)PixelTouchSourceAttribute.SupportedZooms) == (int)PixelTouchSourceAttribute.SupportedZooms)
 					{
 						adjustableArray.Add(PixelTouchSourceAttribute.SupportedZooms);
 					}
-					if ((result.AdjustableAttributes & 2) == 2)
+					if ((result.AdjustableAttributes & (int)PixelTouchSourceAttribute.CurrentZoom) == (int)PixelTouchSourceAttribute.CurrentZoom)
 					{
 						adjustableArray.Add(PixelTouchSourceAttribute.CurrentZoom);
 					}
-					if ((result.AdjustableAttributes & 4) == 4)
+					if ((result.AdjustableAttributes & (int)PixelTouchSourceAttribute.Origin) == (int)PixelTouchSourceAttribute.Origin)
 					{
 						adjustableArray.Add(PixelTouchSourceAttribute.Origin);
 					}
@@ -573,15 +573,15 @@ namespace Matrox.PowerDesk.Features
 				if (destination == null)
 					throw new System.ArgumentNullException("destination");
 
-				DestinationAttributes DestinationAttributes = new DestinationAttributes();
-				DestinationAttributes._pixelTouch = pixelTouch;
-				DestinationAttributes._destination = destination;
+				DestinationAttributes destinationAttributes = new DestinationAttributes();
+				destinationAttributes._pixelTouch = pixelTouch;
+				destinationAttributes._destination = destination;
 
 				Output[] outputs = new Output[] {destination};
-				DestinationAttributes._pixelTouchApplier = new SetPixelTouchDestinationsAttributes(pixelTouch.Adapter.SafeDisplay.Name,
+				destinationAttributes._pixelTouchApplier = new SetPixelTouchDestinationsAttributes(pixelTouch.Adapter.SafeDisplay.Name,
         												                                         	   (UInt32)pixelTouch.Handle,
         												                                         	   DestinationCombination.GetIndexFlagsFromOutputs  (outputs));
-				return DestinationAttributes;
+				return destinationAttributes;
 			}
 			
 			
@@ -597,15 +597,15 @@ namespace Matrox.PowerDesk.Features
 					// Destination bits follow the same pattern: 1 is SupportedTypes, 2 is
 					// CurrentType and 4 is PanningStyle, matching Adjustables and the
 					// multi-destination class.
-					if ((result.SupportedAttributes & 1) == 1)
+					if ((result.SupportedAttributes & (int)PixelTouchDestinationAttribute.SupportedTypes) == (int)PixelTouchDestinationAttribute.SupportedTypes)
 					{
 						supportedArray.Add(PixelTouchDestinationAttribute.SupportedTypes);
 					}
-					if ((result.SupportedAttributes & 2) == 2)
+					if ((result.SupportedAttributes & (int)PixelTouchDestinationAttribute.CurrentType) == (int)PixelTouchDestinationAttribute.CurrentType)
 					{
 						supportedArray.Add(PixelTouchDestinationAttribute.CurrentType);
 					}
-					if ((result.SupportedAttributes & 4) == 4)
+					if ((result.SupportedAttributes & (int)PixelTouchDestinationAttribute.PanningStyle) == (int)PixelTouchDestinationAttribute.PanningStyle)
 					{
 						supportedArray.Add(PixelTouchDestinationAttribute.PanningStyle);
 					}
@@ -623,15 +623,15 @@ namespace Matrox.PowerDesk.Features
 													                                                               (UInt32)_pixelTouch.Handle,
 													                                                               DestinationCombination.GetIndexFlagsFromOutputs(outputs));
 					ArrayList adjustableArray = new ArrayList();
-					if ((result.AdjustableAttributes & 1) == 1)
+					if ((result.AdjustableAttributes & (int)PixelTouchDestinationAttribute.SupportedTypes) == (int)PixelTouchDestinationAttribute.SupportedTypes)
 					{
 						adjustableArray.Add(PixelTouchDestinationAttribute.SupportedTypes);
 					}
-					if ((result.AdjustableAttributes & 2) == 2)
+					if ((result.AdjustableAttributes & (int)PixelTouchDestinationAttribute.CurrentType) == (int)PixelTouchDestinationAttribute.CurrentType)
 					{
 						adjustableArray.Add(PixelTouchDestinationAttribute.CurrentType);
 					}
-					if ((result.AdjustableAttributes & 4) == 4)
+					if ((result.AdjustableAttributes & (int)PixelTouchDestinationAttribute.PanningStyle) == (int)PixelTouchDestinationAttribute.PanningStyle)
 					{
 						adjustableArray.Add(PixelTouchDestinationAttribute.PanningStyle);
 					}
@@ -653,7 +653,7 @@ namespace Matrox.PowerDesk.Features
 					ArrayList supportedZoomTypesArray = new ArrayList();
 					// Only bit 1 is mapped, so an empty array means the driver reported no
 					// Hardware zoom type.
-					if ((getPixelTouchAttributes.SupportedZoomTypes & 1) == 1)
+					if ((getPixelTouchAttributes.SupportedZoomTypes & (int)PixelTouchZoomTypes.Hardware) == (int)PixelTouchZoomTypes.Hardware)
 					{
 						supportedZoomTypesArray.Add(PixelTouchZoomTypes.Hardware);
 					}
@@ -820,14 +820,14 @@ namespace Matrox.PowerDesk.Features
 				if (destinations.Length == 0)
 					throw new System.ArgumentException("Empty destinations array");
 
-				MultipleDestinationsAttributes MultipleDestinationsAttributes = new MultipleDestinationsAttributes();
-				MultipleDestinationsAttributes._pixelTouch = pixelTouch;
-				MultipleDestinationsAttributes._destinations = destinations;
+				MultipleDestinationsAttributes multipleDestinationsAttributes = new MultipleDestinationsAttributes();
+				multipleDestinationsAttributes._pixelTouch = pixelTouch;
+				multipleDestinationsAttributes._destinations = destinations;
 
-				MultipleDestinationsAttributes._pixelTouchApplier = new SetPixelTouchDestinationsAttributes(pixelTouch.Adapter.SafeDisplay.Name,
+				multipleDestinationsAttributes._pixelTouchApplier = new SetPixelTouchDestinationsAttributes(pixelTouch.Adapter.SafeDisplay.Name,
         												                                         	   		(UInt32)pixelTouch.Handle,
         												                                         	   		DestinationCombination.GetIndexFlagsFromOutputs(destinations));
-				return MultipleDestinationsAttributes;
+				return multipleDestinationsAttributes;
 			}
 			
 
@@ -839,15 +839,15 @@ namespace Matrox.PowerDesk.Features
 													                                                               (UInt32)_pixelTouch.Handle,
 													                                                               DestinationCombination.GetIndexFlagsFromOutputs(_destinations));
 					ArrayList adjustableArray = new ArrayList();
-					if ((result.AdjustableAttributes & 1) == 1)
+					if ((result.AdjustableAttributes & (int)PixelTouchDestinationAttribute.SupportedTypes) == (int)PixelTouchDestinationAttribute.SupportedTypes)
 					{
 						adjustableArray.Add(PixelTouchDestinationAttribute.SupportedTypes);
 					}
-					if ((result.AdjustableAttributes & 2) == 2)
+					if ((result.AdjustableAttributes & (int)PixelTouchDestinationAttribute.CurrentType) == (int)PixelTouchDestinationAttribute.CurrentType)
 					{
 						adjustableArray.Add(PixelTouchDestinationAttribute.CurrentType);
 					}
-					if ((result.AdjustableAttributes & 4) == 4)
+					if ((result.AdjustableAttributes & (int)PixelTouchDestinationAttribute.PanningStyle) == (int)PixelTouchDestinationAttribute.PanningStyle)
 					{
 						adjustableArray.Add(PixelTouchDestinationAttribute.PanningStyle);
 					}

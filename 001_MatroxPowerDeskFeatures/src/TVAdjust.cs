@@ -208,15 +208,15 @@ namespace Matrox.PowerDesk.Features
 					ArrayList attributes = new ArrayList();
 					// Bit 0x01 is BoundingRect, 0x02 DisplayRect and 0x04 Overscan; Adjustables
 					// uses the same mapping.
-					if ((supported.SupportedAttributes & 0x01) == 0x01)
+					if ((supported.SupportedAttributes & (int)TVAdjustDestinationAttribute.BoundingRect) == (int)TVAdjustDestinationAttribute.BoundingRect)
 					{
 						attributes.Add(TVAdjustDestinationAttribute.BoundingRect);
 					}
-					if ((supported.SupportedAttributes & 0x02) == 0x02)
+					if ((supported.SupportedAttributes & (int)TVAdjustDestinationAttribute.DisplayRect) == (int)TVAdjustDestinationAttribute.DisplayRect)
 					{
 						attributes.Add(TVAdjustDestinationAttribute.DisplayRect);
 					}
-					if ((supported.SupportedAttributes & 0x04) == 0x04)
+					if ((supported.SupportedAttributes & (int)TVAdjustDestinationAttribute.Overscan) == (int)TVAdjustDestinationAttribute.Overscan)
 					{
 						attributes.Add(TVAdjustDestinationAttribute.Overscan);
 					}
@@ -233,15 +233,15 @@ namespace Matrox.PowerDesk.Features
 					FindFeatureDestinationsAdjustableAttributes adjustable = new FindFeatureDestinationsAdjustableAttributes(tvAdjust.Adapter.SafeDisplay.Name, (uint)tvAdjust.Handle, DestinationCombination.GetIndexFlagsFromOutputs(destinations));
 
 					ArrayList attributes = new ArrayList();
-					if ((adjustable.AdjustableAttributes & 0x01) == 0x01)
+					if ((adjustable.AdjustableAttributes & (int)TVAdjustDestinationAttribute.BoundingRect) == (int)TVAdjustDestinationAttribute.BoundingRect)
 					{
 						attributes.Add(TVAdjustDestinationAttribute.BoundingRect);
 					}
-					if ((adjustable.AdjustableAttributes & 0x02) == 0x02)
+					if ((adjustable.AdjustableAttributes & (int)TVAdjustDestinationAttribute.DisplayRect) == (int)TVAdjustDestinationAttribute.DisplayRect)
 					{
 						attributes.Add(TVAdjustDestinationAttribute.DisplayRect);
 					}
-					if ((adjustable.AdjustableAttributes & 0x04) == 0x04)
+					if ((adjustable.AdjustableAttributes & (int)TVAdjustDestinationAttribute.Overscan) == (int)TVAdjustDestinationAttribute.Overscan)
 					{
 						attributes.Add(TVAdjustDestinationAttribute.Overscan);
 					}
