@@ -997,11 +997,11 @@ namespace Matrox.PowerDesk.Features
                         return;
                     }
 
-                    var attrs = new BringFeatureToTop(this.dvdMax.Adapter.SafeDisplay.Name, (uint)this.dvdMax.Handle, DestinationCombination.GetIndexFlagsFromOutputs(this.outputs));
+                    var bringToTop = new BringFeatureToTop(this.dvdMax.Adapter.SafeDisplay.Name, (uint)this.dvdMax.Handle, DestinationCombination.GetIndexFlagsFromOutputs(this.outputs));
                     // Success requires the returned flags to match the whole requested set. If
                     // only some outputs were brought to top, this still throws, even though those
                     // outputs may already have been changed.
-                    if (attrs.DestinationsBroughtToTop != DestinationCombination.GetIndexFlagsFromOutputs(this.outputs)) 
+                    if (bringToTop.DestinationsBroughtToTop != DestinationCombination.GetIndexFlagsFromOutputs(this.outputs)) 
                     {
                         throw new System.ApplicationException("Bringing feature to the top of the feature stack failed");
                     }
