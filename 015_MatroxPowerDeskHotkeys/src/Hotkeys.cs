@@ -234,9 +234,10 @@ namespace Matrox.PowerDesk.Hotkeys
 			// Any earlier binding is released first; an all-zero HotkeyInfo leaves the item with
 			// no hotkey.
 			dispatcher.UnregisterHotkey( item.GetHashCode() );
+			string settingName = "HotkeyItem." + plugIn.GetType().Assembly.GetName().Name + "." + plugIn.PluginDescriptor + "." + item.ItemDescriptor;
 			if( m_oItemToHotkey.ContainsKey(item) )
 			{
-				UserSettings.GetSettingsEditor().DeleteSetting( "HotkeyItem." + plugIn.GetType().Assembly.GetName().Name + "." + plugIn.PluginDescriptor + "." + item.ItemDescriptor );
+				UserSettings.GetSettingsEditor().DeleteSetting( settingName );
 				m_oItemToHotkey.Remove(item);
 			}
 
@@ -247,7 +248,6 @@ namespace Matrox.PowerDesk.Hotkeys
 				if( dispatcher.RegisterHotkey( item.GetHashCode(), hotkey.modifiers, hotkey.virtualKey ) )
 				{
 					// Save the hotkey in a setting
-					string settingName = "HotkeyItem." + plugIn.GetType().Assembly.GetName().Name + "." + plugIn.PluginDescriptor + "." + item.ItemDescriptor;
 					BinaryFormatter bf = new BinaryFormatter();
 					MemoryStream stream = new MemoryStream();
 					bf.Serialize( stream, hotkey );
