@@ -64,14 +64,14 @@ namespace Matrox.PowerDesk.Tests
 			typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
 		}
 
-		// Runs the action while every window it opens is answered with the first of its buttons that
-		// carries one of the texts; returns how many were answered.
+		// Runs the action while every modal window it opens is answered with the first of its buttons
+		// that carries one of the texts; returns how many were answered.
 		internal static int Answering(Action action, params string[] answers)
 		{
 			int answered = 0;
 			PluginsTests.Answer(delegate(Form form)
 			{
-				Button button = form.Controls.OfType<Button>().FirstOrDefault(b => answers.Contains(b.Text));
+				Button button = form.Modal ? form.Controls.OfType<Button>().FirstOrDefault(b => answers.Contains(b.Text)) : null;
 				if (button != null)
 				{
 					answered++;
@@ -421,6 +421,11 @@ namespace Matrox.PowerDesk.Tests
 			{
 				ListViewItem[] rows = Type(editor, Keys.Control | Keys.F8, Keys.Control | Keys.F8);
 				Assert.True(Red(rows[0]) && Red(rows[1]));
+				// Yes stays to correct them; closing the window then still asks about the corrected hotkeys.
+				Assert.Equal(1, Click(editor, "okButton", "Yes"));
+				Assert.False(Red(Type(editor, Keys.Control | Keys.F8, Keys.Control | Keys.F7)[1]));
+				Assert.Equal(1, InformationAndUtilitiesTests.Answering(() => editor.Close(), "Cancel"));
+				Type(editor, Keys.Control | Keys.F8, Keys.Control | Keys.F8);
 				Assert.Equal(1, Click(editor, "okButton", "No"));
 				Assert.Null(program.SavedHotkey(0));
 			});
@@ -432,6 +437,11 @@ namespace Matrox.PowerDesk.Tests
 			WithTheEditor(delegate(FormHotkeys editor, HotkeysProgram program, Hotkeys.Hotkeys manager)
 			{
 				Type(editor, Keys.Control | Keys.F9);
+				// Closing the window asks as Cancel does, and Cancel in either prompt keeps the editor open.
+				Assert.Equal(1, InformationAndUtilitiesTests.Answering(() => editor.Close(), "Cancel"));
+				Assert.True(editor.Visible);
+				Assert.Equal(1, Click(editor, "cancelButton", "Cancel"));
+				Assert.Equal(1, InformationAndUtilitiesTests.Answering(() => editor.Close(), "Cancel"));
 				Assert.Equal(1, Click(editor, "cancelButton", "No"));
 				HotkeyInfo hotkey;
 				Assert.False(manager.GetItemHotkey(program.Items[0], out hotkey));

@@ -132,10 +132,13 @@ public partial class FormHotkeys : Form {
 	//Similar to a WinForm's form closing where we can cancel the event if we want to.
 	private void OnFormClosing(object sender, System.ComponentModel.CancelEventArgs e)
 	{
-		// The OK and Cancel handlers set needClose. Any other way of closing goes through
-		// OnCancel, so unsaved changes still prompt.
+		// The OK and Cancel handlers set needClose when they close. Any other way of closing goes
+		// through OnCancel, so unsaved changes still prompt, and Cancel in the prompt keeps the dialog.
 		if (needClose == false)
+		{
 			this.OnCancel(this, new EventArgs()); 
+			e.Cancel = !needClose;
+		}
 	}		
 
 	//Reset the dialog
@@ -205,7 +208,7 @@ public partial class FormHotkeys : Form {
 			this.HotkeysChange();
 
 		// Set before Close, which raises Closing at once under some hosts.
-		needClose = true;
+		needClose = result == DialogResult.No;
 		if (result == DialogResult.No)
 			this.Close();
 	}
@@ -224,10 +227,10 @@ public partial class FormHotkeys : Form {
 			result = MessageBox.Show(this, msg, txt, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 		}
 		
-		needClose = true;
+		needClose = result != DialogResult.Cancel;
 		if (result == DialogResult.Cancel)
 		{
-			// Cancel in the prompt keeps the dialog open and leaves needClose set.
+			// Cancel in the prompt keeps the dialog open, and a later close prompts again.
 			items_.Focus(); //Don't do anything and go back to the dialog
 		}
 		else
