@@ -58,7 +58,7 @@ internal class DetailsForm : Form
 	{
 		try
 		{
-			tintHelper.ApplyTint(this, ColorTintHelper.IsCloneModeActive(), true);
+			tintHelper.ApplyTint(this, ColorTintHelper.IsCloneModeActive, true);
 			Invalidate();
 		}
 		catch (ComponentException ex)
@@ -71,7 +71,7 @@ internal class DetailsForm : Form
 	{
 		// Only colour changes matter, and only while cloned displays are active, since that is
 		// when the tint differs.
-		if (e.Category == UserPreferenceCategory.Color && ColorTintHelper.IsCloneModeActive())
+		if (e.Category == UserPreferenceCategory.Color && ColorTintHelper.IsCloneModeActive)
 		{
 			tintHelper.ApplyTint(this, true, true);
 			Invalidate();

@@ -90,7 +90,7 @@ public partial class PivotForm : Form
 
 	private void OnUserPreferenceChanged(object sender, UserPreferenceChangedEventArgs e)
 	{
-		if (e.Category == UserPreferenceCategory.Color && ColorTintHelper.IsCloneModeActive())
+		if (e.Category == UserPreferenceCategory.Color && ColorTintHelper.IsCloneModeActive)
 		{
 			tintHelper.ApplyTint(this, true, true);
 			Invalidate();
